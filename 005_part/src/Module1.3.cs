@@ -152,7 +152,7 @@ internal partial class Module1
                 return;
             }
 
-            CDrareDorVar* variable = fjv((CListCtrl*)((int)dialog + 212), i);
+            CDrareDorVar* variable = (CDrareDorVar*)fjv((CListCtrl*)((int)dialog + 212), i);
             if (variable != null)
             {
                 fju((CWnd*)dialog, 1);
