@@ -176,7 +176,7 @@ namespace Xceed.Chart.Standard
 			this.groupBox1.TabStop = false;
 			this.groupBox1.Text = "Preview";
 
-			this.nBackgroundColorButton.ButtonImageType = ButtonImageType.Arrow;
+			this.nBackgroundColorButton.ButtonImageType = Xceed.Chart.Utilities.ButtonImageType.Arrow;
 			this.nBackgroundColorButton.DrawImageBoundRect = true;
 			this.nBackgroundColorButton.Location = new System.Drawing.Point(160, 257);
 			this.nBackgroundColorButton.Name = "nBackgroundColorButton";
@@ -224,7 +224,7 @@ namespace Xceed.Chart.Standard
 			// 
 			// nPointColorButton
 			// 
-			this.nPointColorButton.ButtonImageType = ButtonImageType.Arrow;
+			this.nPointColorButton.ButtonImageType = Xceed.Chart.Utilities.ButtonImageType.Arrow;
 			this.nPointColorButton.DrawImageBoundRect = true;
 			this.nPointColorButton.Location = new System.Drawing.Point(90, 20);
 			this.nPointColorButton.Name = "nPointColorButton";
