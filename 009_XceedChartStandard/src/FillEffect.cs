@@ -312,12 +312,12 @@ public class FillEffect : ICloneable
 	}
 
 	/// <summary>
-	/// Binds the fill effect to the control that shows it, when the parent is such a control.
+	/// Binds the fill effect to the control that shows it: the parent, or the control above it.
 	/// </summary>
 	[EditorBrowsable( EditorBrowsableState.Never )]
 	public void UpdateBackpointers( IRebindableParent parent )
 	{
-		m_Control = parent as IBaseControl;
+		m_Control = ( parent != null && parent.CanConvertTo( typeof( IBaseControl ) ) ) ? (IBaseControl)parent.ConvertTo( typeof( IBaseControl ) ) : null;
 	}
 
 	/// <summary>
