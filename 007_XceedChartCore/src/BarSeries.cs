@@ -188,7 +188,7 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		internal override int GetSeriesIndex()
 		{
-			if ( m_MultiBarMode != MultiBarMode.Series )
+			if ( m_MultiBarMode == MultiBarMode.Series )
 				return base.GetSeriesIndex();
 
 			int nSeriesIndex = m_SeriesCollection.GetIndexFromSeries( this );

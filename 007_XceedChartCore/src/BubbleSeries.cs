@@ -116,9 +116,9 @@ namespace Xceed.Chart.Core
 
 			float fBubbleSize				= ((NBubbleDataPoint)m_CurDataPoint).GetBubbleSize( );
 
-			bubble.Dimensions.X				= fBubbleSize;
-			bubble.Dimensions.Y				= fBubbleSize;
-			bubble.Dimensions.Z				= fBubbleSize;
+			bubble.Dimensions.x				= fBubbleSize;
+			bubble.Dimensions.y				= fBubbleSize;
+			bubble.Dimensions.z				= fBubbleSize;
 
 			Xceed.Chart.Standard.CommonFunctions.RenderPrimitive( (GLDevice)m_Scene, m_RenderMode, bubble, m_CurDataPoint.m_FillEffect, m_CurDataPoint.m_LineProps );
 		}

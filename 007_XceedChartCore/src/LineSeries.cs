@@ -180,7 +180,7 @@ namespace Xceed.Chart.Core
 	
 		internal override int GetSeriesIndex()
 		{
-			if( m_MultiLineMode != Xceed.Chart.Core.MultiLineMode.Series )
+			if( m_MultiLineMode == Xceed.Chart.Core.MultiLineMode.Series )
 				return base.GetSeriesIndex();
 	
 			int nInd = m_SeriesCollection.GetIndexFromSeries( this ); 
@@ -219,7 +219,7 @@ namespace Xceed.Chart.Core
 		{
 			// And if the line style and render mode permit
 			if( ! ( !( m_LineStyle == Xceed.Chart.Core.LineSeriesStyle.Line && 
-				m_RenderMode == Xceed.Chart.Standard.RenderMode.OpenGL ) 
+				m_RenderMode == Xceed.Chart.Standard.RenderMode.rmLines ) 
 				|| !m_CurDataPoint.m_LineProps.CanRender() ) )
 			{
 				System.Drawing.Color color = m_CurDataPoint.m_LineProps.Color;
@@ -247,7 +247,7 @@ namespace Xceed.Chart.Core
 				case Xceed.Chart.Core.LineSeriesStyle.Line:
 				{		
 					// If the rendering technique allows it
-					if( m_RenderMode == Xceed.Chart.Standard.RenderMode.OpenGL )
+					if( m_RenderMode == Xceed.Chart.Standard.RenderMode.rmLines )
 					{
 						// Segments width the specified colors
 						m_PrevDataPoint.GetCenter( ref m_Scene.Line.v1 );

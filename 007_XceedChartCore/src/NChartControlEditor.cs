@@ -421,7 +421,7 @@ namespace Xceed.Chart.Core
 			// The active chart comes from the Charts form's working collection, not from the
 			// control. This way, charts added or removed on the Charts page are reflected before
 			// OK is pressed.
-			Chart activeChart = GetActiveChart( m_ChartsForm.m_Collection );
+			Chart activeChart = GetActiveChart( (ChartCollection)m_ChartsForm.m_Collection );
 
 			// With no valid active chart, the whole Active Chart page is disabled and its
 			// sub-forms are cleared below.

@@ -10,6 +10,7 @@ namespace Xceed.Chart.Core
     using Xceed.Chart.Utilities;
     using Xceed.Chart.GLCore;
     using Xceed.Chart.Standard;
+    using CommonFunctions = Xceed.Chart.Utilities.CommonFunctions;
 
     /// <summary>
     /// Data point of a high-low series: the high value is taken from the series Values and the low

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Xceed.Chart.Standard;
 using Xceed.Chart.GLCore;
 using Xceed.Chart.Utilities;
+using CommonFunctions = Xceed.Chart.Utilities.CommonFunctions;
 
 namespace Xceed.Chart.Core
 {
@@ -177,7 +178,7 @@ namespace Xceed.Chart.Core
          float xpos;
          // Projected axes are flat, so ticks start at the center; otherwise they start at the
          // outer faces of the axis bar, half its width from the center.
-         float depthOffset = ( m_AxisStyle == AxisStyle.Projected ? 0 : m_fWidth / 2.0f );
+         float depthOffset = ( m_AxisStyle == AxisStyle.Line ? 0 : m_fWidth / 2.0f );
 
          GLVector begin = new GLVector();
          GLVector end = new GLVector();
@@ -262,7 +263,7 @@ namespace Xceed.Chart.Core
          if( this.m_fMinorTickLength <= 0 ) return;
 
          float xpos;
-         float depthOffset = ( m_AxisStyle == AxisStyle.Projected ? 0 : m_fWidth / 2.0f );
+         float depthOffset = ( m_AxisStyle == AxisStyle.Line ? 0 : m_fWidth / 2.0f );
 
          GLVector begin = new GLVector();
          GLVector end = new GLVector();
@@ -316,7 +317,7 @@ namespace Xceed.Chart.Core
 
          // The line-marker pass draws borders of every renderable constant line; other passes fill
          // only plane-style lines, and the fill effect decides which pass each plane belongs to.
-         if( m_RenderMode == RenderMode.LineMarkers )
+         if( m_RenderMode == RenderMode.rmLines )
          {
             Xceed.Chart.Core.AxisConstLine constline;
             int index2;

@@ -466,6 +466,9 @@ namespace Xceed.Chart.Core
         if( nCategory >= sSeries.Values.Count )
           continue;
 
+        if( sSeries.Values.GetValueForIndex( nCategory ) == System.DBNull.Value )
+          continue;
+
         dCurrentValue = Xceed.Chart.Utilities.CommonFunctions.ToDouble( sSeries.Values.GetValueForIndex( nCategory ) );
 
         // Zero lands in the negative branch, which leaves both totals unchanged.

@@ -380,7 +380,7 @@ namespace Xceed.Chart.Core
 			GLVector v1, v2, v3, v4;
 
 			// Center it on the wall if required.
-			float fCenter = ( m_AxisStyle == AxisStyle.Standard ) ? 0.0f : m_fWidth / 2.0f;
+			float fCenter = ( m_AxisStyle == AxisStyle.Line ) ? 0.0f : m_fWidth / 2.0f;
 
 			v1.x = m_CenterVector.x + fCenter;
 			v2.x = v1.x;
@@ -483,7 +483,7 @@ namespace Xceed.Chart.Core
 			if( m_fMinorTickLength <= 0.0f ) 
 				return;
 
-			float fCenter = ( m_AxisStyle == AxisStyle.Standard ) ? 0.0f : m_fWidth / 2.0f;
+			float fCenter = ( m_AxisStyle == AxisStyle.Line ) ? 0.0f : m_fWidth / 2.0f;
 			GLVector v1, v2;
 
 			v1 = new GLVector();
@@ -551,7 +551,7 @@ namespace Xceed.Chart.Core
 			// In DepthSortColor mode every line and plane border is drawn in one pass. In other
 			// modes only plane fills are drawn here, and only for constlines whose fill effect
 			// belongs to the current pass.
-			if( m_RenderMode == Standard.RenderMode.DepthSortColor )
+			if( m_RenderMode == Standard.RenderMode.rmLines )
 			{
 				// Do the line and the succeeded fill in one pass
 				for( i = 0; i < m_AxisConstlines.Count; i++ )

@@ -480,8 +480,8 @@ namespace Xceed.Chart.Core
 			{
 				switch( m_RenderMode )
 				{
-					case RenderMode.Fill:
-					case RenderMode.DepthTest:
+					case RenderMode.rmPolygons:
+					case RenderMode.rmAlpha:
 						// always zero due to sorting
 						m_Scene.PolygonOffset( 0.0f, 0.0f );
 
@@ -505,7 +505,7 @@ namespace Xceed.Chart.Core
 			string sFormatted = GetFormattedString( data.m_nIndex, m_DataLabels.m_sFormat );
 			
 			if( m_DataLabels.m_ArrowLine.CanRender()
-				&& m_RenderMode == RenderMode.Border )
+				&& m_RenderMode == RenderMode.rmLines )
 			{
 				switch( m_LabelMode )
 				{
@@ -541,7 +541,7 @@ namespace Xceed.Chart.Core
 				}
 			}
 
-			if( m_RenderMode != RenderMode.String )
+			if( m_RenderMode != RenderMode.rmText )
 				return;
 
 			GLVector vec = data.GetTextPoint();
@@ -778,8 +778,8 @@ namespace Xceed.Chart.Core
 
 			switch( m_RenderMode )
 			{
-				case RenderMode.Fill:
-				case RenderMode.DepthTest:
+				case RenderMode.rmPolygons:
+				case RenderMode.rmAlpha:
 
 					fe.Activate( m_Scene );
 
@@ -793,7 +793,7 @@ namespace Xceed.Chart.Core
 					prim.Render();
 					break;
 
-				case RenderMode.Border:
+				case RenderMode.rmLines:
 
 					if( lp.CanRender() )
 					{
@@ -801,7 +801,7 @@ namespace Xceed.Chart.Core
 						prim.RenderBorder();
 					}
 					break;
-				case RenderMode.String:
+				case RenderMode.rmText:
 					break;
 				default:
 					Debug.Assert( false, "New render mode?" );

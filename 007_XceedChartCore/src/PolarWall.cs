@@ -33,7 +33,7 @@ public class PolarWall : ChartWall
 	{
 	}
 
-	internal void			Render(ChartControlScene scene, RenderMode rm)
+	internal override void	Render(ChartControlScene scene, RenderMode rm)
 	{
 		RenderWallPlane( scene, rm );
 		RenderRadianLines( scene, rm );
@@ -43,30 +43,30 @@ public class PolarWall : ChartWall
 	{
 		// The filled disc is skipped in the pick and shadow passes. The pick pass draws the radial
 		// lines instead.
-		if( rm == RenderMode.Pick || rm == RenderMode.Shadow )
+		if( rm == RenderMode.rmLines || rm == RenderMode.rmText )
 			return;
 
 		if( m_FillEffect.MustBeSkippedInPass( rm ) )
 			return;
 
-		PolarAxis	pa = (PolarAxis)m_Chart.Axes.GetAxis( AxisPosition.Polar );
+		PolarAxis	pa = (PolarAxis)m_Chart.Axes.GetAxis( Axis.POLAR_AXIS_ID );
 
 		// Wall plane.
 		scene.Ellipse.Center.SetXYZ( 0, 0, 0 );
 		// Dimensions are full diameters, so each axis radius is doubled. Different X and Y radii
 		// give an ellipse.
 		scene.Ellipse.Dimensions.SetXYZ( pa.m_fXRadius * 2, pa.m_fYRadius * 2, 0 );
-		CommonFunctions.RenderPrimitive( scene, rm, scene.Ellipse, m_FillEffect, m_Border );
+		Standard.CommonFunctions.RenderPrimitive( scene, rm, scene.Ellipse, m_FillEffect, m_Border );
 	}
 
 	protected void			RenderRadianLines(ChartControlScene scene, RenderMode rm)
 	{
 		// Radian lines are rendered in picking mode only.
-		if( rm != RenderMode.Pick )
+		if( rm != RenderMode.rmLines )
 			return;
 
 		// Any major lines to render?
-		PolarAxis	pa = (PolarAxis)m_Chart.Axes.GetAxis(AxisPosition.Polar);
+		PolarAxis	pa = (PolarAxis)m_Chart.Axes.GetAxis(Axis.POLAR_AXIS_ID);
 		if( ! pa.m_MajorLineProps.CanRender() )
 			return;
 

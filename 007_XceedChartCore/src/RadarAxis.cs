@@ -72,7 +72,7 @@ namespace Xceed.Chart.Core
 		{
 			// Constant lines are drawn as closed polygons through every spoke, and this happens
 			// only in the 2D pass.
-			if( m_RenderMode != RenderMode.Render2D ) return;
+			if( m_RenderMode != RenderMode.rmLines ) return;
 
 			Xceed.Chart.GLCore.GLVector pos = new Xceed.Chart.GLCore.GLVector();
 
@@ -141,7 +141,7 @@ namespace Xceed.Chart.Core
 		{
 			// With a centred axis style the ticks start on the axis line. Otherwise they start
 			// half the axis width away, inner ticks on one side and outer ticks on the other.
-			float fTickOffset = m_AxisStyle == AxisStyle.Center ? 0f : m_fWidth / 2f;
+			float fTickOffset = m_AxisStyle == AxisStyle.Line ? 0f : m_fWidth / 2f;
 			Xceed.Chart.GLCore.GLVector rawPos = new Xceed.Chart.GLCore.GLVector();
 			Xceed.Chart.GLCore.GLVector curPosIn = new Xceed.Chart.GLCore.GLVector();
 			Xceed.Chart.GLCore.GLVector curPosIn2 = new Xceed.Chart.GLCore.GLVector();
@@ -203,7 +203,7 @@ namespace Xceed.Chart.Core
 			if( ( m_MinorTickLineProps.CanRender() == false ) || ( m_fMinorTickLength <= 0 ) )
 				return;
 
-			float fTickOffset = m_AxisStyle == AxisStyle.Center ? 0f : m_fWidth / 2f;
+			float fTickOffset = m_AxisStyle == AxisStyle.Line ? 0f : m_fWidth / 2f;
 			Xceed.Chart.GLCore.GLVector rawPos = new Xceed.Chart.GLCore.GLVector();
 			Xceed.Chart.GLCore.GLVector curPosOut = new Xceed.Chart.GLCore.GLVector();
 			Xceed.Chart.GLCore.GLVector curPosOut2 = new Xceed.Chart.GLCore.GLVector();
@@ -445,7 +445,7 @@ namespace Xceed.Chart.Core
 
 		protected void RenderRadianTexts()
 		{
-			if( m_RenderMode != RenderMode.RenderText ) return;
+			if( m_RenderMode != RenderMode.rmText ) return;
 			Xceed.Chart.GLCore.GLVector pos = new Xceed.Chart.GLCore.GLVector();
 			string sText = string.Empty;
 
@@ -479,7 +479,7 @@ namespace Xceed.Chart.Core
 
 		protected void RenderGridLines( bool bMajor )
 		{
-			if( m_RenderMode != RenderMode.Render2D ) return;
+			if( m_RenderMode != RenderMode.rmLines ) return;
 
 			ArrayList arrTicks;
 
@@ -516,7 +516,7 @@ namespace Xceed.Chart.Core
 
 		protected void RenderRadarLine( double dValue, LineProperties lp )
 		{
-			System.Diagnostics.Debug.Assert( m_RenderMode == RenderMode.Render2D );
+			System.Diagnostics.Debug.Assert( m_RenderMode == RenderMode.rmLines );
 			lp.Activate( m_Scene );
 
 			// Joins adjacent spokes at the value's radius. The closing segment from the last spoke
@@ -535,7 +535,7 @@ namespace Xceed.Chart.Core
 
 		protected void RenderRadianLines()
 		{
-			if( m_RenderMode != RenderMode.Render2D ) return;
+			if( m_RenderMode != RenderMode.rmLines ) return;
 			m_Border.Activate( m_Scene );
 			m_Scene.Line.v1.SetXYZ( 0f, 0f, m_fCenterElevation );
 

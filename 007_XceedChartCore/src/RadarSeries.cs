@@ -253,7 +253,7 @@ namespace Xceed.Chart.Core
 
 		protected void RenderRadarPolygonSegment()
 		{
-			if( m_RenderMode == RenderMode.BorderOnly )
+			if( m_RenderMode == RenderMode.rmLines )
 				return;
 
 			if( m_Style != RadarStyle.FilledArea )
@@ -271,7 +271,7 @@ namespace Xceed.Chart.Core
 
 		protected void RenderRadarLineSegment()
 		{
-			if( m_RenderMode == RenderMode.FillOnly )
+			if( m_RenderMode == RenderMode.rmPolygons )
 				return;
 
 			if( !m_Segment.m_LineProps.CanRender() )

@@ -20,10 +20,10 @@ namespace Xceed.Chart.Core
 			m_sName = "<new series>";
 			
 			m_arrVerticalAxes = new TypedArrayList( "Vertical Axes", typeof(int) );
-			m_arrVerticalAxes.Add( (int) StandardAxis.VerticalLeft );
+			m_arrVerticalAxes.Add( (int) StandardAxis.PrimaryY );
 
 			m_arrHorizontalAxes = new TypedArrayList( "Horizontal Axes", typeof(int) );
-			m_arrHorizontalAxes.Add( (int) StandardAxis.HorizontalBottom );
+			m_arrHorizontalAxes.Add( (int) StandardAxis.PrimaryX );
 
 			m_bVisible = true;
 

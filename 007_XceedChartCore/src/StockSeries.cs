@@ -606,7 +606,7 @@ namespace Xceed.Chart.Core
 
         case CandleStyle.Stick:
           // Stick ticks are drawn only in Select render mode.
-          if (m_RenderMode == RenderMode.Select)
+          if (m_RenderMode == RenderMode.rmLines)
           {
             m_CurDataPoint.m_LineProps.Activate(m_Scene);
             if (m_bShowOpen)
@@ -641,7 +641,7 @@ namespace Xceed.Chart.Core
       // Nothing is drawn when the line is hidden or when not in Select render mode.
       if (!m_bShowHighLow)
         return;
-      if (m_RenderMode != RenderMode.Select)
+      if (m_RenderMode != RenderMode.rmLines)
         return;
       switch (m_CandleStyle)
       {

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using Xceed.Chart.Utilities;
 using Xceed.Chart.Standard;
 using Xceed.Chart.GLCore;
+using System.Runtime.InteropServices;
+using CommonFunctions = Xceed.Chart.Utilities.CommonFunctions;
 
 namespace Xceed.Chart.Core
 {
@@ -182,7 +184,7 @@ namespace Xceed.Chart.Core
 			float fValueCoord;
 			// With the plain Axis style the ticks start at the axis line. Other styles have a
 			// visible body, so ticks start half a width out, at its surface.
-			float fExteriorOffset = ( m_AxisStyle == AxisStyle.Axis ) ? (0) : (m_fWidth * 0.5f);
+			float fExteriorOffset = ( m_AxisStyle == AxisStyle.Line ) ? (0) : (m_fWidth * 0.5f);
 			GLVector inner_from = new GLVector();
 			GLVector inner_to   = new GLVector();
 			GLVector outer_from = new GLVector();
@@ -262,7 +264,7 @@ namespace Xceed.Chart.Core
 				return;
 
 			float fValueCoord;
-			float fExteriorOffset = ( m_AxisStyle == AxisStyle.Axis ) ? (0) : (m_fWidth * 0.5f);
+			float fExteriorOffset = ( m_AxisStyle == AxisStyle.Line ) ? (0) : (m_fWidth * 0.5f);
 			GLVector from = new GLVector();
 			GLVector to   = new GLVector();
 
@@ -310,7 +312,7 @@ namespace Xceed.Chart.Core
 
 			// The stencil pass draws only outlines, for every const line style. The other passes
 			// fill only Plane const lines, since Line style has no area to fill.
-			if( m_RenderMode == RenderMode.Stencil )
+			if( m_RenderMode == RenderMode.rmLines )
 			{
 				// render normal borders
 				for( i = 0; i < m_AxisConstlines.Count; ++i )

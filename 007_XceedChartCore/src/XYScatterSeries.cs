@@ -95,7 +95,7 @@ namespace Xceed.Chart.Core
 			}
 			if ( lp != null )
 			{
-				m_Appearance.m_FillEffects.Add( lp );
+				m_Appearance.m_LineProperties.Add( lp );
 			}
 		}
 

@@ -10,10 +10,7 @@ using System.Windows.Forms.Design;
 
 using Xceed.Chart.GLCore;
 using Xceed.Chart.Standard;
-using Xceed.Chart.Standard.Dialogs;
 using Xceed.Chart.Utilities;
-using Xceed.Chart.Utilities.UserInterface;
-using Xceed.Chart.Core.Util.Pool;
 
 namespace Xceed.Chart.Core
 {
@@ -1153,7 +1150,7 @@ namespace Xceed.Chart.Core
 
     #region Public overrides
 
-    public override Standard.DataSeriesCollection GetDataSeries(
+    public override DataSeriesCollection GetDataSeries(
       DataSeriesMask included, DataSeriesMask excluded, bool forceAlign )
     {
       DataSeriesCollection dsc =
@@ -1200,7 +1197,7 @@ namespace Xceed.Chart.Core
       PolarAxis md;
 
       // The filled wedge takes no part in hit testing. Only the line segment is used for that.
-      if( m_RenderMode == RenderMode.HitGeometry )
+      if( m_RenderMode == RenderMode.rmLines )
         return;
 
       if( m_Style != PolarStyle.FilledArea )
@@ -1229,7 +1226,7 @@ namespace Xceed.Chart.Core
 
       // Lines are drawn only in Normal mode. The current point is drawn as a dot at the line
       // width, then the segment from the previous point to the current one.
-      if( m_RenderMode != RenderMode.Normal )
+      if( m_RenderMode != RenderMode.rmLines )
         return;
 
       if( m_Segment.m_LineProps.CanRender() == false )

@@ -1,0 +1,17 @@
+namespace Xceed.Chart.Core
+{
+	/// <summary>
+	/// Specifies how a legend gets its items.
+	/// </summary>
+	public enum LegendMode
+	{
+		/// <summary>
+		/// The legend shows no items.
+		/// </summary>
+		None,
+		/// <summary>
+		/// The legend shows the items of the series of its charts.
+		/// </summary>
+		Automatic
+	}
+}
