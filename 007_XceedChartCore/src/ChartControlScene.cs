@@ -69,6 +69,11 @@ namespace Xceed.Chart.Core
 			{
 				case PointStyle.Ellipse:	return Ellipse;
 				case PointStyle.Sphere:		return Sphere;
+				case PointStyle.Cone:				return Cone;
+				case PointStyle.InvertedCone:		return InvertedCone;
+				case PointStyle.Pyramid:			return Pyramid;
+				case PointStyle.InvertedPyramid:	return InvertedPyramid;
+				case PointStyle.Cylinder:			return Cylinder;
 				default:
 					Bar.EdgePercent = 0;
 					Bar.m_bHasTopEdge = false;

@@ -12,6 +12,10 @@ namespace Xceed.Chart.Core
 		/// <summary>
 		/// The legend shows the items of the series of its charts.
 		/// </summary>
-		Automatic
+		Automatic,
+		/// <summary>
+		/// The legend shows the items that its owner adds to it.
+		/// </summary>
+		Manual
 	}
 }

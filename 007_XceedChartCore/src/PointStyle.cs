@@ -16,6 +16,25 @@ namespace Xceed.Chart.Core
 		/// <summary>
 		/// A sphere.
 		/// </summary>
-		Sphere
+		Sphere,
+		/// <summary>
+		/// Shapes drawn with the primitive of the bar style of the same name.
+		/// </summary>
+		Cone,
+		InvertedCone,
+		Pyramid,
+		InvertedPyramid,
+		Cylinder,
+		/// <summary>
+		/// Shapes the renderer draws as a box.
+		/// </summary>
+		Cross,
+		Diamond,
+		HexagonalPrism,
+		InverseCylinderCenter,
+		Plus,
+		Star,
+		Tetrahedron,
+		Triangle
 	}
 }
