@@ -386,7 +386,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 		}
 
 		// save the state
-		State.SaveToFile( GetPhysicalTempDirectory() + @"\" + control_state_file_name );
+		State.SaveToFile( Path.Combine( GetPhysicalTempDirectory(), control_state_file_name ) );
 	}
 
 	public void LoadXMLConfiguration( bool modifyXMLConfiguration )
@@ -463,7 +463,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 
 			try
 			{
-				State.LoadFromFile( GetPhysicalTempDirectory() + @"\" + tmpFile );
+				State.LoadFromFile( Path.Combine( GetPhysicalTempDirectory(), tmpFile ) );
 			}
 			catch( Exception ex )
 			{
@@ -488,7 +488,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 				+ System.Guid.NewGuid().ToString() + ".nsv";
 
 			// save the state
-			State.SaveToFile( GetPhysicalTempDirectory() + @"\" + control_state_file_name );
+			State.SaveToFile( Path.Combine( GetPhysicalTempDirectory(), control_state_file_name ) );
 
 			retVal[ 1 ] = control_state_file_name;
 		}
@@ -558,7 +558,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 		// default white background, internal background surface
 		m_Chart.Background.Frame.FrameType = BackgroundFrameType.Internal;
 		m_Chart.Background.Frame.BackgroundColor = Color.White;
-		m_Chart.Background.Frame.SetPredefinedFrameStyle( PredefinedFrameStyle.Plain );
+		m_Chart.Background.Frame.SetPredefinedFrameStyle( PredefinedFrameStyle.None );
 
 		Size size = new Size( 1, 1 );
 		m_Chart.ChartControlScene.Init( true, null, size, 32 );
@@ -641,7 +641,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 			BindingFlags.GetField;
 
 		// use reflection to obtain the event's intrinsic private event handler
-		object obj = this.GetType().InvokeMember( eventName,
+		object obj = this.GetType().InvokeMember( "m_" + eventName + "EventHandler",
 			bindingFlags, new ChartEventBinder(), this, null );
 
 		if ( null == obj )
@@ -662,7 +662,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 			xmlDoc.XmlResolver = null;
 			xmlDoc.LoadXml(HttpContext.Current.Server.HtmlDecode(eventArgument));
 
-			EventInfo[] eventsInfo = this.GetType().GetEvents();
+			System.Reflection.EventInfo[] eventsInfo = this.GetType().GetEvents();
 		        
 			// only check the first level node
 			string nodeName = xmlDoc.FirstChild.Name;

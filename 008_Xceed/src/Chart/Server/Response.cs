@@ -548,12 +548,12 @@ namespace Xceed.Chart.Server
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		internal string GenerateImage ( ChartServerControl Chart, String sFileName, Size szDimensions )
 		{
-			// The path is the temp directory, a backslash, the file name and the format's
+			// The path is the temp directory, the directory separator, the file name and the format's
 			// extension, matching the URL built in GetTempImageControl. For example, "C:\Temp" and
 			// "chart1" with extension ".png" give "C:\Temp\chart1.png".
 			StringBuilder fileName = new StringBuilder();
 			fileName.Append( Chart.GetPhysicalTempDirectory() );
-			fileName.Append( "\\" );
+			fileName.Append( Path.DirectorySeparatorChar );
 			fileName.Append( sFileName );
 			fileName.Append( m_ImageDescription.GetExtension() );
 			String sPath = fileName.ToString();
