@@ -310,6 +310,9 @@ namespace Xceed.Chart.Core
 
 			foreach( SeriesBase series in m_Series )
 				series.Render( scene, rm );
+
+			// what is drawn after the series belongs to none of their data points in the image map
+			scene.SetEventSink( null, 0 );
 		}
 
 		#endregion

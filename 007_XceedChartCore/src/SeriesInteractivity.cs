@@ -73,6 +73,7 @@ namespace Xceed.Chart.Core
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public void UpdateBackpointers( IRebindableParent parent )
 		{
+			m_Series = ( parent != null ) ? parent.ConvertTo( typeof( SeriesBase ) ) as SeriesBase : null;
 			ReflectorReplicator replicator = new ReflectorReplicator();
 			replicator.UpdateBackpointers( this, parent );
 		}
@@ -117,12 +118,15 @@ namespace Xceed.Chart.Core
 		}
 
 		/// <summary>
-		/// The description a server event receives: the index of the data point.
+		/// The server control's DataItem event with the indexes of the chart, the series and the data point.
 		/// </summary>
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public string GetServerEventDescription( int nID )
 		{
-			return nID.ToString();
+			Chart chart = ( m_Series != null ) ? m_Series.m_Chart : null;
+			int nChart = ( chart != null && chart.m_ChartControl != null ) ? chart.m_ChartControl.Charts.IndexOf( chart ) : -1;
+			int nSeries = ( chart != null ) ? chart.Series.IndexOf( m_Series ) : -1;
+			return string.Format( "<DataItem><chartIndex value=\"{0}\"/><serieIndex value=\"{1}\"/><dataItemIndex value=\"{2}\"/></DataItem>", nChart, nSeries, nID );
 		}
 
 		/// <summary>
@@ -148,6 +152,8 @@ namespace Xceed.Chart.Core
 		internal DataSeries m_Cursors;
 		internal DataSeries m_OpenInNewWindow;
 		internal DataSeries m_URLs;
+		[NonSerialized]
+		SeriesBase m_Series;
 
 		#endregion
 	}

@@ -21,7 +21,7 @@ namespace Xceed.Chart.GLCore
 			public int GetCursorType(int nID) { return -1; }
 			public bool GetChangeCursor(int nID) { return false; }
 			public bool GetOpenInNewWindow(int nID) { return false; }
-			public string GetServerEventDescription(int nID) { return ""; }
+			public string GetServerEventDescription(int nID) { return "<ChartBackground/>"; }
 			public string GetCustomMapAreaAttributes(int nID) { return ""; }
 		}
 

@@ -194,7 +194,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 	}
 
 	[EditorBrowsable( EditorBrowsableState.Never )]
-	public void OnInvokeBackground()
+	public void OnInvokeChartBackground()
 	{
 		if( null == m_ChartBackgroundEventHandler )
 			return;
@@ -755,7 +755,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 			}
 
 			// checks whether the remaining files still need to be trimmed
-			if( filesCount == 0 || filesSize > ( gs.MaxTempDirectorySize * 1024L ) )
+			if( filesCount > gs.MaxTempFilesCount || filesSize > ( gs.MaxTempDirectorySize * 1024L ) )
 				this.CleanUpUntilLimitsReached();
 		}
 		catch( Exception )

@@ -585,10 +585,10 @@ namespace Xceed.Chart.Server
 
 					if( node.Name == "Response" )
 					{
-						// The Response is recreated from its "type" attribute, PNG when absent,
+						// The Response is recreated from its "type" attribute, Image when absent,
 						// before its own settings are read. The Browser is instead loaded into the
 						// existing instance.
-						string sType = this.GetStringAttribute( "type", "PNG", node.Attributes );
+						string sType = this.GetStringAttribute( "type", "Image", node.Attributes );
 						
 						m_Response = Response.CreateFromType( sType );
 						m_Response.Serialize( document, node, bSave );
