@@ -385,7 +385,7 @@ namespace Xceed.Chart
 			opt.m_TitleColor = axis.TitleText.Color;
 
 			// Text-label scales disable the format combo in OnSelectedAxisChanged.
-			opt.m_bNumericScale = ( axis.ScaleMode != AxisScaleMode.Textlabel );
+			opt.m_bNumericScale = ( axis.ScaleMode != AxisScaleMode.Dimension );
 
 			// Only horizontal versus non-horizontal is read back. Any rotated text shows as index
 			// 2 and any horizontal text as index 0, so vertical and staggered choices are not

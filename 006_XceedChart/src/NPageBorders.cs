@@ -120,7 +120,7 @@ namespace Xceed.Chart
           backFrame.SetPredefinedFrameStyle(PredefinedFrameStyle.None);
           break;
         case 1:
-          backFrame.SetPredefinedFrameStyle(PredefinedFrameStyle.Fixed);
+          backFrame.SetPredefinedFrameStyle(PredefinedFrameStyle.SingleFixed);
           break;
         case 2:
           backFrame.SetPredefinedFrameStyle(PredefinedFrameStyle.Sunken);

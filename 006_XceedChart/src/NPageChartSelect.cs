@@ -490,7 +490,7 @@ namespace Xceed.Chart
 					break;
 
 				case BarSubtypes.ClusterBar:
-					bar2.MultiBarMode = MultiBarMode.Cluster;
+					bar2.MultiBarMode = MultiBarMode.Clustered;
 					break;
 
 				case BarSubtypes.StackedBar:
@@ -512,7 +512,7 @@ namespace Xceed.Chart
 					break;
 
 				case BarSubtypes.HorizontalCluster:
-					bar2.MultiBarMode = MultiBarMode.Cluster;
+					bar2.MultiBarMode = MultiBarMode.Clustered;
 					SetupHorizontalChart(chart);
 					break;
 
@@ -548,13 +548,13 @@ namespace Xceed.Chart
 				case BarSubtypes.Manhattan:
 					bar1.DataLabels.Mode = DataLabelsMode.None;
 					bar2 = (BarSeries)chart.Series.Add(SeriesType.Bar);
-					bar2.MultiBarMode = MultiBarMode.None;
+					bar2.MultiBarMode = MultiBarMode.Series;
 					bar2.DataLabels.Mode = DataLabelsMode.None;
 					bar2.Name = "Bar 2";
 					bar2.BarFillEffect.SetSolidColor(Color.PaleGreen);
 					NWizardDataSource.PositiveIntData(bar2.Values, 5, 2);
 					BarSeries bar3 = (BarSeries)chart.Series.Add(SeriesType.Bar);
-					bar3.MultiBarMode = MultiBarMode.None;
+					bar3.MultiBarMode = MultiBarMode.Series;
 					bar3.DataLabels.Mode = DataLabelsMode.None;
 					bar3.Name = "Bar 3";
 					bar3.BarFillEffect.SetSolidColor(Color.Crimson);
@@ -562,7 +562,7 @@ namespace Xceed.Chart
 					chart.Width = 55;
 					chart.Height = 52;
 					chart.Depth = 55;
-					chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Custom);
+					chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated);
 					chart.Axis(StandardAxis.Depth).Visible = true;
 					break;
 
@@ -620,12 +620,12 @@ namespace Xceed.Chart
 				case 0:
 					// Subtype 0 is the 2D line. Setup2DChart also hides the depth axis.
 					line1.LineBorder.Color = Color.OrangeRed;
-					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 					Setup2DChart(chart);
 					break;
 				
 				case 1:
-					line2.MultiLineMode = MultiLineMode.Overlapped;
+					line2.MultiLineMode = MultiLineMode.Overlaped;
 					break;
 
 				case 2:
@@ -659,7 +659,7 @@ namespace Xceed.Chart
 
 				case 6:
 					line1.Markers.Visible = true;
-					line2.MultiLineMode = MultiLineMode.Overlapped;
+					line2.MultiLineMode = MultiLineMode.Overlaped;
 					line2.Markers.Visible = true;
 					break;
 
@@ -748,14 +748,14 @@ namespace Xceed.Chart
 		{
 			// The projection is set before the subtype switch, so subtype 4 can replace it with a
 			// front view.
-			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.FrontTopRight );
+			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.OrthogonalElevated );
 			
 			PieSeries pie = (PieSeries)chart.Series.Add(SeriesType.Pie);
 			pie.Name = "Pie Chart";
-			pie.LabelMode = PieLabelMode.Percents;
+			pie.LabelMode = PieLabelMode.Rim;
 			// AppearanceLineMode.Overall together with the color list below gives each slice its
 			// own fill.
-			pie.Appearance.LineMode =  AppearanceLineMode.Overall;
+			pie.Appearance.LineMode =  AppearanceLineMode.Series;
 
 			AddAppearanceColors(pie.Appearance);
 			// Five slices are added, so Detachments has indices 0 to 4. Slices must be added
@@ -770,12 +770,12 @@ namespace Xceed.Chart
 			{
 				case 0:
 					pie.PieBorder.Width = 0;
-					pie.PieStyle = PieStyle.Round;
+					pie.PieStyle = PieStyle.Pie;
 					break;
 
 				case 1:
 					pie.PieBorder.Width = 0;
-					pie.PieStyle = PieStyle.Smooth;
+					pie.PieStyle = PieStyle.SmoothEdgePie;
 					break;
 					
 				case 2:
@@ -785,7 +785,7 @@ namespace Xceed.Chart
 
 				case 3:
 					pie.PieBorder.Width = 0;
-					pie.PieStyle = PieStyle.Round;
+					pie.PieStyle = PieStyle.Pie;
 					// The first slice stays attached (0). The others are pulled out by different
 					// amounts.
 					pie.Detachments[0] = (double)0;
@@ -797,9 +797,9 @@ namespace Xceed.Chart
 					break;
 
 				case 4:
-					pie.PieStyle = PieStyle.Round;
+					pie.PieStyle = PieStyle.Pie;
 					pie.PieBorder.Color= Color.WhiteSmoke;
-					chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Front);
+					chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Orthogonal);
 					break;
 				
 				default:
@@ -827,15 +827,15 @@ namespace Xceed.Chart
 
 				case 1:
 					chart.Axis(StandardAxis.Depth).Visible = false;
-					point.Appearance.FillMode = AppearanceFillMode.Multicolor;
+					point.Appearance.FillMode = AppearanceFillMode.Predefined;
 					break;
 
 				case 2:
 					point.UseXValues = true;
 					point.InflateMargins = true;
 					NWizardDataSource.PositiveIntData(point.XValues, 5, 0);
-					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
-					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
+					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 					// The X axis is switched to a numeric scale, because otherwise the X values
 					// would be shown as categories.
 					chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
@@ -849,11 +849,11 @@ namespace Xceed.Chart
 					point.InflateMargins = true;
 					NWizardDataSource.PositiveIntData(point.XValues, 5, 0);
 					NWizardDataSource.PositiveIntData(point.ZValues, 5, 1);
-					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
-					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
+					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 					chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 					chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall( ChartWallType.Back, true );
-					chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+					chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 					chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
 					chart.Axis(StandardAxis.Depth).SetMajorShowAtWall( ChartWallType.Floor, true );
 					chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Left,true);
@@ -873,8 +873,8 @@ namespace Xceed.Chart
 					point.UseXValues = true;
 					point.InflateMargins = true;
 					NWizardDataSource.PositiveIntData(point.XValues, 5, 0);
-					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
-					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
+					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 					chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 					chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall( ChartWallType.Back, true );
 					break;
@@ -897,8 +897,8 @@ namespace Xceed.Chart
 			bubble.InflateMargins = true;
 
 			Setup2DChart(chart);
-			chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash ;
-			chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+			chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash ;
+			chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 			chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall( ChartWallType.Back, true );
 			chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall( ChartWallType.Floor,false);
 
@@ -948,7 +948,7 @@ namespace Xceed.Chart
 			NWizardDataSource.PositiveFloatData(stock.LowValues, 10, 2);
 			NWizardDataSource.PositiveFloatData(stock.CloseValues, 10 ,3);
 			Setup2DChart(chart);
-			chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash ;
+			chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash ;
 			chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Floor,false);
 
 			switch (nSubtypeIndex)
@@ -988,8 +988,8 @@ namespace Xceed.Chart
 					double b = (DateTime.Now+t).ToOADate();
 					chart.Axis(StandardAxis.PrimaryX).ValueFormat.Format = Xceed.Chart.Utilities.ValueFormat.DateTime;
 					chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall( ChartWallType.Back, true );
-					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash ;
-					chart.Axis(StandardAxis.PrimaryX).SetPredefinedTextLayout(PredefinedTextLayout.Diagonal45);
+					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash ;
+					chart.Axis(StandardAxis.PrimaryX).SetPredefinedTextLayout(PredefinedTextLayout.TiltedAscending);
 					chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 					// The origin is set to the first X value, so the daily ticks line up with the
 					// data dates instead of falling between them.
@@ -1009,28 +1009,28 @@ namespace Xceed.Chart
 			switch (nSubtypeIndex)
 			{
 				case 0:
-					stock.CandleStyle = CandleStyle.Candle;
+					stock.CandleStyle = CandleStyle.Bar;
 					break;
 			
 				case 1:
 					// High-Low-Close hides the open value. Open-High-Low-Close (2) keeps it with
 					// the same style.
 					stock.ShowOpen = false;
-					stock.CandleStyle = CandleStyle.HighLowClose;
+					stock.CandleStyle = CandleStyle.Stick;
 					stock.UpLineProps.Color = Color.ForestGreen;
 					break;
 
 				case 2:
-					stock.CandleStyle = CandleStyle.HighLowClose;
+					stock.CandleStyle = CandleStyle.Stick;
 					stock.UpLineProps.Color = Color.ForestGreen;
 					break; 
 
 				case 3:
-					stock.CandleStyle = CandleStyle.Candle;
+					stock.CandleStyle = CandleStyle.Bar;
 					break;
 
 				case 4:
-					stock.CandleStyle = CandleStyle.HighLowClose;
+					stock.CandleStyle = CandleStyle.Stick;
 					stock.UpLineProps.Color = Color.ForestGreen;
 					break; 
 
@@ -1093,9 +1093,9 @@ namespace Xceed.Chart
 					floatBar.AddFloatBar(jan9.ToOADate(),jan10.ToOADate());
 					// The horizontal style makes the Y axis run along the dates, so date
 					// formatting is applied to PrimaryY here.
-					chart.Axis(StandardAxis.PrimaryY).ScaleMode = AxisScaleMode.Increments;
+					chart.Axis(StandardAxis.PrimaryY).ScaleMode = AxisScaleMode.DateTime;
 					chart.Axis(StandardAxis.PrimaryY).ValueFormat.Format =  Xceed.Chart.Utilities.ValueFormat.DateTime;
-					chart.Axis(StandardAxis.PrimaryY).SetPredefinedTextLayout(PredefinedTextLayout.Diagonal45);
+					chart.Axis(StandardAxis.PrimaryY).SetPredefinedTextLayout(PredefinedTextLayout.TiltedAscending);
 					chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back,true);
 					chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false;
 					break;
@@ -1112,8 +1112,8 @@ namespace Xceed.Chart
 		/// </summary>
 		private void CreatePolarSeries(int nSubtypeIndex, Chart chart)
 		{
-			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Front);
-			chart.Axis(StandardAxis.Angular).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Orthogonal);
+			chart.Axis(StandardAxis.Polar).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 			chart.Width = 70;
 			chart.Height = 70;
 			PolarSeries polar = (PolarSeries)chart.Series.Add(SeriesType.Polar);
@@ -1129,7 +1129,7 @@ namespace Xceed.Chart
 			{
 				case 2:		
 				case 3:	
-				polar.Style = PolarStyle.Filled;
+				polar.Style = PolarStyle.FilledArea;
 				polar.PolarFillEffect.SetSolidColor(Color.Gold);
 				break;
 			}
@@ -1148,8 +1148,8 @@ namespace Xceed.Chart
 
 		private void CreateRadarSeries(int nSubtypeIndex, Chart chart)
 		{
-			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Front);
-			chart.Axis(StandardAxis.Radial).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Orthogonal);
+			chart.Axis(StandardAxis.Radar).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 			chart.Width = 70;
 			chart.Height = 70;
 			// Depth 0 gives a flat radar. Only the 3D subtype (4) sets a real depth and a
@@ -1180,19 +1180,19 @@ namespace Xceed.Chart
 					radar.Markers.Visible = true;
 					break;
 				case 2:		
-					radar.Style = RadarStyle.Filled;
+					radar.Style = RadarStyle.FilledArea;
 					radar.RadarFillEffect.SetSolidColor(Color.Gold);
 					break;
 
 				case 3:
 					radar.Markers.Visible = true;
-					radar.Style = RadarStyle.Filled;
+					radar.Style = RadarStyle.FilledArea;
 					radar.RadarFillEffect.SetSolidColor(Color.Gold);
 					break;
 
 				case 4:
 					radar.Markers.Visible = true;
-					radar.Style = RadarStyle.Filled;
+					radar.Style = RadarStyle.FilledArea;
 					radar.RadarFillEffect.SetSolidColor(Color.Gold);
 					// Half transparency lets the back of the 3D radar show through the fill.
 					radar.RadarFillEffect.SetTransparencyPercent(50);
@@ -1230,19 +1230,19 @@ namespace Xceed.Chart
 			switch (nSubtypeIndex)
 			{
 				case 0:
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Custom );
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					break;
 
 				case 1:
 					surface.SmoothPalette = true;
-					surface.FrameStyle = SurfaceFrameStyle.XZ;
+					surface.FrameStyle = SurfaceFrameStyle.Mesh;
 					surface.Legend.Format = "<zonevalue>";
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Custom );
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					break;
 
 				case 2:
 					surface.DrawFlat = true;
-					surface.PositionMode = SurfacePositionMode.BackXZ;
+					surface.PositionMode = SurfacePositionMode.CustomValue;
 					// The left and back walls and the Y axis are hidden for the flat contour view,
 					// since they carry no information there.
 					chart.Wall(ChartWallType.Left).Visible = false;
@@ -1250,14 +1250,14 @@ namespace Xceed.Chart
 					chart.Axis(StandardAxis.PrimaryY).Visible = false;
 					// Even light intensity keeps the contour colors uniform across the flat
 					// surface.
-					chart.LightModel.SetPredefinedScheme(Xceed.Chart.Standard.LightScheme.EvenIntensity);
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Bottom );
+					chart.LightModel.SetPredefinedScheme(Xceed.Chart.Standard.LightScheme.None);
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.OrthogonalTop );
 					break;
 
 				case 3:
-					surface.FillStyle = SurfaceFillStyle.Oil;
-					surface.FrameStyle = SurfaceFrameStyle.Both;
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Custom );
+					surface.FillStyle = SurfaceFillStyle.Uniform;
+					surface.FrameStyle = SurfaceFrameStyle.MeshContour;
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					break;
 
 				default:
@@ -1280,12 +1280,12 @@ namespace Xceed.Chart
 			// rather than at the next tick.
 			chart.Axis(StandardAxis.PrimaryX).NumericScale.RoundToTickMax = false;
 			chart.Axis(StandardAxis.PrimaryX).NumericScale.RoundToTickMin = false;
-			chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+			chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 			chart.Axis(StandardAxis.Depth).ScaleMode =  AxisScaleMode.Numeric;
 			chart.Axis(StandardAxis.Depth).NumericScale.RoundToTickMax = false;
 			chart.Axis(StandardAxis.Depth).NumericScale.RoundToTickMin = false;
 			chart.Axis(StandardAxis.Depth).SetMajorShowAtWall( ChartWallType.Floor, true );
-			chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash;
+			chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash;
 			
 			
 			MeshSurfaceSeries surface = (MeshSurfaceSeries)chart.Series.Add(SeriesType.MeshSurface);
@@ -1293,34 +1293,34 @@ namespace Xceed.Chart
 			{
 				case 0:
 					NWizardDataSource.SpiralMesh(surface);
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Custom );
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					break;
 
 				case 1:
 					NWizardDataSource.SpiralMesh(surface);
 					surface.SmoothPalette = true;
 					surface.Legend.Format = "<zonevalue>";
-					surface.FrameStyle = SurfaceFrameStyle.XZ;
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Custom );
+					surface.FrameStyle = SurfaceFrameStyle.Mesh;
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					break;
 
 				case 2:
 					surface.Data.SetGridSize(20,20);
 					NWizardDataSource.FillMeshSurface(surface);
 					surface.DrawFlat = true;
-					surface.PositionMode = SurfacePositionMode.BackXZ;
+					surface.PositionMode = SurfacePositionMode.CustomValue;
 					chart.Wall(ChartWallType.Left).Visible = false;
 					chart.Wall(ChartWallType.Back).Visible = false;
 					chart.Axis(StandardAxis.PrimaryY).Visible = false;
-					chart.LightModel.SetPredefinedScheme(Xceed.Chart.Standard.LightScheme.EvenIntensity);
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Bottom );
+					chart.LightModel.SetPredefinedScheme(Xceed.Chart.Standard.LightScheme.None);
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.OrthogonalTop );
 					break;
 
 				case 3:
 					NWizardDataSource.SpiralMesh(surface);
-					surface.FillStyle = SurfaceFillStyle.Oil;
-					surface.FrameStyle = SurfaceFrameStyle.Both;
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Custom );
+					surface.FillStyle = SurfaceFillStyle.Uniform;
+					surface.FrameStyle = SurfaceFrameStyle.MeshContour;
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					break;
 
 				default:
@@ -1337,8 +1337,8 @@ namespace Xceed.Chart
 		{
 			chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 			chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back,true);
-			chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash ;
-			chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash ;
+			chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash ;
+			chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash ;
 				
 			ShapeSeries shape = (ShapeSeries)chart.Series.Add(SeriesType.Shape);
 			shape.Name = "Shape";
@@ -1357,7 +1357,7 @@ namespace Xceed.Chart
 					shape.AddShape(2,8.3,8.2,5, 4, 0.4);
 					shape.AddShape(4,9.1,4.7,5, 8, 0.4);
 					// X sizes in axis units make each shape's width follow the numeric X scale.
-					shape.XSizesUnits = MeasurementUnits.Axis;
+					shape.XSizesUnits = MeasurementUnits.Scale;
 					shape.InflateMargins = true;
 					shape.ShapeBorder.Width = 0;
 					shape.ShapeStyle = BarStyle.Cylinder;
@@ -1375,15 +1375,15 @@ namespace Xceed.Chart
 					shape.ShapeStyle = BarStyle.Bar;
 					shape.UseXValues = true;
 					shape.UseZValues = true;
-					shape.XSizesUnits = MeasurementUnits.Axis;
-					shape.ZSizesUnits = MeasurementUnits.Axis;
+					shape.XSizesUnits = MeasurementUnits.Scale;
+					shape.ZSizesUnits = MeasurementUnits.Scale;
 					shape.InflateMargins = true;
 					chart.Width = 55;
 					chart.Height = 39;
 					chart.Depth = 55;
-					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Custom );
+					chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
-					chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash ;
+					chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash ;
 					chart.Axis(StandardAxis.Depth).SetMajorShowAtWall( ChartWallType.Floor, true );
 					chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Left,true);
 					
@@ -1399,17 +1399,17 @@ namespace Xceed.Chart
 					shape.ShapeStyle = BarStyle.Ellipsoid;
 					shape.UseXValues = true;
 					shape.UseZValues = true;
-					shape.XSizesUnits = MeasurementUnits.Axis;
-					shape.ZSizesUnits = MeasurementUnits.Axis;
-					shape.YSizesUnits = MeasurementUnits.Axis;
+					shape.XSizesUnits = MeasurementUnits.Scale;
+					shape.ZSizesUnits = MeasurementUnits.Scale;
+					shape.YSizesUnits = MeasurementUnits.Scale;
 					shape.InflateMargins = true;
 					chart.Width = 55;
 					chart.Height = 39;
 					chart.Depth = 55;
-					chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Custom );
+					chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.PerspectiveElevated );
 					chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
 					chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
-					chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.OnOffDash ;
+					chart.Axis(StandardAxis.Depth).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dash ;
 					chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Floor, true);
 					chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Left,true);
 					break;
@@ -1441,8 +1441,8 @@ namespace Xceed.Chart
 					hilolow.XValues.Add((double)15.5);
 					hilolow.XValues.Add((double)19);
 					hilolow.XValues.Add((double)20.1);
-					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern =  Xceed.Chart.Standard.LinePattern.OnOffDash ;
-					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern =  Xceed.Chart.Standard.LinePattern.OnOffDash ;
+					chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern =  Xceed.Chart.Standard.LinePattern.Dash ;
+					chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern =  Xceed.Chart.Standard.LinePattern.Dash ;
 					chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 					chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back,true);
 					break;
@@ -1459,7 +1459,7 @@ namespace Xceed.Chart
 		/// </summary>
 		private void Setup2DChart(Chart chart)
 		{
-			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Front );
+			chart.Chart3DView.SetPredefinedProjection( Xceed.Chart.Standard.PredefinedProjection.Orthogonal );
 			chart.Wall(ChartWallType.Back).Width = 0;
 			chart.Wall(ChartWallType.Left).Width = 0;
 			chart.Wall(ChartWallType.Floor).Width = 0;
@@ -1472,8 +1472,8 @@ namespace Xceed.Chart
 		/// </summary>
 		private void SetupHorizontalChart(Chart chart)
 		{
-			chart.PredefinedChartStyle = Xceed.Chart.Core.PredefinedChartStyle.Horizontal;
-			chart.LightModel.SetPredefinedScheme(Xceed.Chart.Standard.LightScheme.BackTopLeft);
+			chart.PredefinedChartStyle = Xceed.Chart.Core.PredefinedChartStyle.HorizontalLeft;
+			chart.LightModel.SetPredefinedScheme(Xceed.Chart.Standard.LightScheme.SoftTopLeft);
 			chart.Width = 55;
 			chart.Height = 70;
 		}
@@ -1482,9 +1482,9 @@ namespace Xceed.Chart
 		/// List mode takes the fills in order, one per data point. With five points, each of the
 		/// five colors is used exactly once.
 		/// </summary>
-		private void AddAppearanceColors(Appearance appearance)
+		private void AddAppearanceColors(Xceed.Chart.Core.Appearance appearance)
 		{
-			appearance.FillMode = AppearanceFillMode.List;
+			appearance.FillMode = AppearanceFillMode.DataPoints;
 			appearance.FillEffects.Add(new Xceed.Chart.Standard.FillEffect( Color.Red ));
 			appearance.FillEffects.Add(new Xceed.Chart.Standard.FillEffect( Color.Yellow ));
 			appearance.FillEffects.Add(new  Xceed.Chart.Standard.FillEffect( Color.PaleGreen ));

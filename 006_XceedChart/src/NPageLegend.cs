@@ -9,6 +9,8 @@ using Xceed.Chart.Utilities;
 
 namespace Xceed.Chart
 {
+	using Chart = Xceed.Chart.Core.Chart;
+
 	/// <summary>
 	/// Legend page implementation
 	/// </summary>
@@ -216,7 +218,7 @@ namespace Xceed.Chart
 			Chart l_SrcChart = m_ChartCtrl.Charts[0];
 			Legend l_Legend = m_ChartCtrl.Legends[0];
 
-			l_Legend.Mode = (m_ShowLegendCheck.Checked) ? LegendMode.Charts
+			l_Legend.Mode = (m_ShowLegendCheck.Checked) ? LegendMode.Automatic
 				: LegendMode.None;
 			l_Legend.Backplane.HasShadow = m_LegendShadowCheck.Checked;
 			// The combo index is cast directly to the style enum. This relies on the item order

@@ -118,13 +118,13 @@ namespace Xceed.Chart
 			// negative X position gives Soft Top Right, otherwise Soft Top Left. Other schemes are
 			// not detected.
 			LightModel model = m_ChartCtrl.Charts[ 0 ].LightModel;
-			LightScheme index = LightScheme.NoLights;
+			LightScheme index = LightScheme.None;
 
 			if( model.LightSources.Count > 0 )
 			{
 				LightSource source = ( LightSource ) model.LightSources[ 0 ];
 
-				if( source.Position.X < 0 )
+				if( source.Position.x < 0 )
 				{
 					index = LightScheme.SoftTopRight;
 				}

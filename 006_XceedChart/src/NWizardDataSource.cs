@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using Xceed.Chart.Core;
 
-using Xceed.Utilities;
+using Xceed.Chart.Utilities;
 
 namespace Xceed.Chart
 {

@@ -93,6 +93,15 @@ namespace Xceed.Chart.Core
 			set { m_nShadowOffsetY = value; }
 		}
 
+		/// <summary>
+		/// Vertical texts are turned by 90 degrees counterclockwise.
+		/// </summary>
+		public TextOrientation Orientation
+		{
+			get { return m_Orientation; }
+			set { m_Orientation = value; }
+		}
+
 		#endregion
 
 		#region Methods
@@ -105,7 +114,7 @@ namespace Xceed.Chart.Core
 			if( device.Camera != camera )
 				device.Camera = camera;
 
-			device.RenderText( ref pos, sText, m_Font, m_Color, m_HorizontalAlign, m_VerticalAlign, 0 );
+			device.RenderText( ref pos, sText, m_Font, m_Color, m_HorizontalAlign, m_VerticalAlign, GetAngle() );
 		}
 
 		/// <summary>
@@ -150,12 +159,12 @@ namespace Xceed.Chart.Core
 				GLVector shadow = pos;
 				shadow.x += m_nShadowOffsetY * fScale;
 				shadow.y += m_nShadowOffsetY * fScale;
-				device.RenderText( ref shadow, sText, font, m_ShadowColor, m_HorizontalAlign, m_VerticalAlign, 0 );
+				device.RenderText( ref shadow, sText, font, m_ShadowColor, m_HorizontalAlign, m_VerticalAlign, GetAngle() );
 			}
 
 			// The device paints after the scene is handed over, so a scaled font is left to the
 			// collector rather than disposed here.
-			device.RenderText( ref pos, sText, font, m_Color, m_HorizontalAlign, m_VerticalAlign, 0 );
+			device.RenderText( ref pos, sText, font, m_Color, m_HorizontalAlign, m_VerticalAlign, GetAngle() );
 		}
 
 		/// <summary>
@@ -164,6 +173,8 @@ namespace Xceed.Chart.Core
 		internal RectangleF GetBounds( GLDevice device, PointF pt, string sText, Font font )
 		{
 			SizeF size = device.MeasureText( sText, font );
+			if( m_Orientation == TextOrientation.Vertical )
+				size = new SizeF( size.Height, size.Width );
 			float x = pt.X + m_nOffsetX, y = pt.Y;
 
 			if( m_HorizontalAlign == HorizontalAlign.Center )
@@ -177,6 +188,11 @@ namespace Xceed.Chart.Core
 				y -= size.Height;
 
 			return new RectangleF( x, y, size.Width, size.Height );
+		}
+
+		float GetAngle()
+		{
+			return ( m_Orientation == TextOrientation.Vertical ) ? 90 : 0;
 		}
 
 		internal Font GetScaledFont( float fScale )
@@ -226,6 +242,7 @@ namespace Xceed.Chart.Core
 		bool m_bHasShadow;
 		int m_nShadowOffsetY;
 		Color m_ShadowColor;
+		TextOrientation m_Orientation;
 
 		static LineProperties s_BackplaneBorder = new LineProperties( 1, Color.Gray );
 

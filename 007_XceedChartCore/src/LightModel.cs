@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
@@ -8,8 +9,8 @@ using Xceed.Chart.Utilities;
 namespace Xceed.Chart.Core
 {
 	/// <summary>
-	/// The lighting of a chart. The renderer draws flat colours, so the light model is kept as
-	/// data: the predefined scheme it was last set to.
+	/// The lighting of a chart: its light sources. The renderer draws flat colours, so the light
+	/// model is kept as data.
 	/// </summary>
 	[Serializable]
 	[ClassInterface( ClassInterfaceType.AutoDual )]
@@ -20,7 +21,20 @@ namespace Xceed.Chart.Core
 
 		public LightModel()
 		{
-			m_Scheme = LightScheme.SoftTopLeft;
+			m_arrLightSources = new ArrayList();
+			SetPredefinedScheme( LightScheme.SoftTopLeft );
+		}
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// The LightSource objects of the model.
+		/// </summary>
+		public ArrayList LightSources
+		{
+			get { return m_arrLightSources; }
 		}
 
 		#endregion
@@ -28,11 +42,36 @@ namespace Xceed.Chart.Core
 		#region Methods
 
 		/// <summary>
-		/// Sets the lights of the chart to one of the predefined schemes.
+		/// Replaces the lights by those of a predefined scheme. Lights from the top left have a
+		/// positive X, lights from the top right a negative X.
 		/// </summary>
 		public void SetPredefinedScheme( LightScheme scheme )
 		{
-			m_Scheme = scheme;
+			m_arrLightSources.Clear();
+
+			switch( scheme )
+			{
+				case LightScheme.SoftTopLeft:
+				case LightScheme.ShinyTopLeft:
+					m_arrLightSources.Add( new LightSource( 1, 1, 1 ) );
+					break;
+				case LightScheme.SoftFrontal:
+				case LightScheme.ShinyFrontal:
+					m_arrLightSources.Add( new LightSource( 0, 0, 1 ) );
+					break;
+				case LightScheme.SoftTopRight:
+				case LightScheme.ShinyTopRight:
+					m_arrLightSources.Add( new LightSource( -1, 1, 1 ) );
+					break;
+				case LightScheme.MetallicLustre:
+					m_arrLightSources.Add( new LightSource( 1, 1, 1 ) );
+					m_arrLightSources.Add( new LightSource( -1, 1, 1 ) );
+					break;
+				case LightScheme.NorthernLights:
+					m_arrLightSources.Add( new LightSource( 0, 1, 1 ) );
+					m_arrLightSources.Add( new LightSource( 0, -1, 1 ) );
+					break;
+			}
 		}
 
 		public object Clone()
@@ -44,7 +83,7 @@ namespace Xceed.Chart.Core
 
 		#region Fields
 
-		LightScheme m_Scheme;
+		ArrayList m_arrLightSources;
 
 		#endregion
 	}
