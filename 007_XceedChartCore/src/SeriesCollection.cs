@@ -56,6 +56,7 @@ namespace Xceed.Chart.Core
 				case SeriesType.MeshSurface:	series = new MeshSurfaceSeries(); break;
 				case SeriesType.Shape:			series = new ShapeSeries(); break;
 				case SeriesType.HighLow:		series = new HighLowSeries(); break;
+				case SeriesType.FloatBar:		series = new FloatBarSeries(); break;
 				default:
 					throw new ArgumentException( "Series of type " + type.ToString() + " cannot be created", "type" );
 			}
@@ -130,7 +131,10 @@ namespace Xceed.Chart.Core
 
 		public int GetSeriesCount()
 		{
-			return Count;
+			int nCount = 0;
+			foreach( SeriesBase series in this )
+				nCount += series.GetSeriesSpan();
+			return nCount;
 		}
 
 		#endregion

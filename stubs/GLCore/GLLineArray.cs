@@ -24,7 +24,7 @@ namespace Xceed.Chart.GLCore
 
 		#region Methods
 
-		public void AddLine(float x1, float y1, float z1, float x2, float y2, float z2)
+		public void AddLine(float x1, float x2, float y1, float y2, float z1, float z2)
 		{
 			m_arrPoints.Add(new GLVector(x1, y1, z1));
 			m_arrPoints.Add(new GLVector(x2, y2, z2));
