@@ -32,35 +32,35 @@ namespace TelbeTro
 			mainHeader.HorizontalMargin = 2f;
 			mainHeader.VerticalMargin = 2f;            
 
-			m_Chart.Chart3DView.SetPredefinedProjection( PredefinedProjection.Oblique );
+			m_Chart.Chart3DView.SetPredefinedProjection( PredefinedProjection.Perspective );
 
 			//3
-			m_Chart.Axis( StandardAxis.DepthBottom ).Visible = false;
+			m_Chart.Axis( StandardAxis.Depth ).Visible = false;
 
 			switch(nColSelected)
 			{
 				case -1:
-					m_Chart.Axis( StandardAxis.DimensionBottom ).ScaleMode = AxisScaleMode.Numeric;
+					m_Chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Numeric;
 					break;
 				
 				case 0:
-					m_Chart.Axis( StandardAxis.DimensionBottom ).ScaleMode = AxisScaleMode.Dimension;
+					m_Chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Dimension;
 					break;
 				
 				case 1:
-					m_Chart.Axis( StandardAxis.DimensionBottom ).ScaleMode = AxisScaleMode.Dimension;
+					m_Chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Dimension;
 					break;
 				
 				case 2:
-					m_Chart.Axis( StandardAxis.DimensionBottom ).ScaleMode = AxisScaleMode.Dimension;
+					m_Chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Dimension;
 					break;
 				
 				case 3:
-					m_Chart.Axis( StandardAxis.DimensionBottom ).ScaleMode = AxisScaleMode.Dimension;
+					m_Chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Dimension;
 					break;
 				
 				case 4:
-					m_Chart.Axis( StandardAxis.DimensionBottom ).ScaleMode = AxisScaleMode.Dimension;
+					m_Chart.Axis( StandardAxis.PrimaryX ).ScaleMode = AxisScaleMode.Dimension;
 					break;
 			}
 
@@ -69,7 +69,7 @@ namespace TelbeTro
 			m_Chart.Wall(ChartWallType.Right).Visible = false;
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
 
-			m_Chart.Axis( StandardAxis.ValueLeft ).Title = m_strYaxisName;
+			m_Chart.Axis( StandardAxis.PrimaryY ).Title = m_strYaxisName;
 
 
 			string[] arrRowStartStr = new string[iRow];
@@ -77,7 +77,7 @@ namespace TelbeTro
 			arrRowStartStr = m_strRowName.Split(separatingChars, StringSplitOptions.RemoveEmptyEntries);
 
 
-			m_Chart.Axis( StandardAxis.DimensionBottom ).Title = strLegend;
+			m_Chart.Axis( StandardAxis.PrimaryX ).Title = strLegend;
 			m_Point = new PointSeries[iRow];
 			for( int i=0; i<iRow; i++ )
 			{
@@ -198,12 +198,12 @@ namespace TelbeTro
 				//6
 				m_Point[i].DataLabels.Format = "<value>";
 				
-				m_Point[i].PointStyle = PointStyle.Star3D;
+				m_Point[i].PointStyle = PointStyle.Star;
 
 				//7
 				if( m_bShowValue )
 				{
-					m_Point[i].DataLabels.Mode = DataLabelsMode.ShowValues;
+					m_Point[i].DataLabels.Mode = DataLabelsMode.Every;
 					m_Point[i].DataLabels.Text.Backplane.Visible = false;
 					m_Point[i].DataLabels.ArrowLine.Width = 0;
 				}
@@ -215,7 +215,7 @@ namespace TelbeTro
 				//8
 				if( m_bShowLegend )
 				{
-						m_Point[i].Legend.Mode = SeriesLegendMode.UseLabelValue;
+						m_Point[i].Legend.Mode = SeriesLegendMode.Auto;
 				}
 				else
 				{
@@ -295,13 +295,13 @@ namespace TelbeTro
 						case 0:
 							m_Point[i].Add( Matrix[i, j] );
 							Int64 nColValue = Convert.ToInt64(strColStart);
-							m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( (nColValue+j).ToString() );
+							m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( (nColValue+j).ToString() );
 							break;
 						
 						case 1:
 							m_Point[i].Add( Matrix[i, j] );
 							Int64 nLowerCase = Convert.ToInt64(strColStart);
-							m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( Convert.ToChar((nLowerCase + j) % 26 + 65).ToString() );
+							m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( Convert.ToChar((nLowerCase + j) % 26 + 65).ToString() );
 							break;
 						
 						case 2:
@@ -310,51 +310,51 @@ namespace TelbeTro
 							switch( ( nMonth + j ) % 12 )
 							{
 								case 0:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Jan." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Jan." );
 									break;
 								
 								case 1:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Feb." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Feb." );
 									break;
 								
 								case 2:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Mar." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Mar." );
 									break;
 								
 								case 3:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Apr." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Apr." );
 									break;
 								
 								case 4:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "May." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "May." );
 									break;
 								
 								case 5:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Jun." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Jun." );
 									break;
 								
 								case 6:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Jul." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Jul." );
 									break;
 								
 								case 7:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Aug." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Aug." );
 									break;
 								
 								case 8:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Sep." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Sep." );
 									break;
 								
 								case 9:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Oct." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Oct." );
 									break;
 								
 								case 10:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Nov." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Nov." );
 									break;
 								
 								case 11:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Dec." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Dec." );
 									break;
 							}
 							break;
@@ -365,31 +365,31 @@ namespace TelbeTro
 							switch( ( nDay + j ) % 7 )
 							{
 								case 0:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Mon." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Mon." );
 									break;
 								
 								case 1:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Tue." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Tue." );
 									break;
 								
 								case 2:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Wed." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Wed." );
 									break;
 								
 								case 3:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Thu." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Thu." );
 									break;
 								
 								case 4:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Fri." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Fri." );
 									break;
 								
 								case 5:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Sat." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Sat." );
 									break;
 								
 								case 6:
-									m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( "Sun." );
+									m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( "Sun." );
 									break;
 							}
 							break;
@@ -397,14 +397,14 @@ namespace TelbeTro
 						case 4:
 							m_Point[i].Add( Matrix[i, j] );
 							Int64 nColValue4 = Convert.ToInt64(strColStart);
-							m_Chart.Axis( StandardAxis.DimensionBottom ).Labels.Add( (nColValue4+j).ToString() );
+							m_Chart.Axis( StandardAxis.PrimaryX ).Labels.Add( (nColValue4+j).ToString() );
 							break;
 					}
 				}
 
 				if(  nColSelected == 0  ||  nColSelected == 1  ||  nColSelected == 2  ||  nColSelected == 3  ||  nColSelected == 4 )
 				{
-					m_Chart.Axis( StandardAxis.DimensionBottom ).DimensionScale.AutoLabels = false;
+					m_Chart.Axis( StandardAxis.PrimaryX ).DimensionScale.AutoLabels = false;
 					chartControl.Refresh();
 				}
 				else
@@ -415,7 +415,7 @@ namespace TelbeTro
 
 
 			//13
-			chartControl.Legends[0].SetPredefinedLegendStyle( PredefinedLegendStyle.OutlinedWithData );
+			chartControl.Legends[0].SetPredefinedLegendStyle( PredefinedLegendStyle.Left );
 			chartControl.Legends[0].HorizontalAlign = HorizontalAlign.Left;
 			chartControl.Legends[0].VerticalAlign = VerticalAlign.Center;
 			chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent( 100.0f );

@@ -17,7 +17,7 @@ namespace TelbeTro
 		private void BoxWhiskerChartShowItem(BoxWhiskerVariable bwItem, int nIndex, Color crColor)
 		{
 			//Min
-			ShapeSeries BoxWhiskerMinLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shapes);
+			ShapeSeries BoxWhiskerMinLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shape);
 			BoxWhiskerMinLine.Name = "Min";
 			BoxWhiskerMinLine.DataLabels.Mode = DataLabelsMode.None;
 			BoxWhiskerMinLine.UseXValues = true;
@@ -32,7 +32,7 @@ namespace TelbeTro
 			BoxWhiskerMinLine.ShapeBorder.Color = crColor;
 
 			//Min-Q1
-			ShapeSeries BoxWhiskerMinQ1Line = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shapes);
+			ShapeSeries BoxWhiskerMinQ1Line = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shape);
 			BoxWhiskerMinQ1Line.Name = "Min Q1";
 			BoxWhiskerMinQ1Line.DataLabels.Mode = DataLabelsMode.None;
 			BoxWhiskerMinQ1Line.UseXValues = true;
@@ -47,7 +47,7 @@ namespace TelbeTro
 			BoxWhiskerMinQ1Line.ShapeBorder.Color = crColor;
 
 			//Q1-Median
-			ShapeSeries BoxWhiskerQ1MedianLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shapes);
+			ShapeSeries BoxWhiskerQ1MedianLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shape);
 			BoxWhiskerQ1MedianLine.Name = "Q1 Median";
 			BoxWhiskerQ1MedianLine.DataLabels.Mode = DataLabelsMode.None;
 			BoxWhiskerQ1MedianLine.UseXValues = true;
@@ -63,7 +63,7 @@ namespace TelbeTro
 			BoxWhiskerQ1MedianLine.ShapeFillEffect.SetTransparencyPercent(100);
 
 			//Median-Q3
-			ShapeSeries BoxWhiskerMedianQ3Line = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shapes);
+			ShapeSeries BoxWhiskerMedianQ3Line = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shape);
 			BoxWhiskerMedianQ3Line.Name = "Median Q3";
 			BoxWhiskerMedianQ3Line.DataLabels.Mode = DataLabelsMode.None;
 			BoxWhiskerMedianQ3Line.UseXValues = true;
@@ -79,7 +79,7 @@ namespace TelbeTro
 			BoxWhiskerMedianQ3Line.ShapeFillEffect.SetTransparencyPercent(100);
 
 			//Q3-Max
-			ShapeSeries BoxWhiskerQ3MaxLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shapes);
+			ShapeSeries BoxWhiskerQ3MaxLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shape);
 			BoxWhiskerQ3MaxLine.Name = "Q3 Max";
 			BoxWhiskerQ3MaxLine.DataLabels.Mode = DataLabelsMode.None;
 			BoxWhiskerQ3MaxLine.UseXValues = true;
@@ -93,7 +93,7 @@ namespace TelbeTro
 			BoxWhiskerQ3MaxLine.ShapeBorder.Color = crColor;
 
 			//Max
-			ShapeSeries BoxWhiskerMaxLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shapes);
+			ShapeSeries BoxWhiskerMaxLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shape);
 			BoxWhiskerMaxLine.Name = "Max";
 			BoxWhiskerMaxLine.DataLabels.Mode = DataLabelsMode.None;
 			BoxWhiskerMaxLine.UseXValues = true;
@@ -115,7 +115,7 @@ namespace TelbeTro
 				// the chart.
 				if(dPoint < bwItem.Q1 || dPoint > bwItem.Q3)
 				{
-					ShapeSeries BoxWhiskerPointLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shapes);
+					ShapeSeries BoxWhiskerPointLine = (ShapeSeries)m_Chart.Series.Add(SeriesType.Shape);
 					BoxWhiskerPointLine.Name = "Point";
 					BoxWhiskerPointLine.DataLabels.Mode = DataLabelsMode.None;
 					BoxWhiskerPointLine.UseXValues = true;
@@ -147,7 +147,7 @@ namespace TelbeTro
 			labelLine.MarkLineProps.Width = 1;
 
 			// The marker style.
-			labelLine.MarkShape = LegendMarkShape.Circle;
+			labelLine.MarkShape = LegendMarkShape.Rectangle;
 
 			// The text of the item will be the name of the associated series.
 			labelLine.Text = bwItem.Name;
@@ -180,21 +180,21 @@ namespace TelbeTro
 			c.HorizontalMargin = 2.0f;
 			c.VerticalMargin = 2.0f;
 			m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Orthogonal);
-			m_Chart.Axis(StandardAxis.SecondaryX).Visible = false ;
-			// -1 keeps a numeric depth axis. 0 to 4 switch it to dimension mode, which matches the
+			m_Chart.Axis(StandardAxis.Depth).Visible = false ;
+			// -1 keeps a numeric X axis. 0 to 4 switch it to dimension mode, which matches the
 			// label cases in the column loop below. Any other value leaves the scale mode as it
 			// is.
 			switch(nColSelected)
 			{
 				case -1:
-					m_Chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Numeric;
+					m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 					break;
 				case 0:
 				case 1:
 				case 2:
 				case 3:
 				case 4:
-					m_Chart.Axis(StandardAxis.Depth).ScaleMode = AxisScaleMode.Dimension;
+					m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Dimension;
 					break;
 			}
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
@@ -203,13 +203,13 @@ namespace TelbeTro
 			m_Chart.Wall(ChartWallType.Back).Width = 0.0f;
 			m_Chart.Wall(ChartWallType.Left).Width = 0.0f;
 			m_Chart.Wall(ChartWallType.Floor).Width = 0.0f;
-			m_Chart.Axis(StandardAxis.Depth).Title = strLegend;
+			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
 			m_Chart.Axis(StandardAxis.PrimaryY).Title = m_strYaxisName;
 			if(m_bIsControlChart)
 			{
 				m_Chart.Axis(StandardAxis.PrimaryY).SetMajorShowAtWall(ChartWallType.Back, false);
 				m_Chart.Axis(StandardAxis.PrimaryY).SetMajorShowAtWall(ChartWallType.Left, false);
-				m_Chart.Axis(StandardAxis.Depth).SetMajorShowAtWall(ChartWallType.Floor, false);
+				m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Floor, false);
 			}
 
 			string[] strRowNameValue = new string[iRow];
@@ -344,7 +344,7 @@ namespace TelbeTro
 				}
 				if(m_bShowLegend)
 				{
-					m_Line[i].Legend.Mode = SeriesLegendMode.SeriesName;
+					m_Line[i].Legend.Mode = SeriesLegendMode.Auto;
 				}
 				else
 				{
@@ -507,7 +507,7 @@ namespace TelbeTro
 						}
 						break;
 				}
-				m_Line[i].Markers.Style = PointStyle.Circle;
+				m_Line[i].Markers.Style = PointStyle.Ellipse;
 				m_Line[i].Markers.Width = 1.5f;
 				m_Line[i].Markers.Height = 1.5f;
 
@@ -517,24 +517,24 @@ namespace TelbeTro
 					{
 						case -1:	//サーバにしないとき
 							// With -1 the points are placed by X value taken from dColValue[j],
-							// which needs at least iCol entries; no depth labels are added.
+							// which needs at least iCol entries; no X labels are added.
 							m_Line[i].AddXY(Matrix[i,j], dColValue[j]);
 							break;
 						case 0:		//ラべル-数値の場合
 						{
 							m_Line[i].Add(Matrix[i,j]); 
 							long lVal = System.Convert.ToInt64(strColStart);
-							// The depth labels are added inside the row loop, so the same iCol
+							// The X labels are added inside the row loop, so the same iCol
 							// labels are appended again for every row; the axis receives iRow *
 							// iCol labels in total.
-							m_Chart.Axis(StandardAxis.Depth).Labels.Add((lVal + j).ToString());
+							m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((lVal + j).ToString());
 							break;
 						}
 						case 1:		//ラベル-アルファベットの場合
 						{
 							m_Line[i].Add(Matrix[i,j]); 
 							long lVal = System.Convert.ToInt64(strColStart);
-							m_Chart.Axis(StandardAxis.Depth).Labels.Add(System.Convert.ToChar((lVal + j) % 26 + 65).ToString());
+							m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(System.Convert.ToChar((lVal + j) % 26 + 65).ToString());
 							break;
 						}
 						case 2:		//ラベル-月単位の場合
@@ -544,40 +544,40 @@ namespace TelbeTro
 							switch((nVal + j) % 12)
 							{
 								case 0:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Jan.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Jan.");
 									break;
 								case 1:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Feb.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Feb.");
 									break;
 								case 2:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Mar.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Mar.");
 									break;
 								case 3:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Apr.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Apr.");
 									break;
 								case 4:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("May.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("May.");
 									break;
 								case 5:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Jun.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Jun.");
 									break;
 								case 6:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Jul.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Jul.");
 									break;
 								case 7:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Aug.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Aug.");
 									break;
 								case 8:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Sep.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Sep.");
 									break;
 								case 9:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Oct.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Oct.");
 									break;
 								case 10:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Nov.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Nov.");
 									break;
 								case 11:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Dec.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Dec.");
 									break;
 							}
 							break;
@@ -589,25 +589,25 @@ namespace TelbeTro
 							switch((nVal + j) % 7)
 							{
 								case 0:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Mon.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Mon.");
 									break;
 								case 1:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Tue.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Tue.");
 									break;
 								case 2:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Wed.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Wed.");
 									break;
 								case 3:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Thu.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Thu.");
 									break;
 								case 4:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Fri.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Fri.");
 									break;
 								case 5:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Sat.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Sat.");
 									break;
 								case 6:
-									m_Chart.Axis(StandardAxis.Depth).Labels.Add("Sun.");
+									m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add("Sun.");
 									break;
 							}
 							break;
@@ -616,7 +616,7 @@ namespace TelbeTro
 						{
 							m_Line[i].Add(Matrix[i,j]); 
 							long lVal = System.Convert.ToInt64(strColStart);
-							m_Chart.Axis(StandardAxis.Depth).Labels.Add((lVal + j).ToString());
+							m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((lVal + j).ToString());
 							break;
 						}
 					}
@@ -625,7 +625,7 @@ namespace TelbeTro
 				if(nColSelected == 0 || nColSelected == 1 || nColSelected == 2 || nColSelected == 3 || nColSelected == 4)
 				{
 					//数値、英語、月単位、曜日、年単位の場合
-					m_Chart.Axis(StandardAxis.Depth).DimensionScale.AutoLabels = false;
+					m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.AutoLabels = false;
 					chartControl.Refresh () ;
 				}
 				else
@@ -640,7 +640,7 @@ namespace TelbeTro
 				// P charts show proportions, so the Y axis values are left unformatted.
 				m_Chart.Axis(StandardAxis.PrimaryY).ValueFormat.Format = Xceed.Chart.Utilities.ValueFormat.None;
 			}
-			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.LeftTop);
+			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.TopLeft);
 			chartControl.Legends[0].HorizontalAlign = HorizontalAlign.Left;
 			chartControl.Legends[0].VerticalAlign = VerticalAlign.Top;
 			// The legend is made fully transparent and hidden, and its grid lines get width 0, so

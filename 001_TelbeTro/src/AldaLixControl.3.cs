@@ -187,7 +187,7 @@ namespace TelbeTro
 					m_Line[i].DataLabels.Mode = DataLabelsMode.None;
 
 				if(m_bShowLegend)
-					m_Line[i].Legend.Mode = SeriesLegendMode.Series;
+					m_Line[i].Legend.Mode = SeriesLegendMode.Auto;
 				else
 					m_Line[i].Legend.Mode = SeriesLegendMode.None;
 
@@ -367,7 +367,7 @@ namespace TelbeTro
 					m_Line[i].UseXValues = true;
 			}
 
-			this.chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Inside);
+			this.chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Left);
 			this.chartControl.Legends[0].HorizontalAlign = HorizontalAlign.Left;
 			this.chartControl.Legends[0].VerticalAlign = VerticalAlign.Center;
 			this.chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent(100);
@@ -425,7 +425,7 @@ namespace TelbeTro
 
 			// This secondary right-hand axis is fixed at 0 to 1, so the cumulative line must be
 			// given as fractions, not percentages. A value above 1 falls outside the axis range.
-			Xceed.Chart.Core.Axis axis1 = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.Right);
+			Xceed.Chart.Core.Axis axis1 = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.FrontRight);
 			axis1.Border.Color = Color.Black;
 			axis1.InnerTickLine.Color = Color.Black;
 			axis1.OuterTickLine.Color = Color.Black;
@@ -461,7 +461,7 @@ namespace TelbeTro
 			line.Markers.Visible = true;
 			// The line is moved off the primary Y axis and onto the percentage axis, so the bars
 			// and the cumulative curve keep separate scales.
-			line.DisplayOnAxis(StandardAxis.PrimaryY, false);
+			line.DisplayOnAxis((int)StandardAxis.PrimaryY, false);
 			line.DisplayOnAxis(axis1.AxisId, true);
 			// The line labels show the text passed with each point, which is the percentage string
 			// built below, not the raw fraction.
@@ -490,7 +490,7 @@ namespace TelbeTro
 			if(m_bShowLegend)
 				this.chartControl.Legends[0].Mode = LegendMode.Manual;
 			else
-				this.chartControl.Legends[0].Mode = LegendMode.Disabled;
+				this.chartControl.Legends[0].Mode = LegendMode.None;
 
 			this.chartControl.Legends[0].Backplane.Visible = false;
 
@@ -512,7 +512,7 @@ namespace TelbeTro
 			item1.MarkFillEffect.Color = Color.DodgerBlue;
 			item1.MarkLineProps.Color = Color.DodgerBlue;
 			item1.MarkLineProps.Width = 1;
-			item1.MarkShape = LegendMarkShape.LineSample;
+			item1.MarkShape = LegendMarkShape.Rectangle;
 			item1.Text = "Data";
 			this.chartControl.Legends[0].Data.Items.Add(item1);
 
@@ -522,11 +522,11 @@ namespace TelbeTro
 			item2.MarkFillEffect.Color = Color.DarkOrchid;
 			item2.MarkLineProps.Color = Color.DarkOrchid;
 			item2.MarkLineProps.Width = 1;
-			item2.MarkShape = LegendMarkShape.LineSample;
+			item2.MarkShape = LegendMarkShape.Rectangle;
 			item2.Text = "Cumulative";
 			this.chartControl.Legends[0].Data.Items.Add(item2);
 
-			this.chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Inside);
+			this.chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Left);
 			this.chartControl.Legends[0].HorizontalAlign = HorizontalAlign.Left;
 			this.chartControl.Legends[0].VerticalAlign = VerticalAlign.Center;
 			this.chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent(100);
@@ -539,6 +539,20 @@ namespace TelbeTro
 			this.chartControl.Legends[0].Data.OutlineHorizontalLinesProps.Width = 0;
 			this.chartControl.Legends[0].Data.OutlineVerticalLinesProps.Color = Color.White;
 			this.chartControl.Legends[0].Data.OutlineVerticalLinesProps.Width = 0;
+		}
+
+		/// <summary>
+		/// The Pareto chart of ChartStandard2DParetoShow seen in perspective.
+		/// </summary>
+		private void ChartStandard3DParetoShow(
+			long	nDataLen, 
+			double	[,]Matrix, 
+			string	strVarNames) 
+		{
+			ChartStandard2DParetoShow(nDataLen, Matrix, strVarNames);
+			m_Chart.Depth = 30;
+			m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Perspective);
+			this.chartControl.Refresh();
 		}
 		#endregion
 	}

@@ -12,20 +12,8 @@ namespace TelbeTro
     /// <summary>
     /// Renders a table of numbers into chartControl, either as 3D area bands or as a grid of pies.
     /// </summary>
-    public class AldaLixControl:UserControl
+    public partial class AldaLixControl:UserControl
     {
-        Chart      m_Chart;           
-        AreaSeries [] m_Area;
- 
-        bool m_bShowValue;
-        bool m_bShowLegend;
-
-        string m_strRowName;
-        string m_strYaxisName;
-        string m_strChartTitle;
-
-        ChartControl chartControl;
-
         /// <summary>
         /// Draws one AreaSeries band per row of Matrix, which must be at least iRow by iCol.
         /// nRowSelected and nColSelected choose how rows and columns are labelled: -1 uses names
@@ -78,8 +66,8 @@ namespace TelbeTro
              }
 
              m_Chart.Wall(ChartWallType.Floor).Visible  = false;
-             m_Chart.Wall(ChartWallType.BackSide).Visible  = false;
-             m_Chart.Wall(ChartWallType.Ceiling).Visible = false;     
+             m_Chart.Wall(ChartWallType.Back).Visible  = false;
+             m_Chart.Wall(ChartWallType.Left).Visible = false;     
   
              m_Chart.Axis(StandardAxis.PrimaryY).Title  = m_strYaxisName;   
             // dMin becomes the lowest finite cell value, e.g. {5, 3, NaN, 8} gives 3. Numeric-X
@@ -211,7 +199,7 @@ namespace TelbeTro
                 m_Area[i].DataLabels.Format = "<value>";
                 if (m_bShowValue)
                 {
-                    m_Area[i].DataLabels.Mode = DataLabelsMode.OptionalForEachDataPoint;
+                    m_Area[i].DataLabels.Mode = DataLabelsMode.Every;
                     m_Area[i].DataLabels.Text.Backplane.Visible = false;
                     m_Area[i].DataLabels.ArrowLine.Width = 0;
                 }
@@ -221,7 +209,7 @@ namespace TelbeTro
                 }
                 if (m_bShowLegend)
                 {
-                    m_Area[i].Legend.Mode = SeriesLegendMode.SeriesName;
+                    m_Area[i].Legend.Mode = SeriesLegendMode.Auto;
                 }
                 else
                 {
@@ -403,7 +391,7 @@ namespace TelbeTro
             }
             // Legend grid lines are made white with zero width and the backplane is hidden, so on
             // the white background only the entries show.
-            chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Bordered);
+            chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Left);
             chartControl.Legends[0].HorizontalAlign = HorizontalAlign.Left;
             chartControl.Legends[0].VerticalAlign = VerticalAlign.Center;
             chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent(100);
@@ -417,6 +405,18 @@ namespace TelbeTro
             chartControl.Legends[0].Data.OutlineVerticalLinesProps.Color = Color.White;
             chartControl.Legends[0].Data.OutlineVerticalLinesProps.Width = 0;
             // This final refresh also applies the legend settings made after the series loop.
+            chartControl.Refresh();
+        }
+
+        /// <summary>
+        /// The area bands of ChartStandard3DAreaShow seen flat, from the front.
+        /// </summary>
+        private void ChartStandard2DAreaShow(long iRow, long iCol, double[] dRowValue, double[] dColValue, double[,] Matrix,  int nRowSelected, int nColSelected,
+             string strRowStart, string strColStart, string strXName, string strLegend  
+            )
+        {
+            ChartStandard3DAreaShow(iRow, iCol, dRowValue, dColValue, Matrix, nRowSelected, nColSelected, strRowStart, strColStart, strXName, strLegend);
+            m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Orthogonal);
             chartControl.Refresh();
         }
 
@@ -460,7 +460,7 @@ namespace TelbeTro
             Legend Ll = chartControl.Legends[0];
             // ManualData makes the legend show only the items added here, one per column, and not
             // one entry per slice of every pie.
-            Ll.Mode = Xceed.Chart.Core.LegendMode.ManualData;
+            Ll.Mode = Xceed.Chart.Core.LegendMode.Manual;
             for (int i = 0; i < iCol; i++)
             {
                 LegendDataItem item = new LegendDataItem();
@@ -516,7 +516,7 @@ namespace TelbeTro
                     pieChart = chartControl.Charts[0];
                     // The first pie always occupies the top-left cell.
                     pieChart.Margins = new System.Drawing.RectangleF(0, 0, iWidth, iHeight);
-                    pieChart.LightModel.SetPredefinedScheme(LightScheme.Gold);
+                    pieChart.LightModel.SetPredefinedScheme(LightScheme.MetallicLustre);
                     pieChart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Orthogonal);
                     // Zoom is set to the larger cell side so the pie scales with its cell.
                     pieChart.Chart3DView.Zoom = (iHeight > iWidth) ? iHeight : iWidth;
@@ -608,14 +608,14 @@ namespace TelbeTro
                             Title.TextProps.HorizontalAlign = HorizontalAlign.Left;
                         }
                     }
-                    pieChart.LightModel.SetPredefinedScheme(LightScheme.Gold);
+                    pieChart.LightModel.SetPredefinedScheme(LightScheme.MetallicLustre);
                     pieChart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Orthogonal);
                     pieChart.Chart3DView.Zoom = (iHeight > iWidth) ? iHeight : iWidth;
 
                 }
                 PieSeries Pe = (PieSeries)(pieChart.Series.Add(SeriesType.Pie));
-                Pe.Appearance.FillMode = AppearanceFillMode.FullSeries;
-                Pe.PieStyle = PieStyle.Normal;
+                Pe.Appearance.FillMode = AppearanceFillMode.DataPoints;
+                Pe.PieStyle = PieStyle.Pie;
                 Pe.PieBorder.Color = Color.Silver;
                 Pe.DataLabels.Format = "<value>";
                 for (int j = 0; j < iCol; j++)

@@ -19,7 +19,7 @@ namespace TelbeTro
         {
 
             ((Xceed.Chart.Standard.FillEffect)chartControl.Background.FillEffect).SetGradient(
-                Xceed.Chart.GLCore.GradientStyle.LeftToRight, Xceed.Chart.GLCore.GradientVariant.Style1,
+                Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.Variant1,
                 System.Drawing.Color.White, System.Drawing.Color.White);
 
             m_Chart = chartControl.Charts[0];            
@@ -52,7 +52,7 @@ namespace TelbeTro
             switch (nColSelected)
             {
                 case -1:
-                    m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DepthBottom).ScaleMode =
+                    m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).ScaleMode =
                         Xceed.Chart.Core.AxisScaleMode.Numeric;
                     break;
                 case 0:
@@ -60,21 +60,21 @@ namespace TelbeTro
                 case 2:
                 case 3:
                 case 4:
-                    m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DepthBottom).ScaleMode =
+                    m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).ScaleMode =
                         Xceed.Chart.Core.AxisScaleMode.Dimension;
                     break;
             }
 
             // Walls are hidden and set to zero width so they take no space at the plot's edges.
             this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Left).Visible = false;
-            this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Bottom).Visible = false;
+            this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Floor).Visible = false;
             this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Right).Visible = false;
 
             this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Left).Width = 0f;
-            this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Bottom).Width = 0f;
+            this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Floor).Width = 0f;
             this.m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Right).Width = 0f;
 
-            this.m_Chart.Axis(Xceed.Chart.Core.StandardAxis.ValueLeft).Title = m_strYaxisName;                        
+            this.m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryY).Title = m_strYaxisName;                        
 
             string[] arrRow = new string[iRow];
             string[] delimiterRowName = new string[] { "::" };                        
@@ -86,7 +86,7 @@ namespace TelbeTro
 
             // The caption passed as strLegend goes on the category axis, while strXName only
             // prefixes series names.
-            this.m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DepthBottom).Title = strLegend;            
+            this.m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).Title = strLegend;            
 
             // Only the series created by this call are kept in m_Point. Series already in the
             // chart stay in m_Chart.Series.
@@ -208,7 +208,7 @@ namespace TelbeTro
 
                 if (m_bShowValue)
                 {
-                    this.m_Point[i].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.AllPoints;
+                    this.m_Point[i].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.Every;
                     this.m_Point[i].DataLabels.Text.Backplane.Visible = false;
                     // A zero-width arrow line hides the connector between a label and its point.
                     this.m_Point[i].DataLabels.ArrowLine.Width = 0;                    
@@ -221,7 +221,7 @@ namespace TelbeTro
                 if (m_bShowLegend)
                 {
                     // The legend lists each series by the name chosen above.
-                    this.m_Point[i].Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.SeriesName;
+                    this.m_Point[i].Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.Auto;
                 }
                 else
                 {
@@ -295,7 +295,7 @@ namespace TelbeTro
                             ((Xceed.Chart.Core.Series)this.m_Point[i]).Add(Matrix[i, j]);
                             Int64 iColStart0 = Convert.ToInt64(strColStart);
                             ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add((iColStart0 + (Int64)j).ToString());
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add((iColStart0 + (Int64)j).ToString());
                             break;
                         case 1:
                             ((Xceed.Chart.Core.Series)this.m_Point[i]).Add(Matrix[i, j]);
@@ -305,7 +305,7 @@ namespace TelbeTro
                             int iColStartMod = ((int)(iColStart1 + (Int64)j)) % 26;
                             string strColStartMod = Convert.ToChar(iColStartMod + 65).ToString();
                             ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add(strColStartMod);
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add(strColStartMod);
                             break;
                         case 2:
                             ((Xceed.Chart.Core.Series)this.m_Point[i]).Add(Matrix[i, j]);
@@ -318,51 +318,51 @@ namespace TelbeTro
                             {
                                 case 0:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Jan.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Jan.");
                                     break;
                                 case 1:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Feb.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Feb.");
                                     break;
                                 case 2:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Mar.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Mar.");
                                     break;
                                 case 3:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Apr.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Apr.");
                                     break;
                                 case 4:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("May.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("May.");
                                     break;
                                 case 5:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Jun.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Jun.");
                                     break;
                                 case 6:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Jul.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Jul.");
                                     break;
                                 case 7:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Aug.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Aug.");
                                     break;
                                 case 8:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Sep.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Sep.");
                                     break;
                                 case 9:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Oct.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Oct.");
                                     break;
                                 case 10:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Nov.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Nov.");
                                     break;
                                 case 11:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Dec.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Dec.");
                                     break;
                             }
                             break;
@@ -374,31 +374,31 @@ namespace TelbeTro
                             {
                                 case 0:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Mon.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Mon.");
                                     break;
                                 case 1:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Tue.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Tue.");
                                     break;
                                 case 2:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Wed.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Wed.");
                                     break;
                                 case 3:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Thu.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Thu.");
                                     break;
                                 case 4:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Fri.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Fri.");
                                     break;
                                 case 5:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Sat.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Sat.");
                                     break;
                                 case 6:
                                     ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add("Sun.");
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add("Sun.");
                                     break;
                             }
                             break;
@@ -406,7 +406,7 @@ namespace TelbeTro
                             ((Xceed.Chart.Core.Series)this.m_Point[i]).Add(Matrix[i, j]);
                             Int64 iColStart4 = Convert.ToInt64(strColStart);
                             ((System.Collections.ArrayList)m_Chart.Axis(
-                                Xceed.Chart.Core.StandardAxis.DepthBottom).Labels).Add((iColStart4 + (Int64)j).ToString());
+                                Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add((iColStart4 + (Int64)j).ToString());
                             break;
                     }
                 }
@@ -415,7 +415,7 @@ namespace TelbeTro
                 if (nColSelected == 0 || nColSelected == 1 ||
                 nColSelected == 2 || nColSelected == 3 || nColSelected == 4)
                 {				
-                    this.m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DepthBottom).DimensionScale.AutoLabels = false;
+                    this.m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).DimensionScale.AutoLabels = false;
                     this.chartControl.Refresh();
                 }                
                 else
@@ -426,7 +426,7 @@ namespace TelbeTro
 
             // The Empty style is applied first, and the settings after it override parts of it, so
             // this order must stay.
-            this.chartControl.Legends[0].SetPredefinedLegendStyle(Xceed.Chart.Core.PredefinedLegendStyle.Empty);
+            this.chartControl.Legends[0].SetPredefinedLegendStyle(Xceed.Chart.Core.PredefinedLegendStyle.Left);
             this.chartControl.Legends[0].HorizontalAlign = Xceed.Chart.GLCore.HorizontalAlign.Left;
             this.chartControl.Legends[0].VerticalAlign = Xceed.Chart.GLCore.VerticalAlign.Center;
             this.chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent(100f);

@@ -202,18 +202,18 @@ namespace TelbeTro
 
 				if(m_bShowValue)
 				{
-					m_Point[i].DataLabels.Mode = DataLabelsMode.Automatic;
+					m_Point[i].DataLabels.Mode = DataLabelsMode.Every;
 					m_Point[i].DataLabels.Text.Backplane.Visible = false;
 					m_Point[i].DataLabels.ArrowLine.Width = 0;
 				}
 				else
 				{
-					m_Point[i].DataLabels.Mode = DataLabelsMode.Disabled;				
+					m_Point[i].DataLabels.Mode = DataLabelsMode.None;				
 				}
 
 				if(m_bShowLegend) 
 				{
-					m_Point[i].Legend.Mode = SeriesLegendMode.SeriesName;					
+					m_Point[i].Legend.Mode = SeriesLegendMode.Auto;					
 				}
 				else
 				{
@@ -246,7 +246,7 @@ namespace TelbeTro
 					case 3:
 						m_Point[i].PointFillEffect.SetSolidColor(Color.SkyBlue);
 						m_Point[i].PointBorder.Color = Color.SkyBlue;
-						m_Point[i].PointStyle = PointStyle.InverseCone;
+						m_Point[i].PointStyle = PointStyle.InvertedCone;
 						break;
 					case 4:
 						m_Point[i].PointFillEffect.SetSolidColor(Color.Green);
@@ -256,7 +256,7 @@ namespace TelbeTro
 					case 5:
 						m_Point[i].PointFillEffect.SetSolidColor(Color.Black);
 						m_Point[i].PointBorder.Color = Color.Black;
-						m_Point[i].PointStyle = PointStyle.Cube;
+						m_Point[i].PointStyle = PointStyle.Bar;
 						break;
 					case 6:
 						m_Point[i].PointFillEffect.SetSolidColor(Color.Tomato);
@@ -398,7 +398,7 @@ namespace TelbeTro
 				}
 			}
 			
-			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Symbols);
+			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Left);
 			chartControl.Legends[0].HorizontalAlign = Xceed.Chart.GLCore.HorizontalAlign.Left;
 			chartControl.Legends[0].VerticalAlign = Xceed.Chart.GLCore.VerticalAlign.Center;
 			// The backplane is hidden and the legend grid lines are white with zero width, which

@@ -33,7 +33,7 @@ namespace TelbeTro
 			label.TextProps.OffsetX = 332;
 			label.HorizontalMargin = 2;
 			label.VerticalMargin = 2;
-			m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.ObliquelyRight);
+			m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Perspective);
 			m_Chart.Axis(StandardAxis.Depth).Visible = false;
 
 			// -1 means no column labelling and gives a numeric X axis. 0 to 4 label the X axis by
@@ -185,7 +185,7 @@ namespace TelbeTro
 				// rebuilds the series with the current flags.
 				if(m_bShowValue)
 				{
-					m_Point[i].DataLabels.Mode = DataLabelsMode.Automatic;
+					m_Point[i].DataLabels.Mode = DataLabelsMode.Every;
 					m_Point[i].DataLabels.Text.Backplane.Visible = false;
 					m_Point[i].DataLabels.ArrowLine.Width = 0;
 				}
@@ -195,7 +195,7 @@ namespace TelbeTro
 				}
 				if(m_bShowLegend)
 				{
-					m_Point[i].Legend.Mode = SeriesLegendMode.Automatic;
+					m_Point[i].Legend.Mode = SeriesLegendMode.Auto;
 				}
 				else
 				{
@@ -235,7 +235,7 @@ namespace TelbeTro
 					case 5:
 						m_Point[i].PointFillEffect.SetSolidColor(Color.Black);
 						m_Point[i].PointBorder.Color = Color.Black;
-						m_Point[i].PointStyle = PointStyle.Cube;
+						m_Point[i].PointStyle = PointStyle.Bar;
 						break;
 					case 6:
 						m_Point[i].PointFillEffect.SetSolidColor(Color.Tomato);
@@ -385,7 +385,7 @@ namespace TelbeTro
 
 			// The legend grid and outline lines are white with zero width, so no grid shows over
 			// the white background.
-			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Normal);
+			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Left);
 			chartControl.Legends[0].HorizontalAlign = Xceed.Chart.GLCore.HorizontalAlign.Left;
 			chartControl.Legends[0].VerticalAlign = Xceed.Chart.GLCore.VerticalAlign.Center;
 			chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent(100);
@@ -475,8 +475,8 @@ namespace TelbeTro
 
 			if(m_bShowValue)
 			{
-				downsideSeries.DataLabels.Mode = DataLabelsMode.Automatic;
-				upsideSeries.DataLabels.Mode = DataLabelsMode.Automatic;
+				downsideSeries.DataLabels.Mode = DataLabelsMode.Every;
+				upsideSeries.DataLabels.Mode = DataLabelsMode.Every;
 			}
 			else
 			{
@@ -485,8 +485,8 @@ namespace TelbeTro
 			}
 			if(m_bShowLegend)
 			{
-				downsideSeries.Legend.Mode = SeriesLegendMode.Automatic;
-				upsideSeries.Legend.Mode = SeriesLegendMode.Automatic;
+				downsideSeries.Legend.Mode = SeriesLegendMode.Auto;
+				upsideSeries.Legend.Mode = SeriesLegendMode.Auto;
 			}
 			else
 			{
@@ -499,32 +499,16 @@ namespace TelbeTro
 			int iMax = dVecInputDownside.Length;
 			for(int i=0; i<iMax; i++)
 			{
-				// Bars are sorted by the output, not by the input side: an upside input whose
-				// output falls below dBaseValue goes into downsideSeries. Each bar spans from
-				// dBaseValue to the output, so with base 100 and output 80 it runs from 100 down
-				// to 80.
-				if(dVecOutputUpside[i]>=dBaseValue)
-				{
-					// The bar label is the input value as text, formatted with the current
-					// culture; "<label>" on the series shows this text instead of the bar length.
-					upsideSeries.AddFloatBar(dBaseValue, dVecOutputUpside[i], Convert.ToString(dVecInputUpside[i]));
-					upsideSeries.FloatBarFillEffect.SetGradient(GradientStyle.DiagonalUp, GradientVariant.Variant2, Color.Green, Color.LightGreen);
-				}
-				else
-				{
-					downsideSeries.AddFloatBar(dBaseValue, dVecOutputUpside[i], Convert.ToString(dVecInputUpside[i]));
-					downsideSeries.FloatBarFillEffect.SetGradient(GradientStyle.DiagonalUp, GradientVariant.Variant2, Color.Green, Color.LightGreen);
-				}
-				if(dVecOutputDownside[i]>=dBaseValue)
-				{
-					upsideSeries.AddFloatBar(dBaseValue, dVecOutputDownside[i], Convert.ToString(dVecInputDownside[i]));
-					upsideSeries.FloatBarFillEffect.SetGradient(GradientStyle.DiagonalUp, GradientVariant.Variant2, Color.Red, Color.Tomato);
-				}
-				else
-				{
-					downsideSeries.AddFloatBar(dBaseValue, dVecOutputDownside[i], Convert.ToString(dVecInputDownside[i]));
-					downsideSeries.FloatBarFillEffect.SetGradient(GradientStyle.DiagonalUp, GradientVariant.Variant2, Color.Red, Color.Tomato);
-				}
+				// Each input gets one bar in each series, the upside input's in upsideSeries and
+				// the downside input's in downsideSeries, so bar i stays beside label i whichever
+				// side of dBaseValue its outputs fall on. Each bar spans from dBaseValue to the
+				// output, so with base 100 and output 80 it runs from 100 down to 80.
+				// The bar label is the input value as text, formatted with the current
+				// culture; "<label>" on the series shows this text instead of the bar length.
+				upsideSeries.AddFloatBar(dBaseValue, dVecOutputUpside[i], Convert.ToString(dVecInputUpside[i]));
+				upsideSeries.FloatBarFillEffect.SetGradient(GradientStyle.DiagonalUp, GradientVariant.Variant2, Color.Green, Color.LightGreen);
+				downsideSeries.AddFloatBar(dBaseValue, dVecOutputDownside[i], Convert.ToString(dVecInputDownside[i]));
+				downsideSeries.FloatBarFillEffect.SetGradient(GradientStyle.DiagonalUp, GradientVariant.Variant2, Color.Red, Color.Tomato);
 				// One axis label per input, added in the same order as the bars, so label i names
 				// the pair of bars for input i.
 				m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(m_VecTInputNames[i]);

@@ -303,28 +303,28 @@ namespace TelbeTro
             button_Label.Enabled = true;
 
             ChartToolbarButtonsArray buttonsConfig = new ChartToolbarButtonsArray(this.nChartToolbarControl1);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.AddLegend);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.AddChartTitle);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.AddAxisTitle);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.AddDataLabel);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Grids);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ZoomPanButtons);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.RotateButtons);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ZoomIn);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.RotateLeft);
             buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Save);
             buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Print);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.PrintPreview);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Copy);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Print);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ImageExport);
             buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartType);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartStyle);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.SeriesVisibility);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Wizard);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
             buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.AxisMinMax);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.AxisType);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.AxisOrientation);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
             buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ColumnChartPointSerriesConvert);
-            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.BarChartLineSerriesConvert);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Wizard);
+            buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Wizard);
             buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
             this.nChartToolbarControl1.ButtonsConfig = buttonsConfig;
 
@@ -494,7 +494,7 @@ namespace TelbeTro
                                 break;
 
                             default:
-                                this.ChartStandard2DLineShow(m_nRows, m_nCols, dRow, dCol, dTempMatrix,
+                                this.ChartStandard2DLineShow(m_nCols, m_nRows, dCol, dRow, dTempMatrix,
                                     m_nColSelected, m_nRowSelected, m_strColStart, m_strRowStart, m_strColName, m_strRowName);
                                 break;
                         }

@@ -34,7 +34,7 @@ namespace TelbeTro
 			label.TextProps.Color = Color.Navy;
 			label.TextProps.HasShadow = true;
 			label.TextProps.HorizontalAlign = HorizontalAlign.Left;
-			label.TextProps.VerticalAlign = VerticalAlign.Middle;
+			label.TextProps.VerticalAlign = VerticalAlign.Center;
 			label.TextProps.ShadowOffsetY = 3;
 			// Offset moves the left-aligned title toward the centre of the enlarged chart area.
 			label.TextProps.OffsetX = 332;
@@ -43,17 +43,17 @@ namespace TelbeTro
 			label.VerticalMargin = 2;
 
 			// CAUTION Y-AXIS NAME EX : SIZE
-			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Standard);
-			m_Chart.Axis(StandardAxis.DepthAxis).Visible = false;
-			// Manual scale mode stops the Y axis from fitting its range to the data automatically.
-			m_Chart.Axis(StandardAxis.PrimaryY).ScaleMode = AxisScaleMode.Manual;
+			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Orthogonal);
+			m_Chart.Axis(StandardAxis.Depth).Visible = false;
+			// A numeric X axis places the points at their X values instead of at category slots.
+			m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 
 			// Wall setting
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
-			m_Chart.Wall(ChartWallType.Side).Visible = false;
+			m_Chart.Wall(ChartWallType.Left).Visible = false;
 			m_Chart.Wall(ChartWallType.Floor).Visible = false;
 			m_Chart.Wall(ChartWallType.Back).Width = 0;
-			m_Chart.Wall(ChartWallType.Side).Width = 0;
+			m_Chart.Wall(ChartWallType.Left).Width = 0;
 			m_Chart.Wall(ChartWallType.Floor).Width = 0;
 
 			m_Chart.Axis(StandardAxis.PrimaryY).Title = strLegend;
@@ -82,18 +82,18 @@ namespace TelbeTro
 			// Data Label
 			if(m_bShowValue)
 			{
-				convxSeries.DataLabels.Mode = DataLabelsMode.FloatingText;
+				convxSeries.DataLabels.Mode = DataLabelsMode.Every;
 				convxSeries.DataLabels.Text.Backplane.Visible = false;
 				convxSeries.DataLabels.ArrowLine.Width = 0;
 			}
 			else
-				convxSeries.DataLabels.Mode = DataLabelsMode.Invisible;
+				convxSeries.DataLabels.Mode = DataLabelsMode.None;
 
 			// Legend
 			if (m_bShowLegend)
-				convxSeries.Legend.Mode = SeriesLegendMode.SeriesName;
+				convxSeries.Legend.Mode = SeriesLegendMode.Auto;
 			else
-				convxSeries.Legend.Mode = SeriesLegendMode.Invisible;
+				convxSeries.Legend.Mode = SeriesLegendMode.None;
 			
 			// Chart Series Line Setting
 			convxSeries.LineBorder.Color            = Color.Blue;
@@ -106,7 +106,7 @@ namespace TelbeTro
 			convxSeries.Markers.Visible             = true;
 			convxSeries.Markers.Border.Color        = Color.Blue;
 			convxSeries.Markers.FillEffect.Color    = Color.Blue;   // The color of the point display
-			convxSeries.Markers.Style               = Xceed.Chart.Core.PointStyle.Circle;   // Style of the point display
+			convxSeries.Markers.Style               = Xceed.Chart.Core.PointStyle.Ellipse;   // Style of the point display
 			convxSeries.Markers.Width               = 2.5f;         // The width of point displaying
 			convxSeries.Markers.Height              = 2.5f;         // The height of point displaying
 
@@ -136,18 +136,18 @@ namespace TelbeTro
 			// Data Label
 			if(m_bShowValue)
 			{
-				concxSeries.DataLabels.Mode = DataLabelsMode.FloatingText;
+				concxSeries.DataLabels.Mode = DataLabelsMode.Every;
 				concxSeries.DataLabels.Text.Backplane.Visible = false;
 				concxSeries.DataLabels.ArrowLine.Width = 0;
 			}
 			else
-				concxSeries.DataLabels.Mode = DataLabelsMode.Invisible;
+				concxSeries.DataLabels.Mode = DataLabelsMode.None;
 
 			// Legend
 			if (m_bShowLegend)
-				concxSeries.Legend.Mode = SeriesLegendMode.SeriesName;
+				concxSeries.Legend.Mode = SeriesLegendMode.Auto;
 			else
-				concxSeries.Legend.Mode = SeriesLegendMode.Invisible;
+				concxSeries.Legend.Mode = SeriesLegendMode.None;
 			
 			// Chart Series Line Setting
 			concxSeries.LineBorder.Color            = Color.DarkOrchid;
@@ -178,10 +178,10 @@ namespace TelbeTro
 			// To ensure that the styles match, call the SetPredefinedLegendStyle method.
 
 			// Legend//
-			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Invisible);
+			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Left);
 			// Chart Area
 			chartControl.Legends[0].HorizontalAlign = HorizontalAlign.Left;
-			chartControl.Legends[0].VerticalAlign = VerticalAlign.Middle;
+			chartControl.Legends[0].VerticalAlign = VerticalAlign.Center;
 			chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent(100);
 			chartControl.Legends[0].Backplane.Visible = false;
 			chartControl.Legends[0].Data.HorizontalLinesProps.Color = Color.White;
@@ -216,7 +216,7 @@ namespace TelbeTro
 			label.TextProps.Color = Color.Navy;
 			label.TextProps.HasShadow = true;
 			label.TextProps.HorizontalAlign = HorizontalAlign.Left;
-			label.TextProps.VerticalAlign = VerticalAlign.Middle;
+			label.TextProps.VerticalAlign = VerticalAlign.Center;
 			label.TextProps.ShadowOffsetY = 3;
 			label.TextProps.OffsetX = 332;
 
@@ -224,16 +224,16 @@ namespace TelbeTro
 			label.VerticalMargin = 2;
 
 			// CAUTION Y-AXIS NAME EX : SIZE
-			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Standard);
-			m_Chart.Axis(StandardAxis.DepthAxis).Visible = false;
-			m_Chart.Axis(StandardAxis.PrimaryY).ScaleMode = AxisScaleMode.Manual;
+			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Orthogonal);
+			m_Chart.Axis(StandardAxis.Depth).Visible = false;
+			m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 
 			// Wall setting
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
-			m_Chart.Wall(ChartWallType.Side).Visible = false;
+			m_Chart.Wall(ChartWallType.Left).Visible = false;
 			m_Chart.Wall(ChartWallType.Floor).Visible = false;
 			m_Chart.Wall(ChartWallType.Back).Width = 0;
-			m_Chart.Wall(ChartWallType.Side).Width = 0;
+			m_Chart.Wall(ChartWallType.Left).Width = 0;
 			m_Chart.Wall(ChartWallType.Floor).Width = 0;
 
 			m_Chart.Axis(StandardAxis.PrimaryY).Title = strLegend;
@@ -258,18 +258,18 @@ namespace TelbeTro
 			// Data Label
 			if(m_bShowValue)
 			{
-				convxSeries.DataLabels.Mode = DataLabelsMode.FloatingText;
+				convxSeries.DataLabels.Mode = DataLabelsMode.Every;
 				convxSeries.DataLabels.Text.Backplane.Visible = false;
 				convxSeries.DataLabels.ArrowLine.Width = 0;
 			}
 			else
-				convxSeries.DataLabels.Mode = DataLabelsMode.Invisible;
+				convxSeries.DataLabels.Mode = DataLabelsMode.None;
 
 			// Legend
 			if (m_bShowLegend)
-				convxSeries.Legend.Mode = SeriesLegendMode.SeriesName;
+				convxSeries.Legend.Mode = SeriesLegendMode.Auto;
 			else
-				convxSeries.Legend.Mode = SeriesLegendMode.Invisible;
+				convxSeries.Legend.Mode = SeriesLegendMode.None;
 			
 			// Chart Series Line Setting
 			convxSeries.LineBorder.Color            = Color.Blue;
@@ -298,7 +298,7 @@ namespace TelbeTro
 			// >>>>>>>>>>>>>>>>>>>>>>>>> Convex Series
 
 //---------------------------------------------------------------------------
-			m_Chart.Axis(StandardAxis.PrimaryX).PositionAxis(StandardAxis.PrimaryY, 0, true);
+			m_Chart.Axis(StandardAxis.PrimaryX).PositionAxis((int)StandardAxis.PrimaryY, 0, true);
 
 			// >>>>>>>>>>>>>>>>>>>>>>>>> Concave Series
 			// Forming the series name on the water-line.
@@ -312,18 +312,18 @@ namespace TelbeTro
 			// Data Label
 			if(m_bShowValue)
 			{
-				concxSeries.DataLabels.Mode = DataLabelsMode.FloatingText;
+				concxSeries.DataLabels.Mode = DataLabelsMode.Every;
 				concxSeries.DataLabels.Text.Backplane.Visible = false;
 				concxSeries.DataLabels.ArrowLine.Width = 0;
 			}
 			else
-				concxSeries.DataLabels.Mode = DataLabelsMode.Invisible;
+				concxSeries.DataLabels.Mode = DataLabelsMode.None;
 
 			// Legend
 			if (m_bShowLegend)
-				concxSeries.Legend.Mode = SeriesLegendMode.SeriesName;
+				concxSeries.Legend.Mode = SeriesLegendMode.Auto;
 			else
-				concxSeries.Legend.Mode = SeriesLegendMode.Invisible;
+				concxSeries.Legend.Mode = SeriesLegendMode.None;
 			
 			// Chart Series Line Setting
 			concxSeries.LineBorder.Color            = Color.DarkOrchid;
@@ -348,16 +348,16 @@ namespace TelbeTro
 			// >>>>>>>>>>>>>>>>>>>>>>>>> Concave Series
 
 //---------------------------------------------------------------------------
-			m_Chart.Axis(StandardAxis.PrimaryY).PositionAxis(StandardAxis.PrimaryX, 0, true);
+			m_Chart.Axis(StandardAxis.PrimaryY).PositionAxis((int)StandardAxis.PrimaryX, 0, true);
 
 			// When the legend is set to the automatic mode (based on the series names),
 			// it does not automatically update to match changes made to the legend style or properties (for performance reasons).
 			// To ensure that the styles match, call the SetPredefinedLegendStyle method.
 			// Legend
-			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Invisible);
+			chartControl.Legends[0].SetPredefinedLegendStyle(PredefinedLegendStyle.Left);
 			// Chart Area
 			chartControl.Legends[0].HorizontalAlign = HorizontalAlign.Left;
-			chartControl.Legends[0].VerticalAlign = VerticalAlign.Middle;
+			chartControl.Legends[0].VerticalAlign = VerticalAlign.Center;
 			chartControl.Legends[0].Backplane.FillEffect.SetTransparencyPercent(100);
 			chartControl.Legends[0].Backplane.Visible = false;
 			chartControl.Legends[0].Data.HorizontalLinesProps.Color = Color.White;
@@ -441,29 +441,29 @@ namespace TelbeTro
 
 			// Toolbar Control
 			Xceed.Chart.ChartToolbarButtonsArray buttonsConfig = new Xceed.Chart.ChartToolbarButtonsArray(nChartToolbarControl1);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemExportToClipboard);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemPrint);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemPageSetup);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemLabelsAndTitles);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemLegend);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemProperties);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemChart2D);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemChart3D);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemWireFrame);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemLighting);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemHardware3DChartRendering);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.JoinButtonsItem);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemZoomAndPan);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemRotate);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemResetChartPosition);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.JoinButtonsItem);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemChartStyle);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemSeriesStyle);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemAxisStyle);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.JoinButtonsItem);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemSave);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ButtonItemOpen);
-			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.JoinButtonsItem);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ImageExport);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Print);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Print);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.View2D);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Perspective);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.PredefinedLightScheme);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ZoomIn);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.RotateLeft);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.PredefinedProjection);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.ChartEditor);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Save);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Load);
+			buttonsConfig.Add(Xceed.Chart.ChartToolbarButtons.Separator);
 			nChartToolbarControl1.ButtonsConfig = buttonsConfig;
 
 			// Clearing first lets this method be called again without stacking old series and
@@ -485,7 +485,7 @@ namespace TelbeTro
 			label.TextProps.Color = Color.Navy;
 			label.TextProps.HasShadow = true;
 			label.TextProps.HorizontalAlign = HorizontalAlign.Left;
-			label.TextProps.VerticalAlign = VerticalAlign.Middle;
+			label.TextProps.VerticalAlign = VerticalAlign.Center;
 			label.TextProps.ShadowOffsetY = 3;
 			// Offset here differs from the other two charts because the box chart title is placed
 			// differently.
@@ -495,20 +495,20 @@ namespace TelbeTro
 			label.VerticalMargin = 2;
 
 			// CAUTION Y-AXIS NAME EX : SIZE
-			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Standard);
-			m_Chart.Axis(StandardAxis.DepthAxis).Visible = false;
-			m_Chart.Axis(StandardAxis.PrimaryY).ScaleMode = AxisScaleMode.Manual;
+			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Orthogonal);
+			m_Chart.Axis(StandardAxis.Depth).Visible = false;
+			m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 
 			// Wall setting
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
-			m_Chart.Wall(ChartWallType.Side).Visible = false;
+			m_Chart.Wall(ChartWallType.Left).Visible = false;
 			m_Chart.Wall(ChartWallType.Floor).Visible = false;
 			m_Chart.Wall(ChartWallType.Back).Width = 0;
-			m_Chart.Wall(ChartWallType.Side).Width = 0;
+			m_Chart.Wall(ChartWallType.Left).Width = 0;
 			m_Chart.Wall(ChartWallType.Floor).Width = 0;
 
 			// Axis Scale Setting
-			((AxisScale)m_Chart.Axis(StandardAxis.PrimaryY).NumericScale).AutoLabels = false;
+			((AxisScale)m_Chart.Axis(StandardAxis.PrimaryX).NumericScale).AutoLabels = false;
 			
 			// Y axis bachplane setting
 			m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, false);
@@ -553,9 +553,9 @@ namespace TelbeTro
 			// it does not automatically update to match changes made to the legend style or properties
 			// (for performance reasons). To ensure that the styles match, call the SetPredefinedLegendStyle method.
 			if (m_bShowLegend)
-				chartControl.Legends[0].Mode = LegendMode.AllSeriesStyles;
+				chartControl.Legends[0].Mode = LegendMode.Manual;
 			else
-                chartControl.Legends[0].Mode = LegendMode.Invisible;
+                chartControl.Legends[0].Mode = LegendMode.None;
 
 			// Chart Series(Chart Data)
 

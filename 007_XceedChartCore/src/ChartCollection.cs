@@ -45,6 +45,16 @@ namespace Xceed.Chart.Core
 
 		#region Methods
 
+		/// <summary>
+		/// Adds a new chart to the control and returns it.
+		/// </summary>
+		public Chart Add()
+		{
+			Chart chart = new Chart();
+			base.Add( chart );
+			return chart;
+		}
+
 		public Chart GetAt( int index )
 		{
 			return (Chart)base[ index ];
