@@ -26,7 +26,7 @@ namespace ProbDistChartModule
    comboBox2.Enabled = true;
 
 
-   chartControl.Background.FillEffect.SetGradient(GradientStyle.None, GradientVariant.None, Color.White, Color.White);
+   chartControl.Background.FillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.White);
 
    m_Chart = chartControl.Charts[0];
    // Each call enlarges the chart by 160 by 20 from its current size, not from a fixed size.
@@ -49,32 +49,32 @@ namespace ProbDistChartModule
   
 
 
-   m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Projection2D);
+   m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Orthogonal);
 
    m_Chart.Axis(StandardAxis.Depth).Visible = false;
 			
-   // Several distributions share one numeric X axis on a log scale. A single one uses a normal
+   // Several distributions share one numeric X axis. A single one uses a normal
    // category axis.
    if (nPDFNum>1)  
-    m_Chart.Axis(StandardAxis.XAxis).ScaleMode = AxisScaleMode.Logarithmic;
+    m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
    else
-    m_Chart.Axis(StandardAxis.XAxis).ScaleMode = AxisScaleMode.Normal;
+    m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Dimension;
 
 
-   m_Chart.Wall(ChartWallType.HorizontalWall).Visible = false;
-   m_Chart.Wall(ChartWallType.LeftVerticalWall).Visible = false;
-   m_Chart.Wall(ChartWallType.VerticalWall).Visible = false;
+   m_Chart.Wall(ChartWallType.Floor).Visible = false;
+   m_Chart.Wall(ChartWallType.Left).Visible = false;
+   m_Chart.Wall(ChartWallType.Back).Visible = false;
 
 
    // Zero wall widths together with hidden walls leave only the axes and grid lines visible.
-   m_Chart.Wall(ChartWallType.HorizontalWall).Width = 0; 
-   m_Chart.Wall(ChartWallType.LeftVerticalWall).Width = 0;  
-   m_Chart.Wall(ChartWallType.VerticalWall).Width = 0; 
+   m_Chart.Wall(ChartWallType.Floor).Width = 0; 
+   m_Chart.Wall(ChartWallType.Left).Width = 0;  
+   m_Chart.Wall(ChartWallType.Back).Width = 0; 
 
 
-   m_Chart.Axis(StandardAxis.YAxis).Visible = false;
+   m_Chart.Axis(StandardAxis.PrimaryY).Visible = false;
 
-   Axis custom = m_Chart.Axes.AddCustomAxis(AxisOrientation.Horizontal, AxisPredefinedPosition.PrimaryPosition);
+   Axis custom = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft);
    custom.Border.Color = Color.DarkGreen;
    custom.InnerTickLine.Color = Color.DarkGreen;
    custom.OuterTickLine.Color = Color.DarkGreen;
@@ -88,27 +88,27 @@ namespace ProbDistChartModule
    // lines.
    if (m_nShowGridLines==0)
    {
-    custom.SetMajorShowAtWall(ChartWallType.HorizontalWall, false);
-    custom.SetMinorShowAtWall(ChartWallType.HorizontalWall, false);
+    custom.SetMajorShowAtWall(ChartWallType.Floor, false);
+    custom.SetMinorShowAtWall(ChartWallType.Floor, false);
 
-    m_Chart.Axis(StandardAxis.XAxis).SetMajorShowAtWall(ChartWallType.HorizontalWall, false);
-    m_Chart.Axis(StandardAxis.XAxis).SetMinorShowAtWall(ChartWallType.HorizontalWall, false);
+    m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Floor, false);
+    m_Chart.Axis(StandardAxis.PrimaryX).SetMinorShowAtWall(ChartWallType.Floor, false);
    }
    else if (m_nShowGridLines==1)
    {
-    custom.SetMajorShowAtWall(ChartWallType.HorizontalWall, true);
-    custom.SetMinorShowAtWall(ChartWallType.HorizontalWall, false);
+    custom.SetMajorShowAtWall(ChartWallType.Floor, true);
+    custom.SetMinorShowAtWall(ChartWallType.Floor, false);
 
-    m_Chart.Axis(StandardAxis.XAxis).SetMajorShowAtWall(ChartWallType.HorizontalWall, true);
-    m_Chart.Axis(StandardAxis.XAxis).SetMinorShowAtWall(ChartWallType.HorizontalWall, false);
+    m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Floor, true);
+    m_Chart.Axis(StandardAxis.PrimaryX).SetMinorShowAtWall(ChartWallType.Floor, false);
    }
    else
    {
-    custom.SetMajorShowAtWall(ChartWallType.HorizontalWall, true);
-    custom.SetMinorShowAtWall(ChartWallType.HorizontalWall, true);
+    custom.SetMajorShowAtWall(ChartWallType.Floor, true);
+    custom.SetMinorShowAtWall(ChartWallType.Floor, true);
 
-    m_Chart.Axis(StandardAxis.XAxis).SetMajorShowAtWall(ChartWallType.HorizontalWall, true);
-    m_Chart.Axis(StandardAxis.XAxis).SetMinorShowAtWall(ChartWallType.HorizontalWall, true);
+    m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Floor, true);
+    m_Chart.Axis(StandardAxis.PrimaryX).SetMinorShowAtWall(ChartWallType.Floor, true);
    }
 
    //Declare the number of series you want your chart to display
@@ -147,7 +147,7 @@ namespace ProbDistChartModule
      m_AreaOverlay[col].Name = "";
 
     if (m_bShowLegend)
-     m_AreaOverlay[col].Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.SeriesName;
+     m_AreaOverlay[col].Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.Auto;
     else
      m_AreaOverlay[col].Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.None;
 
@@ -159,37 +159,37 @@ namespace ProbDistChartModule
     switch (col%11)
     {
      case 0:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.Green, Color.LawnGreen);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.Green, Color.LawnGreen);
       break;
      case 1:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.DarkOrchid, Color.MistyRose);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.DarkOrchid, Color.MistyRose);
       break;
      case 2:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.Red, Color.OrangeRed);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.Red, Color.OrangeRed);
       break;
      case 3:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.Blue, Color.SkyBlue);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.Blue, Color.SkyBlue);
       break;
      case 4:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.DarkGreen, Color.LightSeaGreen);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.DarkGreen, Color.LightSeaGreen);
       break;
      case 5:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.Black, Color.DarkSlateGray);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.Black, Color.DarkSlateGray);
       break;
      case 6:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.Tomato, Color.Pink);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.Tomato, Color.Pink);
       break;
      case 7:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.SlateGray, Color.Gray);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.SlateGray, Color.Gray);
       break;
      case 8:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.YellowGreen, Color.SpringGreen);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.YellowGreen, Color.SpringGreen);
       break;
      case 9:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.DarkRed, Color.DeepPink);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.DarkRed, Color.DeepPink);
       break;
      case 10:
-      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.None, GradientVariant.Variant1, Color.Blue, Color.LightSteelBlue);
+      m_AreaOverlay[col].AreaFillEffect.SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.Blue, Color.LightSteelBlue);
       break;
     }
   
@@ -279,7 +279,7 @@ namespace ProbDistChartModule
     // Labels are needed on every point when names are shown, because the format is <label> and
     // only the chosen point has non-empty text.
     if (m_bShowValue == true || m_bShowCenterLengend)
-     m_AreaOverlay[col].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.AllPoints;
+     m_AreaOverlay[col].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.Every;
     else
      m_AreaOverlay[col].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.None;
    
@@ -306,7 +306,7 @@ namespace ProbDistChartModule
     // without this folloing statement, the Area serie will cover all markers of other serie
     m_AreaOverlay[col].Markers.Visible = false;
 
-    // All series plot against the custom horizontal axis that replaces the hidden Y axis.
+    // All series plot against the custom vertical axis that replaces the hidden Y axis.
     m_AreaOverlay[col].DisplayOnAxis(custom.AxisId,true);     
     // To set datapoints to use X and Y values
     if (nPDFNum>1)
@@ -350,38 +350,38 @@ namespace ProbDistChartModule
     // These manual labels apply only because AutoLabels is switched off further down. They are
     // built only for a single distribution, whose points are plotted as categories (UseXValues is
     // false).
-    m_Chart.Axis(StandardAxis.XAxis).Labels.Add(x_min.ToString(m_strDecimals)); 
+    m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(x_min.ToString(m_strDecimals)); 
 		
     for ( int x_co=1; x_co<data_size-1; x_co++)
-     m_Chart.Axis(StandardAxis.XAxis).Labels.Add((System.Convert.ToDouble(x_min)+(System.Convert.ToDouble(x_middle-x_min)*x_co)/(data_size-1)).ToString(m_strDecimals));
+     m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((System.Convert.ToDouble(x_min)+(System.Convert.ToDouble(x_middle-x_min)*x_co)/(data_size-1)).ToString(m_strDecimals));
 		
-    m_Chart.Axis(StandardAxis.XAxis).Labels.Add(x_middle.ToString(m_strDecimals)); 
+    m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(x_middle.ToString(m_strDecimals)); 
 
     int nStep = 1;
     // Above 150 points a label goes every 18 points, below 11 points on every point, and otherwise
     // every 6 points.
     if (data_size>150)
     {		
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.DisplayDataPointsBetweenTicks = false; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.NumberOfDataPointsBetweenLabels = 18; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.NumberOfDataPointsBetweenTicks = 18; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.MinorTickCount = 15;   
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 18; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenTicks = 18; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.MinorTickCount = 15;   
      nStep = 18;
     }    
     else if (data_size<11)
     {
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.DisplayDataPointsBetweenTicks = false; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.NumberOfDataPointsBetweenLabels = 1; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.NumberOfDataPointsBetweenTicks = 1; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.MinorTickCount = 3;  
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 1; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenTicks = 1; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.MinorTickCount = 3;  
      nStep = 1;
     }    
     else
     {  
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.DisplayDataPointsBetweenTicks = false; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.NumberOfDataPointsBetweenLabels = 6; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.NumberOfDataPointsBetweenTicks = 6; 
-     m_Chart.Axis(StandardAxis.XAxis).DimensionScale.MinorTickCount = 5;  
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 6; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenTicks = 6; 
+     m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.MinorTickCount = 5;  
      nStep = 6;
     }
 
@@ -391,7 +391,7 @@ namespace ProbDistChartModule
       m_AreaOverlay[colNum].DataLabels.DrawEvery = nStep;
     }
 				
-    m_Chart.Axis(StandardAxis.XAxis).DimensionScale.AutoLabels = false;
+    m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.AutoLabels = false;
 
 
    }

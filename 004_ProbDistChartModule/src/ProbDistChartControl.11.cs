@@ -29,7 +29,7 @@ namespace ProbDistChartModule
 			button_Line.Enabled = true;
 			comboBox2.Enabled = true;
 
-			this.chartControl.Background.FillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.One, Color.White, Color.White );
+			this.chartControl.Background.FillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.White );
 
 			m_Chart = chartControl.Charts[0];
 
@@ -50,7 +50,7 @@ namespace ProbDistChartModule
 			chartLabel.HorizontalMargin = 2;
 			chartLabel.VerticalMargin = 2;
 
-			m_Chart.Chart3DView.SetPredefinedProjection( PredefinedProjection.Isometric );
+			m_Chart.Chart3DView.SetPredefinedProjection( PredefinedProjection.OrthogonalElevated );
 			m_Chart.Axis( StandardAxis.Depth ).Visible = false;
 
 			// With several curves the X axis is numeric, so each series is placed by its own X
@@ -75,7 +75,7 @@ namespace ProbDistChartModule
 			m_Chart.Axis( StandardAxis.PrimaryY ).Visible = false;
 
 			// add a second customized axis for the X axis
-			Axis axisCustom = m_Chart.Axes.AddCustomAxis( AxisOrientation.X, AxisPredefinedPosition.Min ) as Axis;
+			Axis axisCustom = m_Chart.Axes.AddCustomAxis( AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft ) as Axis;
 
 			axisCustom.Border.Color							= Color.DarkGreen;
 			axisCustom.InnerTickLine.Color					= Color.DarkGreen;
@@ -157,7 +157,7 @@ namespace ProbDistChartModule
 
 				if ( m_bShowLegend == true )
 				{
-					m_AreaOverlay[ i ].Legend.Mode	= SeriesLegendMode.SeriesName;
+					m_AreaOverlay[ i ].Legend.Mode	= SeriesLegendMode.Auto;
 				}
 				else
 				{
@@ -172,57 +172,57 @@ namespace ProbDistChartModule
 				{
 					case 0:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.Green, Color.LawnGreen );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Green, Color.LawnGreen );
 						break;
 					}
 					case 1:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.DarkOrchid, Color.MistyRose );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.DarkOrchid, Color.MistyRose );
 						break;
 					}
 					case 2:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.Red, Color.OrangeRed );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Red, Color.OrangeRed );
 						break;
 					}
 					case 3:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.Blue, Color.SkyBlue );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Blue, Color.SkyBlue );
 						break;
 					}
 					case 4:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.DarkGreen, Color.LightSeaGreen );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.DarkGreen, Color.LightSeaGreen );
 						break;
 					}
 					case 5:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.Black, Color.DarkSlateGray );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Black, Color.DarkSlateGray );
 						break;
 					}
 					case 6:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.Tomato, Color.Pink );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Tomato, Color.Pink );
 						break;
 					}
 					case 7:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.SlateGray, Color.Gray );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.SlateGray, Color.Gray );
 						break;
 					}
 					case 8:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.YellowGreen, Color.SpringGreen );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.YellowGreen, Color.SpringGreen );
 						break;
 					}
 					case 9:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.DarkRed, Color.DeepPink );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.DarkRed, Color.DeepPink );
 						break;
 					}
 					case 10:
 					{
-						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Two, Color.Blue, Color.LightSteelBlue );
+						m_AreaOverlay[ i ].AreaFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Blue, Color.LightSteelBlue );
 						break;
 					}
 				}
@@ -340,7 +340,7 @@ namespace ProbDistChartModule
 
 				if ( m_bShowValue == true || m_bShowCenterLengend == true )
 				{
-					m_AreaOverlay[ i ].DataLabels.Mode = DataLabelsMode.Both;
+					m_AreaOverlay[ i ].DataLabels.Mode = DataLabelsMode.Every;
 				}
 				else
 				{
@@ -416,9 +416,9 @@ namespace ProbDistChartModule
 					m_AreaOverlay[ i ].UseOrigin	= true;
 				}
 			}
-			else
+			// The x labels are written whatever the origin.
 			{
-				// This branch writes nCount evenly spaced labels from dXMinimum to dXMaximum; for
+				// This block writes nCount evenly spaced labels from dXMinimum to dXMaximum; for
 				// example, min 0, max 10 and nCount 6 give 0, 2, 4, 6, 8, 10. With nCount of 1
 				// both end labels are still added, so two labels appear.
 				int nCount =  ( int )nPDFVar;

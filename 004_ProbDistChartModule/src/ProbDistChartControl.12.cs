@@ -71,7 +71,7 @@ namespace ProbDistChartModule
             m_Chart.Axis(StandardAxis.PrimaryY).Visible = false;
 
             //Add a custom axis, used to display the series values
-            Axis axisCustomX = m_Chart.Axes.AddCustomAxis(AxisOrientation.X, AxisPredefinedPosition.Low);
+            Axis axisCustomX = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft);
             axisCustomX.Border.Color = System.Drawing.Color.DarkGreen;
             axisCustomX.InnerTickLine.Color = System.Drawing.Color.DarkGreen;
             axisCustomX.OuterTickLine.Color = System.Drawing.Color.DarkGreen;
@@ -214,7 +214,7 @@ namespace ProbDistChartModule
 
                 if (m_bShowLegend == true)
                 {
-                    m_BarOverlay[nPDFindex].Legend.Mode = SeriesLegendMode.SeriesName;
+                    m_BarOverlay[nPDFindex].Legend.Mode = SeriesLegendMode.Auto;
                 }
                 else
                 {
@@ -355,7 +355,7 @@ namespace ProbDistChartModule
 
                     if (m_bShowCenterLengend == true)
                     {
-                        if ((n == nCenter) && (strOverlayLengend[nPDFindex] != null))
+                        if ((dNameXValue[nPDFindex, n] == dOverlayX[nPDFindex, nCenter]) && (strOverlayLengend[nPDFindex] != null))
                         {
                             ((ArrayList)m_BarOverlay[nPDFindex].Labels).Add(strOverlayLengend[nPDFindex]);
                         }

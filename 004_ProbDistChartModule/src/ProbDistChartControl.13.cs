@@ -67,7 +67,7 @@ namespace ProbDistChartModule
 
 			//   Set the projection of 3D chart.
 			m_Chart.Chart3DView.SetPredefinedProjection( 
-				PredefinedProjection.OrthogonalTopRightShifted );
+				PredefinedProjection.OrthogonalElevated );
 
 
 			//   Hide axis-Z.
@@ -75,15 +75,15 @@ namespace ProbDistChartModule
 
 			//   Set axis-X mode.
 			m_Chart.Axis( StandardAxis.PrimaryX ).ScaleMode
-				= AxisScaleMode.Standard;
+				= AxisScaleMode.Dimension;
 
 			//   Hide walls.
-			m_Chart.Wall( ChartWallType.Base ).Visible = false;
+			m_Chart.Wall( ChartWallType.Floor ).Visible = false;
 			m_Chart.Wall( ChartWallType.Back ).Visible = false;
 			m_Chart.Wall( ChartWallType.Right ).Visible = false;
 			
 			//   Make the walls have no thickness.
-			m_Chart.Wall( ChartWallType.Base ).Width = 0;
+			m_Chart.Wall( ChartWallType.Floor ).Width = 0;
 			m_Chart.Wall( ChartWallType.Back ).Width = 0;
 			m_Chart.Wall( ChartWallType.Right ).Width = 0;
 			
@@ -103,8 +103,8 @@ namespace ProbDistChartModule
 			Xceed.Chart.Core.Axis axis;
 			// A custom X-oriented axis is placed at the minimum. Every series is attached to it,
 			// and it shares the same grid-line setting as PrimaryX.
-			axis = m_Chart.Axes.AddCustomAxis( AxisOrientation.X
-				, AxisPredefinedPosition.AtMin );
+			axis = m_Chart.Axes.AddCustomAxis( AxisOrientation.Vertical
+				, AxisPredefinedPosition.FrontLeft );
 			
 			//   Set the color of them in dark green.
 			axis.Border.Color = System.Drawing.Color.DarkGreen;
@@ -122,30 +122,30 @@ namespace ProbDistChartModule
 			//   Set the grid lines.
 			if ( m_nShowGridLines == 0 )
 			{
-				axis.SetMajorShowAtWall( ChartWallType.Base, false );
-				axis .SetMinorShowAtWall( ChartWallType.Base, false );
+				axis.SetMajorShowAtWall( ChartWallType.Floor, false );
+				axis .SetMinorShowAtWall( ChartWallType.Floor, false );
 				m_Chart.Axis( StandardAxis.PrimaryX )
-					.SetMajorShowAtWall( ChartWallType.Base, false );
+					.SetMajorShowAtWall( ChartWallType.Floor, false );
 				m_Chart.Axis( StandardAxis.PrimaryX )
-					.SetMinorShowAtWall( ChartWallType.Base, false );
+					.SetMinorShowAtWall( ChartWallType.Floor, false );
 			 }
 			 else if( m_nShowGridLines == 1 )
 			 {
-				axis.SetMajorShowAtWall( ChartWallType.Base, true );
-				axis.SetMinorShowAtWall( ChartWallType.Base, false );
+				axis.SetMajorShowAtWall( ChartWallType.Floor, true );
+				axis.SetMinorShowAtWall( ChartWallType.Floor, false );
 				m_Chart.Axis( StandardAxis.PrimaryX )
-					.SetMajorShowAtWall( ChartWallType.Base, true );
+					.SetMajorShowAtWall( ChartWallType.Floor, true );
 				m_Chart.Axis( StandardAxis.PrimaryX )
-					.SetMinorShowAtWall( ChartWallType.Base, false );
+					.SetMinorShowAtWall( ChartWallType.Floor, false );
 			 }
 			 else
 			 {
-				axis.SetMajorShowAtWall( ChartWallType.Base, true );
-				axis.SetMinorShowAtWall( ChartWallType.Base, true );
+				axis.SetMajorShowAtWall( ChartWallType.Floor, true );
+				axis.SetMinorShowAtWall( ChartWallType.Floor, true );
 				m_Chart.Axis( StandardAxis.PrimaryX )
-					.SetMajorShowAtWall( ChartWallType.Base, true );
+					.SetMajorShowAtWall( ChartWallType.Floor, true );
 				m_Chart.Axis( StandardAxis.PrimaryX )
-					.SetMinorShowAtWall( ChartWallType.Base, true );
+					.SetMinorShowAtWall( ChartWallType.Floor, true );
 			 }
 
 			//   Creat an array to be show.
@@ -258,12 +258,12 @@ namespace ProbDistChartModule
 					// Only the first series uses Side mode, and every later one uses Stack mode
 					// with respect to it.
 					m_BarOverlay[ nDiagramNum ].MultiBarMode
-						= MultiBarMode.Side;
+						= MultiBarMode.Series;
 				}
 				else
 				{
 					m_BarOverlay[ nDiagramNum ].MultiBarMode
-						= MultiBarMode.Stack;
+						= MultiBarMode.Stacked;
 				}
 
 				//   Set the legend of bar.
@@ -280,7 +280,7 @@ namespace ProbDistChartModule
 				if( m_bShowLegend )
 				{
 					m_BarOverlay[ nDiagramNum ].Legend.Mode
-						= SeriesLegendMode.SeriesName;
+						= SeriesLegendMode.Auto;
 				}
 				else
 				{
@@ -454,7 +454,7 @@ namespace ProbDistChartModule
 					{
 						// There must be one label for every value, because DataLabels uses the
 						// "<label>" format.
-						if( nCount == nCenter && strOverlayLengend[ nDiagramNum ] != null )
+						if( n_xdPDF[ nDiagramNum, nCount ] == dOverlayX[ nDiagramNum, nCenter ] && strOverlayLengend[ nDiagramNum ] != null )
 						{
 							m_BarOverlay[ nDiagramNum ].Labels
 								.Add( strOverlayLengend[ nDiagramNum ] );
@@ -486,7 +486,7 @@ namespace ProbDistChartModule
 				if ( m_bShowValue == true || m_bShowCenterLengend == true )
 				{
 					m_BarOverlay[ nDiagramNum ].DataLabels.Mode
-						= Xceed.Chart.Core.DataLabelsMode.Label;
+						= Xceed.Chart.Core.DataLabelsMode.Every;
 				}
 				else
 				{

@@ -45,7 +45,7 @@ namespace ProbDistChartModule
             header.HorizontalMargin = 2.0F;
             header.VerticalMargin = 2.0F;
             
-            m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.StandardProjection);
+            m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Orthogonal);
 
             m_Chart.Axis(StandardAxis.Depth).Visible = false;
             // A dimension scale places points by their index, not by their x value. This is why
@@ -54,12 +54,12 @@ namespace ProbDistChartModule
 
             m_Chart.Wall(ChartWallType.Left).Visible = false;
             m_Chart.Wall(ChartWallType.Back).Visible = false;
-            m_Chart.Wall(ChartWallType.Bottom).Visible = false;
+            m_Chart.Wall(ChartWallType.Floor).Visible = false;
 
             // Zero-width walls keep the hidden walls from taking up space in the plot.
             m_Chart.Wall(ChartWallType.Left).Width = 0;
             m_Chart.Wall(ChartWallType.Back).Width = 0;
-            m_Chart.Wall(ChartWallType.Bottom).Width = 0;
+            m_Chart.Wall(ChartWallType.Floor).Width = 0;
 
             ((AxisScale)m_Chart.Axis(StandardAxis.PrimaryY).NumericScale).MinorTickCount = 3;
             ((AxisScale)m_Chart.Axis(StandardAxis.PrimaryX).NumericScale).MinorTickCount = 3;
@@ -69,7 +69,7 @@ namespace ProbDistChartModule
             m_Chart.Axis(StandardAxis.PrimaryY).Visible = false;
 
             // Add custom axis
-            Axis customAx = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.Minimum);
+            Axis customAx = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft);
             customAx.Border.Color = System.Drawing.Color.DarkGreen;
             customAx.InnerTickLine.Color = System.Drawing.Color.DarkGreen;
             customAx.OuterTickLine.Color = System.Drawing.Color.DarkGreen;
@@ -188,7 +188,7 @@ namespace ProbDistChartModule
             }
 
             // Tracks the smallest value plotted across all series, and it is used later as the bar
-            // origin. It is seeded from the unmerged dOverlay[0, 0], not from dNewPdf. Only the
+            // origin. It is seeded from the merged dNewPdf[0, 0]. Only the
             // line branch skips NaN entries; bar entries are never NaN.
             double nOrg = double.NaN;
             for (Int64 i = 0; i < nPDFNum; i++)
@@ -202,7 +202,7 @@ namespace ProbDistChartModule
                         ((LineSeries)m_MixedOverlay.GetValue(i)).Name = "";
 
                     if (m_bShowLegend == true)
-                        ((LineSeries)m_MixedOverlay.GetValue(i)).Legend.Mode = SeriesLegendMode.Series;
+                        ((LineSeries)m_MixedOverlay.GetValue(i)).Legend.Mode = SeriesLegendMode.Auto;
                     else
                         ((LineSeries)m_MixedOverlay.GetValue(i)).Legend.Mode = SeriesLegendMode.None;
 
@@ -240,7 +240,7 @@ namespace ProbDistChartModule
                         ((BarSeries)m_MixedOverlay.GetValue(i)).Name = "";
 
                     if (m_bShowLegend == true)
-                        ((BarSeries)m_MixedOverlay.GetValue(i)).Legend.Mode = SeriesLegendMode.Series;
+                        ((BarSeries)m_MixedOverlay.GetValue(i)).Legend.Mode = SeriesLegendMode.Auto;
                     else
                         ((BarSeries)m_MixedOverlay.GetValue(i)).Legend.Mode = SeriesLegendMode.None;
 
@@ -269,7 +269,7 @@ namespace ProbDistChartModule
                 }
 
                 // Finds where the in-chart series label goes, using the series' own nPDFVar
-                // points. The resulting index is later compared against positions on the merged
+                // points. The label goes to the merged point with the same x, on the merged
                 // axis, which has alOverlayX.Count points.
                 Int64 nIdx = nPDFVar;
                 Int64 nMaxNum = 0;
@@ -338,7 +338,7 @@ namespace ProbDistChartModule
                             // Only one point per series gets the legend text. Every other point
                             // gets an empty label, so the label list stays aligned with the
                             // points.
-                            if (j == nCuttingPoint && this.strOverlayLengend[i] != null)
+                            if (dNewPO[i, j] == this.dOverlayX[i, nCuttingPoint] && this.strOverlayLengend[i] != null)
                                 ((LineSeries)m_MixedOverlay.GetValue(i)).Labels.Add(this.strOverlayLengend[i]);
                             else
                                 ((LineSeries)m_MixedOverlay.GetValue(i)).Labels.Add("");
@@ -348,7 +348,7 @@ namespace ProbDistChartModule
                         m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(dNewPO[i, j].ToString(m_strDecimals));
 
                         if (i == 0 && j == 0)
-                            nOrg = dOverlay[i, j];
+                            nOrg = dNewPdf[i, j];
                         else
                         {
                             if (!Double.IsNaN(dNewPdf[i, j]))
@@ -362,7 +362,7 @@ namespace ProbDistChartModule
                     // Value labels and in-chart legends both rely on the data labels being shown.
                     // The Format chosen earlier decides which of the two appears.
                     if (m_bShowValue == true || m_bShowCenterLengend == true)
-                        ((LineSeries)m_MixedOverlay.GetValue(i)).DataLabels.Mode = DataLabelsMode.ShowLabel;
+                        ((LineSeries)m_MixedOverlay.GetValue(i)).DataLabels.Mode = DataLabelsMode.Every;
                     else
                         ((LineSeries)m_MixedOverlay.GetValue(i)).DataLabels.Mode = DataLabelsMode.None;
 
@@ -393,7 +393,7 @@ namespace ProbDistChartModule
 
                         if (m_bShowCenterLengend == true)
                         {
-                            if (j == nCuttingPoint && this.strOverlayLengend[i] != null)
+                            if (dNewPO[i, j] == this.dOverlayX[i, nCuttingPoint] && this.strOverlayLengend[i] != null)
                                 ((BarSeries)m_MixedOverlay.GetValue(i)).Labels.Add(this.strOverlayLengend[i]);
                             else
                                 ((BarSeries)m_MixedOverlay.GetValue(i)).Labels.Add("");
@@ -402,13 +402,13 @@ namespace ProbDistChartModule
                         m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(dNewPO[i, j].ToString(m_strDecimals));
 
                         if (i == 0 && j == 0)
-                            nOrg = dOverlay[i, j];
+                            nOrg = dNewPdf[i, j];
                         else
                             nOrg = nOrg < dNewPdf[i, j] ? nOrg : dNewPdf[i, j];
                     }
 
                     if (m_bShowValue == true || m_bShowCenterLengend == true)
-                        ((BarSeries)m_MixedOverlay.GetValue(i)).DataLabels.Mode = DataLabelsMode.ShowLabel;
+                        ((BarSeries)m_MixedOverlay.GetValue(i)).DataLabels.Mode = DataLabelsMode.Every;
                     else
                         ((BarSeries)m_MixedOverlay.GetValue(i)).DataLabels.Mode = DataLabelsMode.None;
 
@@ -482,8 +482,8 @@ namespace ProbDistChartModule
 
         /// <summary>
         /// Opens the color editor for the series selected in comboBox2. m_nChartItselfType 0 and 1
-        /// use area series, 2 and 3 use bar series, and 4 and 5 use line series. Other chart types
-        /// are left unchanged.
+        /// use area series, 2 and 3 use bar series, 4 and 5 use line series, and 6 mixes lines and
+        /// bars. Other chart types are left unchanged.
         /// </summary>
         private void button_Line_Click(object sender, EventArgs e)
         {
@@ -497,6 +497,10 @@ namespace ProbDistChartModule
                     this.m_BarOverlay[nPDFNum].BarFillEffect.ShowEditor();
                 else if (this.m_nChartItselfType == 4 || this.m_nChartItselfType == 5)
                     this.m_LineOverlay[nPDFNum].LineBorder.ShowEditor();
+                else if (this.m_nChartItselfType == 6 && this.m_MixedOverlay[nPDFNum] is LineSeries)
+                    ((LineSeries)this.m_MixedOverlay[nPDFNum]).LineBorder.ShowEditor();
+                else if (this.m_nChartItselfType == 6)
+                    ((BarSeries)this.m_MixedOverlay[nPDFNum]).BarFillEffect.ShowEditor();
             }
 
             this.chartControl.Focus();
@@ -572,9 +576,99 @@ namespace ProbDistChartModule
                     System.Drawing.Font ftNew = new System.Drawing.Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), nFontSize + 1);
                     this.m_LineOverlay[nPDFNum].DataLabels.Text.Font = ftNew;
                 }
+                else if (this.m_nChartItselfType == 6)
+                {
+                    ChartText text = ((Series)this.m_MixedOverlay[nPDFNum]).DataLabels.Text;
+                    text.Font = new System.Drawing.Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), text.Font.SizeInPoints + 1);
+                }
             }
             this.chartControl.Focus();
             this.chartControl.Refresh();
+        }
+
+        private void button_CenterLengendFontSmall_Click(object sender, EventArgs e)
+        {
+            // Takes one point off the flag font of the series picked in comboBox2, down to 1 point.
+            if (this.m_bShowCenterLengend == true && this.comboBox2.SelectedIndex >= 0)
+            {
+                Series series = (Series)this.m_Chart.Series[this.comboBox2.SelectedIndex];
+                float nFontSize = series.DataLabels.Text.Font.SizeInPoints;
+                if (nFontSize > 1)
+                    series.DataLabels.Text.Font = new System.Drawing.Font(new FontFamily(System.Drawing.Text.GenericFontFamilies.SansSerif), nFontSize - 1);
+            }
+            this.chartControl.Focus();
+            this.chartControl.Refresh();
+        }
+
+        private void button_UpFlag_Click(object sender, EventArgs e)
+        {
+            // A longer arrow lifts the flag of the picked series further above its point.
+            if (this.m_bShowCenterLengend == true && this.comboBox2.SelectedIndex >= 0)
+                ((Series)this.m_Chart.Series[this.comboBox2.SelectedIndex]).DataLabels.ArrowLength += 2;
+            this.chartControl.Focus();
+            this.chartControl.Refresh();
+        }
+
+        private void button_Down_Click(object sender, EventArgs e)
+        {
+            // A shorter arrow lowers the flag; below zero it hangs under its point.
+            if (this.m_bShowCenterLengend == true && this.comboBox2.SelectedIndex >= 0)
+                ((Series)this.m_Chart.Series[this.comboBox2.SelectedIndex]).DataLabels.ArrowLength -= 2;
+            this.chartControl.Focus();
+            this.chartControl.Refresh();
+        }
+
+        private void button_RightFlag_Click(object sender, EventArgs e)
+        {
+            // The flag is the one non-empty point label of the series; it moves to the next point.
+            if (this.m_bShowCenterLengend == true && this.comboBox2.SelectedIndex >= 0)
+            {
+                DataSeries labels = ((Series)this.m_Chart.Series[this.comboBox2.SelectedIndex]).Labels;
+                for (int j = 0; j < labels.Count - 1; j++)
+                {
+                    if (Convert.ToString(labels[j]) != "")
+                    {
+                        labels[j + 1] = labels[j];
+                        labels[j] = "";
+                        break;
+                    }
+                }
+            }
+            this.chartControl.Focus();
+            this.chartControl.Refresh();
+        }
+
+        private void button_LeftFlag_Click(object sender, EventArgs e)
+        {
+            // Moves the flag to the previous point.
+            if (this.m_bShowCenterLengend == true && this.comboBox2.SelectedIndex >= 0)
+            {
+                DataSeries labels = ((Series)this.m_Chart.Series[this.comboBox2.SelectedIndex]).Labels;
+                for (int j = 1; j < labels.Count; j++)
+                {
+                    if (Convert.ToString(labels[j]) != "")
+                    {
+                        labels[j - 1] = labels[j];
+                        labels[j] = "";
+                        break;
+                    }
+                }
+            }
+            this.chartControl.Focus();
+            this.chartControl.Refresh();
+        }
+
+        /// <summary>
+        /// The flag font and position buttons work only while the flags are shown.
+        /// </summary>
+        private void EnableFlagControls(bool bEnable)
+        {
+            this.button_CenterLengendFontLarge.Enabled = bEnable;
+            this.button_CenterLengendFontSmall.Enabled = bEnable;
+            this.button_UpFlag.Enabled = bEnable;
+            this.button_DownFlag.Enabled = bEnable;
+            this.button_RightFlag.Enabled = bEnable;
+            this.button_LeftFlag.Enabled = bEnable;
         }
     }
 }

@@ -167,30 +167,30 @@ namespace ProbDistChartModule
 			arr.Add( ChartToolbarButtons.RotateLeft );
 			arr.Add( ChartToolbarButtons.RotateRight );
 			arr.Add( ChartToolbarButtons.Separator );
-			arr.Add( ChartToolbarButtons.Line );
-			arr.Add( ChartToolbarButtons.Area );
-			arr.Add( ChartToolbarButtons.Bar );
-			arr.Add( ChartToolbarButtons.ThreeSideBar );
-			arr.Add( ChartToolbarButtons.Border );
-			arr.Add( ChartToolbarButtons.Markers );
-			arr.Add( ChartToolbarButtons.FillEfffect );
-			arr.Add( ChartToolbarButtons.DataLabel );
-			arr.Add( ChartToolbarButtons.ChartLegend );
-			arr.Add( ChartToolbarButtons.DataLegend );
+			arr.Add( ChartToolbarButtons.Wizard );
+			arr.Add( ChartToolbarButtons.Wizard );
+			arr.Add( ChartToolbarButtons.Wizard );
+			arr.Add( ChartToolbarButtons.Wizard );
+			arr.Add( ChartToolbarButtons.ImageBorder );
+			arr.Add( ChartToolbarButtons.ChartEditor );
+			arr.Add( ChartToolbarButtons.BackgroundFillEffect );
+			arr.Add( ChartToolbarButtons.ChartEditor );
+			arr.Add( ChartToolbarButtons.ChartEditor );
+			arr.Add( ChartToolbarButtons.ChartEditor );
 			arr.Add( ChartToolbarButtons.Separator );
-			arr.Add( ChartToolbarButtons.XGrid );
-			arr.Add( ChartToolbarButtons.YGrid );
-			arr.Add( ChartToolbarButtons.Grid );
-			arr.Add( ChartToolbarButtons.Anti );
+			arr.Add( ChartToolbarButtons.ChartEditor );
+			arr.Add( ChartToolbarButtons.ChartEditor );
+			arr.Add( ChartToolbarButtons.ChartEditor );
+			arr.Add( ChartToolbarButtons.ChartEditor );
 			arr.Add( ChartToolbarButtons.Separator );
-			arr.Add( ChartToolbarButtons.Shadow );
-			arr.Add( ChartToolbarButtons.XMax );
-			arr.Add( ChartToolbarButtons.XMin );
-			arr.Add( ChartToolbarButtons.YMax );
+			arr.Add( ChartToolbarButtons.PredefinedLightScheme );
+			arr.Add( ChartToolbarButtons.IncreaseChartWidth );
+			arr.Add( ChartToolbarButtons.DecreaseChartWidth );
+			arr.Add( ChartToolbarButtons.IncreaseChartHeight );
 			arr.Add( ChartToolbarButtons.Separator );
-			arr.Add( ChartToolbarButtons.YMin );
-			arr.Add( ChartToolbarButtons.ZMax );
-			arr.Add( ChartToolbarButtons.ZMin );
+			arr.Add( ChartToolbarButtons.DecreaseChartHeight );
+			arr.Add( ChartToolbarButtons.IncreaseChartDepth );
+			arr.Add( ChartToolbarButtons.DecreaseChartDepth );
 			arr.Add( ChartToolbarButtons.Separator );
 
 			nChartToolbarControl1.ButtonsConfig = arr;
@@ -334,6 +334,9 @@ namespace ProbDistChartModule
 				// m_dMin = 0 sits at 5. Equal first and last column values divide by zero.
 				XLeftPercentile=(m_nCols-1)/(m_dColValue[m_nCols-1]-m_dColValue[0]);
 				axExConstLineLeft.Value=(m_dLeft-m_dMin)*XLeftPercentile;
+				// On a numeric X axis (several curves) the line sits at the value itself.
+				if(m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode==AxisScaleMode.Numeric)
+					axExConstLineLeft.Value=m_dLeft;
 
 				axExConstLineLeft.EnableBeginEnd = false;
 			}
@@ -358,6 +361,9 @@ namespace ProbDistChartModule
 
 				XRightPercentile=(m_nCols-1)/(m_dColValue[m_nCols-1]-m_dColValue[0]);
 				axExConstLineRight.Value=(m_dRight-m_dMin)*XRightPercentile;
+				// On a numeric X axis (several curves) the line sits at the value itself.
+				if(m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode==AxisScaleMode.Numeric)
+					axExConstLineRight.Value=m_dRight;
 
 				axExConstLineRight.EnableBeginEnd = false;
 			}
@@ -400,7 +406,7 @@ namespace ProbDistChartModule
 			label.HorizontalMargin = 2;
 			label.VerticalMargin = 2;
 
-			m_Chart.Chart3DView.SetPredefinedProjection( PredefinedProjection.Front2D );
+			m_Chart.Chart3DView.SetPredefinedProjection( PredefinedProjection.Orthogonal );
 
 			//Hide depth axis
 			m_Chart.Axis(StandardAxis.Depth).Visible = false;
@@ -433,7 +439,7 @@ namespace ProbDistChartModule
 			m_Chart.Axis(StandardAxis.PrimaryY).Visible=false;
 
 			//Add custom value axix, to replace primary axix.
-			Axis axValue = m_Chart.Axes.AddCustomAxis( AxisOrientation.Vertical, AxisPredefinedPosition.RightOrBottom );
+			Axis axValue = m_Chart.Axes.AddCustomAxis( AxisOrientation.Vertical, AxisPredefinedPosition.FrontRight );
 
 			//Modify the axis's style
 			axValue.Border.Color = Color.DarkGreen;
@@ -445,8 +451,8 @@ namespace ProbDistChartModule
 
 			//Config the axis's scale
 			((AxisScale)axValue.NumericScale).AutoLabels = false;
-			((AxisScaleValue)axValue.NumericScale).AutoMax = true;
-			((AxisScaleValue)axValue.NumericScale).AutoMin = true;
+			((AxisScaleValue)axValue.NumericScale).AutoMax = false;
+			((AxisScaleValue)axValue.NumericScale).AutoMin = false;
 			((AxisScaleValue)axValue.NumericScale).Max = 1;
 			((AxisScaleValue)axValue.NumericScale).Min = 0;
 			((AxisScaleValue)axValue.NumericScale).RoundToTickMax = true;
@@ -534,7 +540,7 @@ namespace ProbDistChartModule
 
 				if(m_bShowLegend)
 				{
-					m_LineOverlay[i].Legend.Mode = SeriesLegendMode.Series;
+					m_LineOverlay[i].Legend.Mode = SeriesLegendMode.Auto;
 				}
 				else
 				{
@@ -682,7 +688,7 @@ namespace ProbDistChartModule
 				if(m_bShowValue ||m_bShowCenterLengend)
 				{
 					//Just show the end of each line
-					m_LineOverlay[i].DataLabels.Mode = DataLabelsMode.LastDataPoint;
+					m_LineOverlay[i].DataLabels.Mode = DataLabelsMode.Every;
 				}
 				else
 				{

@@ -53,7 +53,7 @@ namespace ProbDistChartModule
 			TopLabel.VerticalMargin = 2;
 
 			this.m_Chart.Chart3DView.SetPredefinedProjection(
-				PredefinedProjection.Front3DView);
+				PredefinedProjection.Perspective);
 
 			this.m_Chart.Axis(StandardAxis.Depth).Visible = false;
 
@@ -61,12 +61,12 @@ namespace ProbDistChartModule
 			// uses the custom labels added after the loop.
 			if(nCDFNum > 1)
 			{				
-				this.m_Chart.Axis(StandardAxis.ValueTop).ScaleMode = AxisScaleMode.Numeric;
+				this.m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Numeric;
 
 			}
 			else //In the case of PDF plot, 
 			{
-				this.m_Chart.Axis(StandardAxis.ValueTop).ScaleMode = AxisScaleMode.Dimension;
+				this.m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Dimension;
 
 			}
 			
@@ -82,15 +82,15 @@ namespace ProbDistChartModule
 			this.m_Chart.Wall(ChartWallType.Right).Width = 0;
      
 			//Set minor ticks
-			((AxisScale)this.m_Chart.Axis(StandardAxis.ValueLeft).NumericScale).MinorTickCount = 3;
-			((AxisScale)this.m_Chart.Axis(StandardAxis.ValueTop).NumericScale).MinorTickCount = 3;
+			((AxisScale)this.m_Chart.Axis(StandardAxis.PrimaryY).NumericScale).MinorTickCount = 3;
+			((AxisScale)this.m_Chart.Axis(StandardAxis.PrimaryX).NumericScale).MinorTickCount = 3;
 
 			//Hide left axis
-			this.m_Chart.Axis(StandardAxis.ValueLeft).Visible = false;
+			this.m_Chart.Axis(StandardAxis.PrimaryY).Visible = false;
 			
 	
 			//Add Bottom Axis
-			Axis axisbottom = this.m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.Left);
+			Axis axisbottom = this.m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft);
             
 			axisbottom.Border.Color = Color.DarkGreen;
 
@@ -118,8 +118,8 @@ namespace ProbDistChartModule
 				axisbottom.SetMajorShowAtWall(ChartWallType.Back, false);
 				axisbottom.SetMinorShowAtWall(ChartWallType.Back, false);
 
-				this.m_Chart.Axis(StandardAxis.ValueTop).SetMajorShowAtWall(ChartWallType.Back, false);
-				this.m_Chart.Axis(StandardAxis.ValueTop).SetMinorShowAtWall(ChartWallType.Back, false);
+				this.m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, false);
+				this.m_Chart.Axis(StandardAxis.PrimaryX).SetMinorShowAtWall(ChartWallType.Back, false);
 
 			}
 			else if( this.m_nShowGridLines == 1 )
@@ -127,8 +127,8 @@ namespace ProbDistChartModule
 				axisbottom.SetMajorShowAtWall(ChartWallType.Back, true);
 				axisbottom.SetMinorShowAtWall(ChartWallType.Back, false);
 
-				this.m_Chart.Axis(StandardAxis.ValueTop).SetMajorShowAtWall(ChartWallType.Back, true);
-				this.m_Chart.Axis(StandardAxis.ValueTop).SetMinorShowAtWall(ChartWallType.Back, false);
+				this.m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
+				this.m_Chart.Axis(StandardAxis.PrimaryX).SetMinorShowAtWall(ChartWallType.Back, false);
 			
 			}
 			else
@@ -136,8 +136,8 @@ namespace ProbDistChartModule
 				axisbottom.SetMajorShowAtWall(ChartWallType.Back, true);
 				axisbottom.SetMinorShowAtWall(ChartWallType.Back, true);
 
- 				this.m_Chart.Axis(StandardAxis.ValueTop).SetMajorShowAtWall(ChartWallType.Back, true);
-				this.m_Chart.Axis(StandardAxis.ValueTop).SetMinorShowAtWall(ChartWallType.Back, true);
+ 				this.m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
+				this.m_Chart.Axis(StandardAxis.PrimaryX).SetMinorShowAtWall(ChartWallType.Back, true);
 
 			}
 			
@@ -198,7 +198,7 @@ namespace ProbDistChartModule
 				//Show legend or not.
 				if( m_bShowLegend == true )
 				{
-					((SeriesBase)this.m_LineOverlay[LoopOverlay]).Legend.Mode = SeriesLegendMode.SeriesName;
+					((SeriesBase)this.m_LineOverlay[LoopOverlay]).Legend.Mode = SeriesLegendMode.Auto;
 				}
 				else
 				{
@@ -365,7 +365,7 @@ namespace ProbDistChartModule
 				// Labels are needed both for the value display and for the centre name.
 				if(this.m_bShowValue == true || this.m_bShowCenterLengend == true)
 				{
-					((Series)this.m_LineOverlay[LoopOverlay]).DataLabels.Mode = DataLabelsMode.Automatic;
+					((Series)this.m_LineOverlay[LoopOverlay]).DataLabels.Mode = DataLabelsMode.Every;
 				}
 				else
 				{
@@ -392,7 +392,7 @@ namespace ProbDistChartModule
 
 				((SeriesBase)this.m_LineOverlay[LoopOverlay]).InflateMargins = true;
 				((Series)this.m_LineOverlay[LoopOverlay]).Markers.Visible = false;
-				((SeriesBase)this.m_LineOverlay[LoopOverlay]).DisplayOnAxis(StandardAxis.ValueLeft, false);
+				((SeriesBase)this.m_LineOverlay[LoopOverlay]).DisplayOnAxis(StandardAxis.PrimaryY, false);
 				((SeriesBase)this.m_LineOverlay[LoopOverlay]).DisplayOnAxis(axisbottom.AxisId, true);
 				
 				//If the number of CDF determined by user is greated than one,
@@ -446,51 +446,51 @@ namespace ProbDistChartModule
 				//Find Maximum and Minimum of CDF variables to use as 
 				//X-axis
 			
-				((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.ValueTop).Labels)).Add(dMinXValue.ToString(this.m_strDecimals));
+				((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.PrimaryX).Labels)).Add(dMinXValue.ToString(this.m_strDecimals));
 				
 				// The end labels are added separately, so only the interior positions 1 to
 				// nFileV-2 are computed here.
 				for(int j=1; j<nFileV-1; j++)
 				{
-					((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.ValueTop).Labels)).Add((Convert.ToDouble(dMinXValue) + (Convert.ToDouble(dMaxXValue)-Convert.ToDouble(dMinXValue))* j / ((double)(nFileV-1))).ToString(this.m_strDecimals));
+					((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.PrimaryX).Labels)).Add((Convert.ToDouble(dMinXValue) + (Convert.ToDouble(dMaxXValue)-Convert.ToDouble(dMinXValue))* j / ((double)(nFileV-1))).ToString(this.m_strDecimals));
 				}
-				((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.ValueTop).Labels)).Add(dMaxXValue.ToString(this.m_strDecimals));
+				((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.PrimaryX).Labels)).Add(dMaxXValue.ToString(this.m_strDecimals));
 			
 				//Too many label, show every other 6 point
 				if(nFileV > 150 )
 				{
 					// Above 150 points, a label and tick appear every 18 points. For example, 181
 					// points give about 11 labels.
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.DisplayDataPointsBetweenTicks = false;
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.NumberOfDataPointsBetweenLabels = 18;
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.NumberOfDataPointsBetweenTicks = 18;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 18;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenTicks = 18;
 
 					//Set minor tick
-					((AxisScale)this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale).MinorTickCount = 15;
+					((AxisScale)this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale).MinorTickCount = 15;
 				}
 				else if (nFileV < 11)
 				{
 					// Below 11 points, every point gets a label and tick.
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.DisplayDataPointsBetweenTicks = false;
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.NumberOfDataPointsBetweenLabels = 1;
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.NumberOfDataPointsBetweenTicks = 1;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 1;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenTicks = 1;
 
 					//Set minor tick
-					((AxisScale)this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale).MinorTickCount = 3;
+					((AxisScale)this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale).MinorTickCount = 3;
 				}
 				else
 				{
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.DisplayDataPointsBetweenTicks = false;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.DisplayDataPointsBetweenTicks = false;
 					// From 11 to 150 points, a label and tick appear every 6 points.
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.NumberOfDataPointsBetweenLabels = 6;
-					this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale.NumberOfDataPointsBetweenTicks = 6;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 6;
+					this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenTicks = 6;
 
 					//Set minor tick
-					((AxisScale)this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale).MinorTickCount = 5;
+					((AxisScale)this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale).MinorTickCount = 5;
 				}
 				
 				//Prevent overwriting
-				((AxisScale)this.m_Chart.Axis(StandardAxis.ValueTop).DimensionScale).AutoLabels = false;
+				((AxisScale)this.m_Chart.Axis(StandardAxis.PrimaryX).DimensionScale).AutoLabels = false;
 			
 			//右上の凡例を消去、枠線も消す
 			//Delete legend at top right.

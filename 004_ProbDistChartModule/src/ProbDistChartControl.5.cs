@@ -22,7 +22,7 @@ namespace ProbDistChartModule
 			button_Line.Enabled = true;
 			comboBox2.Enabled = true;
 			((Xceed.Chart.Standard.FillEffect)chartControl.Background.FillEffect).SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal,
-				Xceed.Chart.GLCore.GradientVariant.V1, System.Drawing.Color.White, System.Drawing.Color.White);
+				Xceed.Chart.GLCore.GradientVariant.Variant1, System.Drawing.Color.White, System.Drawing.Color.White);
 			m_Chart = chartControl.Charts[0];
 			m_Chart.Width += 160;
 			m_Chart.Height += 10;
@@ -32,19 +32,19 @@ namespace ProbDistChartModule
 			myLabel.TextProps.Color = System.Drawing.Color.Navy;
 			myLabel.TextProps.HasShadow = true;
 			myLabel.TextProps.HorizontalAlign = Xceed.Chart.GLCore.HorizontalAlign.Left;
-			myLabel.TextProps.VerticalAlign = Xceed.Chart.GLCore.VerticalAlign.Middle;
+			myLabel.TextProps.VerticalAlign = Xceed.Chart.GLCore.VerticalAlign.Center;
 			myLabel.TextProps.ShadowOffsetY = 3;
 			myLabel.TextProps.OffsetX = 347;
 			myLabel.HorizontalMargin = 2;
 			myLabel.VerticalMargin = 2;
-			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.SideView);
+			m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.PerspectiveRotated);
 			m_Chart.Axis(Xceed.Chart.Core.StandardAxis.Depth).Visible = false;
 			// Several curves share one x scale. A single curve uses the single-series mode, which
 			// matches UseXValues being off further down.
 			if(nCDFNum>1)
-				m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).ScaleMode = Xceed.Chart.Core.AxisScaleMode.Simple;
+				m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).ScaleMode = Xceed.Chart.Core.AxisScaleMode.Numeric;
 			else 
-				m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).ScaleMode = Xceed.Chart.Core.AxisScaleMode.Single;
+				m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).ScaleMode = Xceed.Chart.Core.AxisScaleMode.Dimension;
 			// The side view with walls and the depth axis hidden leaves only the overlaid areas
 			// and the two axes in view.
 			m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Back).Visible = false;		//rear wall
@@ -58,7 +58,7 @@ namespace ProbDistChartModule
 			m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryY).Visible = false;
 			// A separate axis fixed at 0 to 1 replaces the hidden primary Y axis, so every curve
 			// shares the same probability scale no matter what its data range is.
-			Xceed.Chart.Core.Axis customAxis = m_Chart.Axes.AddCustomAxis(Xceed.Chart.Core.AxisOrientation.Y, Xceed.Chart.Core.AxisPredefinedPosition.Min);
+			Xceed.Chart.Core.Axis customAxis = m_Chart.Axes.AddCustomAxis(Xceed.Chart.Core.AxisOrientation.Vertical, Xceed.Chart.Core.AxisPredefinedPosition.FrontLeft);
 				customAxis.Border.Color = System.Drawing.Color.DarkGreen;
 				customAxis.InnerTickLine.Color = System.Drawing.Color.DarkGreen;
 				customAxis.OuterTickLine.Color = System.Drawing.Color.DarkGreen;
@@ -124,7 +124,7 @@ namespace ProbDistChartModule
 				else
 					((Xceed.Chart.Core.Series)m_AreaOverlay[i]).Name = "";
 				if(m_bShowLegend)
-					((Xceed.Chart.Core.Series)m_AreaOverlay[i]).Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.SeriesName;
+					((Xceed.Chart.Core.Series)m_AreaOverlay[i]).Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.Auto;
 				else
 					((Xceed.Chart.Core.Series)m_AreaOverlay[i]).Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.None;
 
@@ -134,15 +134,15 @@ namespace ProbDistChartModule
 				switch(i%11)
 				{
 					case 0:
-						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.V2,
+						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.Variant2,
 							System.Drawing.Color.Green, System.Drawing.Color.LawnGreen);	
 						break;
 					case 1:
-						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.V2,
+						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.Variant2,
 							System.Drawing.Color.DarkOrchid, System.Drawing.Color.MistyRose);	
 						break;
 					case 2:
-						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.V2,
+						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.Variant2,
 							System.Drawing.Color.Red, System.Drawing.Color.OrangeRed);	
 						break;
 					case 3:
@@ -152,7 +152,7 @@ namespace ProbDistChartModule
 						m_AreaOverlay[i].AreaFillEffect.SetSolidColor(System.Drawing.Color.DarkGreen);
 						break;
 					case 5:
-						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.V2,
+						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.Variant2,
 							System.Drawing.Color.Black, System.Drawing.Color.DarkSlateGray);	
 						break;
 					case 6:
@@ -168,7 +168,7 @@ namespace ProbDistChartModule
 						m_AreaOverlay[i].AreaFillEffect.SetSolidColor(System.Drawing.Color.DarkRed);
 						break;
 					case 10:
-						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.V2, 
+						m_AreaOverlay[i].AreaFillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal, Xceed.Chart.GLCore.GradientVariant.Variant2, 
 							System.Drawing.Color.Blue, System.Drawing.Color.LightSteelBlue);	
 						break;
 					default:
@@ -244,7 +244,7 @@ namespace ProbDistChartModule
 				// Labels have to be switched on for the centre legend as well, otherwise the name
 				// set above would not be drawn.
 				if(m_bShowValue || m_bShowCenterLengend)
-					((Xceed.Chart.Core.Series)m_AreaOverlay[i]).DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.ShowValue;
+					((Xceed.Chart.Core.Series)m_AreaOverlay[i]).DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.Every;
 				else 
 					((Xceed.Chart.Core.Series)m_AreaOverlay[i]).DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.None;
 				// The name is drawn in the fill's begin colour so it matches its curve.

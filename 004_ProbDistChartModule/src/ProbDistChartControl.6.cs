@@ -23,7 +23,7 @@ namespace ProbDistChartModule
          this.button_Line.Enabled = true;
          this.comboBox2.Enabled = true;
          
-         ((FillEffect)chartControl.Background.FillEffect).SetGradient(GradientStyle.Linear, GradientVariant.LeftToRight, Color.White, Color.White);
+         ((FillEffect)chartControl.Background.FillEffect).SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.White);
  
          m_Chart = chartControl.Charts[0];
          // Adds to the current size, so every call makes the chart 160 wider and 30 taller.
@@ -50,11 +50,11 @@ namespace ProbDistChartModule
    
          // Hides the walls and sets their width to zero so nothing frames the plot area.
          m_Chart.Wall( ChartWallType.Left ).Visible = false;
-         m_Chart.Wall( ChartWallType.Bottom ).Visible = false;
+         m_Chart.Wall( ChartWallType.Floor ).Visible = false;
          m_Chart.Wall( ChartWallType.Right ).Visible = false;
    
          m_Chart.Wall( ChartWallType.Left ).Width = 0;
-         m_Chart.Wall( ChartWallType.Bottom ).Width = 0;
+         m_Chart.Wall( ChartWallType.Floor ).Width = 0;
          m_Chart.Wall( ChartWallType.Right ).Width = 0;
   
   
@@ -65,7 +65,7 @@ namespace ProbDistChartModule
 
          // The primary Y axis is hidden and this custom axis is used instead, with its own green
          // styling.
-         Xceed.Chart.Core.Axis primaryY = m_Chart.Axes.AddCustomAxis( AxisOrientation.Y, AxisPredefinedPosition.MinMaximum );
+         Xceed.Chart.Core.Axis primaryY = m_Chart.Axes.AddCustomAxis( AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft );
          primaryY.Border.Color = Color.DarkGreen;
          primaryY.InnerTickLine.Color = Color.DarkGreen;
          primaryY.OuterTickLine.Color = Color.DarkGreen;
@@ -196,11 +196,11 @@ namespace ProbDistChartModule
             // position on top of each other instead of side by side.
             if ( i ==0 )
             {
-               m_BarOverlay[i].MultiBarMode = MultiBarMode.Stacked;
+               m_BarOverlay[i].MultiBarMode = MultiBarMode.Series;
             }
             else
             {
-               m_BarOverlay[i].MultiBarMode = MultiBarMode.Overlap;
+               m_BarOverlay[i].MultiBarMode = MultiBarMode.Series;
             }
             
            
@@ -216,7 +216,7 @@ namespace ProbDistChartModule
             }
             if(m_bShowLegend == true)
             {
-               m_BarOverlay[i].Legend.Mode = SeriesLegendMode.SeriesName;
+               m_BarOverlay[i].Legend.Mode = SeriesLegendMode.Auto;
             }
             else
             {
@@ -234,57 +234,57 @@ namespace ProbDistChartModule
             {
                case 0:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.Green, Color.LawnGreen );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Green, Color.LawnGreen );
                   break;
                }
                case 1:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.DarkOrchid, Color.MistyRose );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.DarkOrchid, Color.MistyRose );
                   break;
                }
                case 2:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.DarkRed, Color.Red );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.DarkRed, Color.Red );
                   break;
                }
                case 3:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.SkyBlue, Color.AliceBlue );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.SkyBlue, Color.AliceBlue );
                   break;
                }
                case 4:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.DarkGreen, Color.Gray );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.DarkGreen, Color.Gray );
                   break;
                }
                case 5:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.Black, Color.DarkSlateGray );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Black, Color.DarkSlateGray );
                   break;
                }
                case 6:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.Tomato, Color.Pink );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Tomato, Color.Pink );
                   break;
                }
                case 7:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.SlateGray, Color.SeaGreen );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.SlateGray, Color.SeaGreen );
                   break;
                }
                case 8:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.YellowGreen, Color.Gray );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.YellowGreen, Color.Gray );
                   break;
                }
                case 9:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.Red, Color.RosyBrown );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Red, Color.RosyBrown );
                   break;
                } 
                case 10:
                {
-                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Linear, GradientVariant.TopToBottom, Color.Blue, Color.LightSteelBlue );
+                  m_BarOverlay[i].BarFillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant2, Color.Blue, Color.LightSteelBlue );
                   break;
                }
             }
@@ -310,34 +310,34 @@ namespace ProbDistChartModule
             // Middle bar index from the input count. With nCDFVar = 7 it is 3, and it is the
             // fallback position for the centre label.
             long nHalfValue = ntotalbar/2;
-            // Read from the raw input row, not from the merged row.
+            // Read from the raw input row, like the max and min below.
             dHalfvalue = dOverlay[i,nHalfValue];
             
 
             //Find the Max value , the position, and the Min value, the position
             if (m_bShowCenterLengend == true)
             {
-               // Scans the first nCDFVar merged columns for the max and min and their indices.
+               // Scans the raw row for the max and min and their indices.
                // Ties keep the earliest index because the comparisons are strict.
                for ( long j = 0; j < ntotalbar; j++ )
                {
                   if (j==0)
                   {
                      nMax =0;
-                     doubleMaxValue = dOverlayTemp[i,0];
+                     doubleMaxValue = dOverlay[i,0];
                      nMin = 0;
-                     doubleMinValue = dOverlayTemp[i,0];
+                     doubleMinValue = dOverlay[i,0];
                   }
                   else
                   {
-                     if(doubleMaxValue < dOverlayTemp[i,j])
+                     if(doubleMaxValue < dOverlay[i,j])
                      {
-                        doubleMaxValue = dOverlayTemp[i,j];
+                        doubleMaxValue = dOverlay[i,j];
                         nMax = j;
                      }
-                     if(doubleMinValue > dOverlayTemp[i,j])
+                     if(doubleMinValue > dOverlay[i,j])
                      {
-                        doubleMinValue = dOverlayTemp[i,j];
+                        doubleMinValue = dOverlay[i,j];
                         nMin = j;
                      }
                   }
@@ -348,19 +348,19 @@ namespace ProbDistChartModule
                {
                   nNewcolorbar = nHalfValue;
                }
-               else if ( doubleMaxValue == dOverlayTemp[i,0] && doubleMinValue == dOverlayTemp[i,ntotalbar-1])
+               else if ( doubleMaxValue == dOverlay[i,0] && doubleMinValue == dOverlay[i,ntotalbar-1])
                {
                   nNewcolorbar = nHalfValue;
                }
-               else if ( doubleMaxValue == dOverlayTemp[i,ntotalbar-1] && doubleMinValue == dOverlayTemp[i,0] )
+               else if ( doubleMaxValue == dOverlay[i,ntotalbar-1] && doubleMinValue == dOverlay[i,0] )
                {
                   nNewcolorbar = nHalfValue;
                }
-               else if ( (doubleMaxValue > dOverlayTemp[i,ntotalbar-1]) && (doubleMaxValue > dOverlayTemp[i,0]) )
+               else if ( (doubleMaxValue > dOverlay[i,ntotalbar-1]) && (doubleMaxValue > dOverlay[i,0]) )
                {
                   nNewcolorbar = nMax;
                }
-               else if ( (doubleMinValue < dOverlayTemp[i,ntotalbar-1]) && (doubleMinValue < dOverlayTemp[i,0]) )
+               else if ( (doubleMinValue < dOverlay[i,ntotalbar-1]) && (doubleMinValue < dOverlay[i,0]) )
                {
                   nNewcolorbar = nMin;
                }
@@ -379,7 +379,7 @@ namespace ProbDistChartModule
                {
                   // Only one bar gets the series name. Every other bar gets "" so the label list
                   // stays aligned one to one with the values.
-                  if(j==nNewcolorbar && strOverlayLengend[i] != null)//for Bar Chart
+                  if(dOverlayXTemp[i,j]==dOverlayX[i,nNewcolorbar] && strOverlayLengend[i] != null)//for Bar Chart
                   {
                      ((ArrayList)m_BarOverlay[i].Labels).Add(strOverlayLengend[i]);
                   } 
@@ -395,7 +395,7 @@ namespace ProbDistChartModule
             // above decides which text shows.
             if(m_bShowValue==true||m_bShowCenterLengend==true)
             {
-               m_BarOverlay[i].DataLabels.Mode = DataLabelsMode.Annotation;
+               m_BarOverlay[i].DataLabels.Mode = DataLabelsMode.Every;
             }
             else
             {

@@ -49,27 +49,27 @@ namespace ProbDistChartModule
             myLabel_Right.HorizontalMargin = 2f;
             myLabel_Right.VerticalMargin = 2f;
 
-            m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.Angle3DRight);
+            m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.PerspectiveRotated);
             m_Chart.Axis(Xceed.Chart.Core.StandardAxis.Depth).Visible = false;
-            m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).ScaleMode = Xceed.Chart.Core.AxisScaleMode.LinearAutomatic;
-            m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Bottom).Visible = false;
+            m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).ScaleMode = Xceed.Chart.Core.AxisScaleMode.Dimension;
+            m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Floor).Visible = false;
             m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Left).Visible = false;
             m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Back).Visible = false;
-            m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Bottom).Width = 0;
+            m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Floor).Width = 0;
             m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Left).Width = 0;
             m_Chart.Wall(Xceed.Chart.Core.ChartWallType.Back).Width = 0;
 
 
 
-            ((Xceed.Chart.Core.AxisScaleValue)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryValue).NumericScale).MinorTickCount = 3;
-            ((Xceed.Chart.Core.AxisScaleValue)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).NumericScale).MinorTickCount = 3;
-            m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryValue).Visible = false;
+            ((Xceed.Chart.Core.AxisScaleValue)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryY).NumericScale).MinorTickCount = 3;
+            ((Xceed.Chart.Core.AxisScaleValue)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).NumericScale).MinorTickCount = 3;
+            m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryY).Visible = false;
 
 
 
             // The bar values are drawn on this custom X-oriented axis, with its scale fixed to
             // 0..1. The primary value axis stays hidden and the series are detached from it below.
-            Xceed.Chart.Core.Axis mAxisX = m_Chart.Axes.AddCustomAxis(Xceed.Chart.Core.AxisOrientation.X, Xceed.Chart.Core.AxisPredefinedPosition.Near);
+            Xceed.Chart.Core.Axis mAxisX = m_Chart.Axes.AddCustomAxis(Xceed.Chart.Core.AxisOrientation.Vertical, Xceed.Chart.Core.AxisPredefinedPosition.FrontLeft);
             mAxisX.Border.Color = Color.DarkGreen;
             mAxisX.InnerTickLine.Color = Color.DarkGreen;
             mAxisX.OuterTickLine.Color = Color.DarkGreen;
@@ -86,29 +86,29 @@ namespace ProbDistChartModule
             // value means major and minor lines.
             if (m_nShowGridLines == 0)
             {
-                mAxisX.SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, false);
-                mAxisX.SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, false);
+                mAxisX.SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, false);
+                mAxisX.SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, false);
 
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, false);
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, false);
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, false);
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, false);
 
             }
             else if (m_nShowGridLines == 1)
             {
-                mAxisX.SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, true);
-                mAxisX.SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, false);
+                mAxisX.SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, true);
+                mAxisX.SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, false);
 
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, true);
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, false);
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, true);
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, false);
 
             }
             else
             {
-                mAxisX.SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, true);
-                mAxisX.SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, true);
+                mAxisX.SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, true);
+                mAxisX.SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, true);
 
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, true);
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Bottom, true);
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).SetMajorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, true);
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).SetMinorShowAtWall(Xceed.Chart.Core.ChartWallType.Floor, true);
             }
 
 
@@ -209,7 +209,7 @@ namespace ProbDistChartModule
 
                 if(m_bShowLegend == true)
                 {
-                    ((Xceed.Chart.Core.SeriesBase)m_BarOverlay[mi]).Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.SeriesName;
+                    ((Xceed.Chart.Core.SeriesBase)m_BarOverlay[mi]).Legend.Mode = Xceed.Chart.Core.SeriesLegendMode.Auto;
                 }
                 else
                 {
@@ -347,7 +347,7 @@ namespace ProbDistChartModule
 
                         // Only one point gets the name. Every other point gets an empty label so
                         // that labels stay index-aligned with the values.
-                        if (mj == nLable && strOverlayLengend[mi] != null)
+                        if (mOverlayX[mi, mj] == dOverlayX[mi, nLable] && strOverlayLengend[mi] != null)
                         {
                             ((System.Collections.ArrayList)((Xceed.Chart.Core.Series)m_BarOverlay[mi]).Labels).Add(strOverlayLengend[mi]);
                         }
@@ -356,14 +356,14 @@ namespace ProbDistChartModule
                             ((System.Collections.ArrayList)((Xceed.Chart.Core.Series)m_BarOverlay[mi]).Labels).Add("");
                         }
                     }
-				    ((System.Collections.ArrayList)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).Labels).Add(mOverlayX[mi, mj].ToString(m_strDecimals));
+				    ((System.Collections.ArrayList)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).Labels).Add(mOverlayX[mi, mj].ToString(m_strDecimals));
 
                 }
                 // Either value labels or centred name labels need the data labels switched on. The
                 // format set earlier decides which of the two is shown.
                 if (m_bShowValue == true || m_bShowCenterLengend == true)
                 {
-                    m_BarOverlay[mi].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.LabelAndValue;
+                    m_BarOverlay[mi].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.Every;
                 }
                 else
                 {
@@ -389,7 +389,7 @@ namespace ProbDistChartModule
                 ((Xceed.Chart.Core.SeriesBase)m_BarOverlay[mi]).InflateMargins = true;
                 ((Xceed.Chart.Core.Series)m_BarOverlay[mi]).Markers.Visible = false;
 
-                ((Xceed.Chart.Core.SeriesBase)m_BarOverlay[mi]).DisplayOnAxis(Xceed.Chart.Core.StandardAxis.PrimaryValue, false);
+                ((Xceed.Chart.Core.SeriesBase)m_BarOverlay[mi]).DisplayOnAxis(Xceed.Chart.Core.StandardAxis.PrimaryY, false);
                 ((Xceed.Chart.Core.SeriesBase)m_BarOverlay[mi]).DisplayOnAxis(mAxisX.AxisId, true);
 
                 comboBox2.Items.Add(mi + 1);
@@ -399,21 +399,21 @@ namespace ProbDistChartModule
             // is left as it is.
             if (arrayX.Count > 150)
             {
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).DimensionScale.NumberOfDataPointsBetweenLabels = 18;
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 18;
             }
             else if (arrayX.Count > 100)
             {
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).DimensionScale.NumberOfDataPointsBetweenLabels = 10;
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 10;
             }
             else if (arrayX.Count > 40)
             {
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).DimensionScale.NumberOfDataPointsBetweenLabels = 6;
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 6;
             }
             else if (arrayX.Count > 20)
             {
-                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).DimensionScale.NumberOfDataPointsBetweenLabels = 2;
+                m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).DimensionScale.NumberOfDataPointsBetweenLabels = 2;
             }
-            ((Xceed.Chart.Core.AxisScale)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.DependentValue).DimensionScale).AutoLabels = false;
+            ((Xceed.Chart.Core.AxisScale)m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).DimensionScale).AutoLabels = false;
 
             // The legend grid lines are drawn white with zero width so that only the series names
             // show.

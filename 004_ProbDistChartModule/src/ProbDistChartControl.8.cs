@@ -64,7 +64,7 @@ namespace ProbDistChartModule
             // The primary Y axis is hidden. A custom vertical axis on the left takes its place and
             // carries the PDF axis title in dark green.
             m_Chart.Axis(StandardAxis.PrimaryY).Visible = false;
-            Xceed.Chart.Core.Axis xAxis = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.Left);
+            Xceed.Chart.Core.Axis xAxis = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft);
             xAxis.Border.Color = Color.DarkGreen;
             xAxis.InnerTickLine.Color = Color.DarkGreen;
             xAxis.OuterTickLine.Color = Color.DarkGreen;
@@ -131,7 +131,7 @@ namespace ProbDistChartModule
                 }
                 if (m_bShowLegend == true)
                 {
-                    m_LineOverlay[i].Legend.Mode = SeriesLegendMode.Series;
+                    m_LineOverlay[i].Legend.Mode = SeriesLegendMode.Auto;
                 }
                 else
                 {

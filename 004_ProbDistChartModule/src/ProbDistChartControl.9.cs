@@ -39,7 +39,7 @@ namespace ProbDistChartModule
             headersLine.TextProps.OffsetX = 347;
             headersLine.HorizontalMargin = 2.0f;
             headersLine.VerticalMargin = 2.0f;
-            m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Isometric);
+            m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.OrthogonalElevated);
             m_Chart.Axis(StandardAxis.Depth).Visible = false;
             // With several curves each series supplies its own X values on a numeric axis; a
             // single curve is laid out by point index on a dimension axis.
@@ -54,19 +54,19 @@ namespace ProbDistChartModule
 
             m_Chart.Wall(ChartWallType.Left).Visible = false;
             m_Chart.Wall(ChartWallType.Back).Visible = false;
-            m_Chart.Wall(ChartWallType.Bottom).Visible = false;
+            m_Chart.Wall(ChartWallType.Floor).Visible = false;
 
             // Wall widths are zeroed as well as hidden so the walls take no room in the 3D layout.
             m_Chart.Wall(ChartWallType.Left).Width = 0;
             m_Chart.Wall(ChartWallType.Back).Width = 0;
-            m_Chart.Wall(ChartWallType.Bottom).Width = 0;
+            m_Chart.Wall(ChartWallType.Floor).Width = 0;
 
             m_Chart.Axis(StandardAxis.PrimaryY).NumericScale.MinorTickCount = 3;
             m_Chart.Axis(StandardAxis.PrimaryX).NumericScale.MinorTickCount = 3;
             // The default value axis is hidden and replaced by a custom left axis that can be
             // coloured independently.
             m_Chart.Axis(StandardAxis.PrimaryY).Visible = false;
-            Axis leftAxis = m_Chart.Axes.AddCustomAxis(AxisOrientation.Left, AxisPredefinedPosition.Normal);
+            Axis leftAxis = m_Chart.Axes.AddCustomAxis(AxisOrientation.Vertical, AxisPredefinedPosition.FrontLeft);
             leftAxis.Border.Color = Color.DarkGreen;
             leftAxis.InnerTickLine.Color= Color.DarkGreen;
             leftAxis.OuterTickLine.Color = Color.DarkGreen;
@@ -136,7 +136,7 @@ namespace ProbDistChartModule
                     m_LineOverlay[n].Name = "";
                 
                 if (m_bShowLegend == true)
-                    m_LineOverlay[n].Legend.Mode = SeriesLegendMode.SeriesName;
+                    m_LineOverlay[n].Legend.Mode = SeriesLegendMode.Auto;
                 else
                     m_LineOverlay[n].Legend.Mode = SeriesLegendMode.None;
 
@@ -248,12 +248,12 @@ namespace ProbDistChartModule
 
                 if (m_bShowValue == true || m_bShowCenterLengend == true)
                 {
-                    m_LineOverlay[n].DataLabels.Mode = DataLabelsMode.Label;
+                    m_LineOverlay[n].DataLabels.Mode = DataLabelsMode.Every;
 
                 }
                 else
                 {
-                    m_LineOverlay[n].DataLabels.Mode = DataLabelsMode.Nothing;
+                    m_LineOverlay[n].DataLabels.Mode = DataLabelsMode.None;
 
                 }
 

@@ -71,6 +71,7 @@ namespace Xceed.Chart.Core
 			set
 			{
 				m_Charts = value;
+				m_Charts.CreateNonSerializedObjects();
 				m_Charts.UpdateBackpointers( this );
 			}
 		}
