@@ -7,28 +7,10 @@ namespace DrareDorForecast
 {
     /// <summary>
     /// User control that draws the value table as a flat point chart, one coloured point series per
-    /// table row, with value labels and legend switched by the two checkboxes.
+    /// table row, with value labels and legend switched by the show flags.
     /// </summary>
-    public class DrareDorForcastChartControl : System.Windows.Forms.UserControl
+    public partial class DrareDorForcastChartControl : System.Windows.Forms.UserControl
     {
-        private Xceed.Chart.ChartControl chartControl;
-        private System.Windows.Forms.CheckBox checkBox_ShowValue;
-        private System.Windows.Forms.CheckBox checkBox_ShowLegend;
-        private Chart m_Chart;
-        /// <summary>
-        /// Holds the series from the latest call only; each call allocates a new array sized to the
-        /// row count.
-        /// </summary>
-        private PointSeries[] m_Point;
-        /// <summary>
-        /// Read as the Y axis title, so it must be set before the chart is drawn.
-        /// </summary>
-        private string m_strYaxisName;
-        /// <summary>
-        /// Read as the header text, so it must be set before the chart is drawn.
-        /// </summary>
-        private string m_strChartTitle;
-
         /// <summary>
         /// Matrix[i,k] is the value for row i and column k, with i below iRow and k below iCol.
         /// nRowSelected and nColSelected pick the label kind: -1 uses dRowValue/dColValue, 0 and 4
@@ -43,7 +25,7 @@ namespace DrareDorForecast
             
             //set the chart Background and the ChartTitle
             chartControl.Background.FillEffect.SetGradient(Xceed.Chart.GLCore.GradientStyle.Horizontal,
-                Xceed.Chart.GLCore.GradientVariant.Reverse, System.Drawing.Color.White, System.Drawing.Color.White);
+                Xceed.Chart.GLCore.GradientVariant.Variant2, System.Drawing.Color.White, System.Drawing.Color.White);
 
             
             // Both colours are white, so the gradient renders as a plain white background.
@@ -99,8 +81,8 @@ namespace DrareDorForecast
             
             // Major grid lines on X are drawn on the back wall.
             m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Back, true);
-            m_Chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.IntensiveDot;
-            m_Chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.IntensiveDot;
+            m_Chart.Axis(StandardAxis.PrimaryX).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dot;
+            m_Chart.Axis(StandardAxis.PrimaryY).MajorGridLine.Pattern = Xceed.Chart.Standard.LinePattern.Dot;
 
             // Zero-width walls keep the plot area flat and free of wall edges.
             m_Chart.Wall(ChartWallType.Back).Width = 0;
@@ -116,7 +98,7 @@ namespace DrareDorForecast
             //assign values to chart
             for(long i = 0; i < iRow; i++)
             {
-                m_Point[i] = (PointSeries) m_Chart.Series.Add(SeriesType.Points);
+                m_Point[i] = (PointSeries) m_Chart.Series.Add(SeriesType.Point);
 
                 switch(nRowSelected)
                 {
@@ -222,11 +204,11 @@ namespace DrareDorForecast
                 //show values in the char
                 m_Point[i].DataLabels.Format = "<value>";
                 // The label format is set whether or not value labels are shown.
-                m_Point[i].PointStyle = PointStyle.Circle;
+                m_Point[i].PointStyle = PointStyle.Ellipse;
 
-                if(checkBox_ShowValue.Checked == true)
+                if(m_bShowValue == true)
                 {
-                    m_Point[i].DataLabels.Mode = DataLabelsMode.Normal;
+                    m_Point[i].DataLabels.Mode = DataLabelsMode.Every;
                     m_Point[i].DataLabels.Text.Backplane.Visible = false;  //close value label backgroud
                     m_Point[i].DataLabels.ArrowLine.Width = 0;
                 }
@@ -236,10 +218,10 @@ namespace DrareDorForecast
                 }
 
                 //show legend in the char
-                if(checkBox_ShowLegend.Checked == true)
+                if(m_bShowLegend == true)
                 {
                     // The series name built above is the text of its legend entry.
-                    m_Point[i].Legend.Mode = SeriesLegendMode.Series;
+                    m_Point[i].Legend.Mode = SeriesLegendMode.Auto;
                 }
                 else m_Point[i].Legend.Mode = SeriesLegendMode.None;
 

@@ -27,6 +27,16 @@ namespace DrareDorVisualizeChartModule
 			// Each call widens the chart by another 150, so repeated calls keep growing the plot
 			// area.
 			m_Chart.Width += 150;
+			ChartLabel title = chartControl.Labels.AddHeader(m_strChartTitle);
+			title.TextProps.Backplane.Visible = false;
+			title.TextProps.Color = Color.Navy;
+			title.TextProps.HasShadow = true;
+			title.TextProps.HorizontalAlign = HorizontalAlign.Left;
+			title.TextProps.VerticalAlign = VerticalAlign.Center;
+			title.TextProps.ShadowOffsetY = 3;
+			title.TextProps.OffsetX = 260;
+			title.HorizontalMargin = 2;
+			title.VerticalMargin = 2;
 			m_Chart.Chart3DView.SetPredefinedProjection(PredefinedProjection.Orthogonal);
 
 			// graph view
@@ -74,9 +84,9 @@ namespace DrareDorVisualizeChartModule
 
 			string[] strRowName = new string[iRow];
 			// The array allocated on the line above is replaced by the split result, so its length
-			// comes from m_strRowName, not iRow. Empty entries are dropped, so "A::::B" gives two
+			// comes from strXName, not iRow. Empty entries are dropped, so "A::::B" gives two
 			// names.
-			strRowName = m_strRowName.Split( new string [] {"::"}, StringSplitOptions.RemoveEmptyEntries );
+			strRowName = strXName.Split( new string [] {"::"}, StringSplitOptions.RemoveEmptyEntries );
 
 			m_Line = new LineSeries[iRow];
 
@@ -86,8 +96,8 @@ namespace DrareDorVisualizeChartModule
 				switch(nRowSelected)
 				{
 					case -1:
-						// Names are matched to rows by position, so with -1 m_strRowName needs at
-						// least iRow non-empty "::"-separated entries.
+						// Names are matched to rows by position, so with -1 strXName needs at least
+						// iRow non-empty "::"-separated entries.
 						m_Line[i].Name = strRowName[i];
 
 						break;
@@ -216,7 +226,7 @@ namespace DrareDorVisualizeChartModule
 				if(m_bShowLegend)
 				{
 					// One legend entry per series, showing the name set above.
-					m_Line[i].Legend.Mode= SeriesLegendMode.Series;
+					m_Line[i].Legend.Mode= SeriesLegendMode.Auto;
 				}
 				else
 				{

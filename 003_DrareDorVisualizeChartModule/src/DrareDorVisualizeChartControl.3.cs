@@ -14,7 +14,7 @@ namespace DrareDorVisualizeChartModule
 		/// <summary>
 		/// Builds one point series per table row, each holding iCol points from the matching row of
 		/// Matrix. nRowSelected sets how series are named and nColSelected how the X axis is
-		/// labelled. -1 takes series names from m_strRowName and X values from dColValue. 0 and 4
+		/// labelled. -1 takes series names from strXName and X values from dColValue. 0 and 4
 		/// give numbers, 1 letters, 2 months and 3 weekdays, each counted from strRowStart or
 		/// strColStart.
 		/// </summary>
@@ -29,8 +29,8 @@ namespace DrareDorVisualizeChartModule
 			title.TextProps.Backplane.Visible = false;
 			title.TextProps.Color = Color.Navy;
 			title.TextProps.HasShadow = true;
-			title.TextProps.HorizontalAlign = HorizontalAlign.Center;
-			title.TextProps.VerticalAlign = VerticalAlign.Top;
+			title.TextProps.HorizontalAlign = HorizontalAlign.Left;
+			title.TextProps.VerticalAlign = VerticalAlign.Center;
 			title.TextProps.ShadowOffsetY = 3;
 			title.TextProps.OffsetX = 260;
 			title.HorizontalMargin = 2;
@@ -79,7 +79,7 @@ namespace DrareDorVisualizeChartModule
 			string[] stringSeparatorsRow = new string[] {"::"};
 			// Empty entries are dropped, so "a::::b" gives two names. With nRowSelected -1 there
 			// must be at least iRow names, or indexing past the end throws.
-			strarrRowLeading = m_strRowName.Split(stringSeparatorsRow,StringSplitOptions.RemoveEmptyEntries);
+			strarrRowLeading = strXName.Split(stringSeparatorsRow,StringSplitOptions.RemoveEmptyEntries);
 			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
 
 			// Each call appends iRow new series to the chart's collection, so calling again on the
@@ -199,7 +199,7 @@ namespace DrareDorVisualizeChartModule
 				}
 				if(m_bShowLegend)
 				{
-					m_Point[i].Legend.Mode = SeriesLegendMode.Series;
+					m_Point[i].Legend.Mode = SeriesLegendMode.Auto;
 				}
 				else
 				{

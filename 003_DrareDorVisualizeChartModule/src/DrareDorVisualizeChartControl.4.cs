@@ -42,7 +42,7 @@ namespace DrareDorVisualizeChartModule
             cl.VerticalMargin = 2;
 
             //--------------------3D View changed------------
-            m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.IsometricFromSE);
+            m_Chart.Chart3DView.SetPredefinedProjection(Xceed.Chart.Standard.PredefinedProjection.OrthogonalElevated);
             m_Chart.Axis(StandardAxis.Depth).Visible = false;
 
             // The five named modes use a dimension X axis. Only -1 uses a numeric X axis, which
@@ -84,10 +84,10 @@ namespace DrareDorVisualizeChartModule
             string[] strArr = new string[iRow];
             string[] strArrTemp = { "::" };
 
-            // Custom row names come from m_strRowName split on "::", with empty parts dropped.
+            // Custom row names come from strXName split on "::", with empty parts dropped.
             // With nRowSelected -1 there must be at least iRow non-empty names, or strArr[i]
             // throws IndexOutOfRangeException. For example, "A::::B" gives only two names.
-            strArr = m_strRowName.Split(strArrTemp, StringSplitOptions.RemoveEmptyEntries);
+            strArr = strXName.Split(strArrTemp, StringSplitOptions.RemoveEmptyEntries);
             
             m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
             //-------------
@@ -229,24 +229,24 @@ namespace DrareDorVisualizeChartModule
                 //--2001.12.4--
                 if(this.m_bShowValue == true)
                 {
-                    m_Point[i].DataLabels.Mode                       = Xceed.Chart.Core.DataLabelsMode.BottomOfPoints;
+                    m_Point[i].DataLabels.Mode                       = Xceed.Chart.Core.DataLabelsMode.Every;
 
                     m_Point[i].DataLabels.Text.Backplane.Visible     = false;
                     m_Point[i].DataLabels.ArrowLine.Width = 0;
                 }
                 else
                 {
-                    m_Point[i].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.Off;
+                    m_Point[i].DataLabels.Mode = Xceed.Chart.Core.DataLabelsMode.None;
                 }
                 //------
             
                 if(this.m_bShowLegend == true)
                 {
-                    m_Point[i].Legend.Mode = SeriesLegendMode.UseSeriesName;
+                    m_Point[i].Legend.Mode = SeriesLegendMode.Auto;
                 }
                 else
                 {
-                    m_Point[i].Legend.Mode = SeriesLegendMode.Off;
+                    m_Point[i].Legend.Mode = SeriesLegendMode.None;
                 }
             
                 // Margins are inflated so spheres at the edge of the axis range are not clipped.
@@ -305,8 +305,8 @@ namespace DrareDorVisualizeChartModule
                 {
                     switch (nColSelected)
                     {
-                        // In numeric mode the row value goes on X and the column value
-                        // dColValue[j] goes on Y. dColValue therefore needs at least iCol entries,
+                        // In numeric mode the matrix value goes on Y and the column value
+                        // dColValue[j] on X. dColValue therefore needs at least iCol entries,
                         // and the cast only works when the point series is an XYScatterSeries.
                         case -1:
                             ((XYScatterSeries) m_Point[i]).AddXY(Matrix[i,j], dColValue[j]);

@@ -48,7 +48,7 @@ namespace DrareDorVisualizeChartModule
         private string m_strYaxisName;
         private string m_strChartTitle;
         /// <summary>
-        /// Chart type code from 0 to 7, read by InitChart and by the data-label toggle.
+        /// Chart type code from 0 to 7, read by InitChart.
         /// </summary>
         private int m_strChartType;
         private System.Windows.Forms.ToolTip UserDefineControlTp;
@@ -332,25 +332,25 @@ namespace DrareDorVisualizeChartModule
         {
             ChartToolbarButtonsArray oChartToolbarButtonsArray = new ChartToolbarButtonsArray(nChartToolbarControl1);
 
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ArrowUp);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ArrowDown);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ArrowLeft);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ArrowRight);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.OffsetYUp);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.OffsetYDown);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.OffsetXLeft);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.OffsetXRight);
             oChartToolbarButtonsArray.Add(ChartToolbarButtons.ZoomIn);
             oChartToolbarButtonsArray.Add(ChartToolbarButtons.ZoomOut);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ZoomRectangle);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.MouseZoom);
             oChartToolbarButtonsArray.Add(ChartToolbarButtons.RotateLeft);
             oChartToolbarButtonsArray.Add(ChartToolbarButtons.RotateRight);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.RotateUp);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.RotateDown);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.TiltLeft);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.TiltRight);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.AutomaticRotation);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ChartSizeDecrease);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ChartSizeIncrease);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ElevationUp);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ElevationDown);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ViewerRotationLeft);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ViewerRotationRight);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.MouseTrackball);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.DecreaseChartWidth);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.IncreaseChartWidth);
             oChartToolbarButtonsArray.Add(ChartToolbarButtons.Print);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.CopyImageToClipboard);
-            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ExportToFile);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.ImageExport);
+            oChartToolbarButtonsArray.Add(ChartToolbarButtons.Save);
 
             this.nChartToolbarControl1.ButtonsConfig = oChartToolbarButtonsArray;
 
@@ -359,77 +359,6 @@ namespace DrareDorVisualizeChartModule
         }
         #endregion Public Functions
 
-        #region UI Event:button_Label_Click button_Legend_Click
-        /// <summary>
-        /// Flips the data-label flag. Only the area types 4 and 5 also toggle series markers. Each
-        /// series in the first chart is cast to AreaSeries, so for those types it must hold area
-        /// series only.
-        /// </summary>
-        private void button_Label_Click(object sender, EventArgs e)
-        {
-            if (m_bShowValue == true)
-            {
-                if (m_strChartType == 4 || m_strChartType == 5)
-                {
-                    for (int i = 0; i < this.chartControl.Charts[0].Series.Count; i++)
-                    {
-                        AreaSeries set = (AreaSeries)this.chartControl.Charts[0].Series[i];
-                        set.Markers.Visible = false;
-                    }
-                }
-                SetShowValue(false); 
-            }
-            else
-            {
-                if (m_strChartType == 4 || m_strChartType == 5)
-                {
-                    for (int i = 0; i < this.chartControl.Charts[0].Series.Count; i++)
-                    {
-                        AreaSeries set = (AreaSeries)this.chartControl.Charts[0].Series[i];
-                        set.Markers.Visible = true;
-                    }
-                }
-                SetShowValue(true); 
-            }
-            UpdateControlCaption();
-        }
-        /// <summary>
-        /// Shows or hides the first legend together with every label whose caption is exactly
-        /// "LEGEND", so the two stay in step. The control needs at least one legend.
-        /// </summary>
-        private void button_Legend_Click(object sender, EventArgs e)
-        {
-            if (m_bShowLegend == true)
-            {
-                this.chartControl.Legends[0].Visibility = Xceed.Chart.Core.Visibility.Collapsed;
-                for (int i = 0; i < this.chartControl.Labels.Count; i++)
-                {
-                    ChartLabel _label = (ChartLabel)this.chartControl.Labels[i];
-                    if(_label.Caption == "LEGEND")
-                    {
-                        _label.Visibility = Xceed.Chart.Core.Visibility.Collapsed;
-                    }
-                }
-
-                SetShowLegend(false);
-            }
-            else
-            {
-                this.chartControl.Legends[0].Visibility = Xceed.Chart.Core.Visibility.Visible;
-                for (int i = 0; i < this.chartControl.Labels.Count; i++)
-                {
-                    ChartLabel _label = (ChartLabel)this.chartControl.Labels[i];
-                    if (_label.Caption == "LEGEND")
-                    {
-                        _label.Visibility = Xceed.Chart.Core.Visibility.Visible;
-                    }
-                }
-
-                SetShowLegend(true);
-            }
-            UpdateControlCaption();
-        }
-        #endregion
         private void UpdateControlCaption()
         {
         }
