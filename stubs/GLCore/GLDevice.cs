@@ -679,15 +679,19 @@ namespace Xceed.Chart.GLCore
 			item.Color = m_Color;
 			item.Points = new PointF[nCount];
 			float fMax = float.MinValue, fSum = 0, fDepth;
+			bool bDefined = true;
 			for (int i = 0; i < nCount; i++)
 			{
 				item.Points[i] = Project(ref arrVertices[i], out fDepth);
 				fMax = Math.Max(fMax, fDepth);
 				fSum += fDepth;
+				bDefined &= !float.IsNaN(item.Points[i].X + item.Points[i].Y) && !float.IsInfinity(item.Points[i].X + item.Points[i].Y);
 			}
 			// farthest point first, then the mean, so that walls go behind what stands on them
 			item.Depth = nCount == 0 ? 0 : fMax + fSum / nCount * 0.001f;
-			m_arrItems.Add(item);
+			// as with OpenGL, a primitive with an undefined (NaN) vertex shows nothing
+			if (bDefined)
+				m_arrItems.Add(item);
 			return item;
 		}
 
