@@ -45,7 +45,7 @@ namespace Xceed.Chart
 			// The write order here is the read order in OnLoadFromStream; changing one requires
 			// changing the other.
 			formatter.Serialize( stream, m_BaseControl );
-			formatter.Serialize( stream, m_InteractivityOperations );
+			formatter.Serialize( stream, m_BaseControl.InteractivityOperations );
 		}
 	}
 	

@@ -19,7 +19,7 @@ namespace Xceed.Chart.Core
 	/// </summary>
 	[Serializable]
 	[ClassInterface( ClassInterfaceType.AutoDual )]
-	public abstract class Axis : IRebindableParent
+	public abstract class Axis : IRebindableParent, ICloneable
 	{
 		#region Constants
 
@@ -293,6 +293,18 @@ namespace Xceed.Chart.Core
 			if( type.IsInstanceOfType( this ) )
 				return this;
 			return ( m_Chart != null ) ? m_Chart.ConvertTo( type ) : null;
+		}
+
+		#endregion
+
+		#region ICloneable
+
+		/// <summary>
+		/// A deep copy that keeps pointing to the chart of this axis (the axis editor copies through it).
+		/// </summary>
+		public object Clone()
+		{
+			return new ReflectorReplicator().Replicate( this );
 		}
 
 		#endregion

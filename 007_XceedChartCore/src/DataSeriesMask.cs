@@ -93,9 +93,9 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		InteractivityData = Tooltips | Cursors | OpenInNewWindow | URLs,
 		/// <summary>
-		/// The interactivity data (the same series as InteractivityData).
+		/// The interactivity of the series itself, apart from the interactivity data of its points.
 		/// </summary>
-		Interactivity = InteractivityData,
+		Interactivity = 0x80000,
 		/// <summary>
 		/// Every data series a series can hold.
 		/// </summary>

@@ -686,7 +686,8 @@ namespace Xceed.Chart.Core
 			GLVector	v2	= new GLVector( fStart, 0, fzEnd );
 			GLVector	v3	= new GLVector( fEnd, 0, fzStart );
 
-			m_Scene.CurrentTexture.SetTextureGenerationPlanes( ref v1, ref v2, ref v3 );
+			if ( m_Scene.CurrentTexture != null )
+				m_Scene.CurrentTexture.SetTextureGenerationPlanes( ref v1, ref v2, ref v3 );
 		}
 		#endregion
 

@@ -654,7 +654,8 @@ namespace Xceed.Chart.Core
 			GLVector vP2 = new GLVector(fMinX,0.0f,fMaxZ);
 			GLVector vP3 = new GLVector(fMaxX,0.0f,fMinZ);
 
-			m_Scene.CurrentTexture.SetTextureGenerationPlanes(ref vP1,ref vP2,ref vP3);
+			if ( m_Scene.CurrentTexture != null )
+				m_Scene.CurrentTexture.SetTextureGenerationPlanes(ref vP1,ref vP2,ref vP3);
 
 		}
 		#endregion

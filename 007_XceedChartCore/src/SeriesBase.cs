@@ -15,7 +15,7 @@ namespace Xceed.Chart.Core
 	/// </summary>
 	[Serializable]
 	[System.Runtime.InteropServices.ClassInterface( System.Runtime.InteropServices.ClassInterfaceType.AutoDual )]
-	public abstract class SeriesBase : IRebindableParent
+	public abstract class SeriesBase : IRebindableParent, ICloneable
 	{
 		#region Constructor
 
@@ -81,6 +81,18 @@ namespace Xceed.Chart.Core
 				return this;
 
 			return ( m_Parent != null ) ? m_Parent.ConvertTo( type ) : null;
+		}
+
+		#endregion
+
+		#region ICloneable
+
+		/// <summary>
+		/// A deep copy that keeps pointing to the chart and axes of this series (the series editor copies through it).
+		/// </summary>
+		public object Clone()
+		{
+			return new ReflectorReplicator().Replicate( this );
 		}
 
 		#endregion
