@@ -74,5 +74,23 @@ namespace Charts.Tests
 			map.GetAt(map.GetIndexAt(new Point(1, 1)), found);
 			Assert.NotSame(bar.m_Interactivity, found.ObjectEventSink);
 		}
+
+		[Fact]
+		public void UndefinedValueDrawsNoStrayLine()
+		{
+			ChartControlBase control = new ChartControlBase();
+			LineSeries line = (LineSeries)control.Charts[0].Series.Add(SeriesType.Line);
+			line.LineBorder.Color = BarColor;
+			line.LineBorder.Width = 3;
+			foreach (double value in new[] { 5, double.NaN, 6, 4 })
+				line.Values.Add(value);
+			using (Bitmap bmp = new Bitmap(400, 300))
+			{
+				control.ChartControlScene.RenderToBitmapAndLeaveSurface(bmp);
+				int left = Enumerable.Range(0, 60).Count(x => Enumerable.Range(0, 60).Any(y => IsBar(bmp.GetPixel(x, y))));
+				Assert.Equal(0, left);
+				Assert.Contains(Enumerable.Range(0, bmp.Width), x => IsBar(bmp.GetPixel(x, bmp.Height / 2)) || IsBar(bmp.GetPixel(x, bmp.Height / 3)));
+			}
+		}
 	}
 }
