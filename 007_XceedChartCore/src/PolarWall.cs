@@ -41,7 +41,7 @@ public class PolarWall : ChartWall
 
 	protected void			RenderWallPlane(ChartControlScene scene, RenderMode rm)
 	{
-		// The filled disc is skipped in the pick and shadow passes. The pick pass draws the radial
+		// The filled disc is skipped in the line and text passes. The line pass draws the radial
 		// lines instead.
 		if( rm == RenderMode.rmLines || rm == RenderMode.rmText )
 			return;
@@ -61,7 +61,7 @@ public class PolarWall : ChartWall
 
 	protected void			RenderRadianLines(ChartControlScene scene, RenderMode rm)
 	{
-		// Radian lines are rendered in picking mode only.
+		// Radian lines are rendered in the line pass only.
 		if( rm != RenderMode.rmLines )
 			return;
 

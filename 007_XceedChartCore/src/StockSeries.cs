@@ -605,7 +605,7 @@ namespace Xceed.Chart.Core
           break;
 
         case CandleStyle.Stick:
-          // Stick ticks are drawn only in Select render mode.
+          // Stick ticks are drawn only in the line pass.
           if (m_RenderMode == RenderMode.rmLines)
           {
             m_CurDataPoint.m_LineProps.Activate(m_Scene);
@@ -638,7 +638,7 @@ namespace Xceed.Chart.Core
 
     internal void RenderHighLow()
     {
-      // Nothing is drawn when the line is hidden or when not in Select render mode.
+      // Nothing is drawn when the line is hidden or outside the line pass.
       if (!m_bShowHighLow)
         return;
       if (m_RenderMode != RenderMode.rmLines)
