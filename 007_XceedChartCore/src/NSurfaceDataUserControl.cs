@@ -548,8 +548,8 @@ namespace Xceed.Chart.Core
 
 			vecBegin.x = vecEnd.x = m_CenterVector.x;
 
-			// In DepthSortColor mode every line and plane border is drawn in one pass. In other
-			// modes only plane fills are drawn here, and only for constlines whose fill effect
+			// In the line pass every line and plane border is drawn in one go. In other
+			// passes only plane fills are drawn here, and only for constlines whose fill effect
 			// belongs to the current pass.
 			if( m_RenderMode == Standard.RenderMode.rmLines )
 			{

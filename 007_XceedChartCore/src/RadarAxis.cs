@@ -71,7 +71,7 @@ namespace Xceed.Chart.Core
 		internal override void RenderConstLines()
 		{
 			// Constant lines are drawn as closed polygons through every spoke, and this happens
-			// only in the 2D pass.
+			// only in the line pass.
 			if( m_RenderMode != RenderMode.rmLines ) return;
 
 			Xceed.Chart.GLCore.GLVector pos = new Xceed.Chart.GLCore.GLVector();

@@ -310,7 +310,7 @@ namespace Xceed.Chart.Core
 			AxisConstLine cl;
 			int i;
 
-			// The stencil pass draws only outlines, for every const line style. The other passes
+			// The line pass draws only outlines, for every const line style. The other passes
 			// fill only Plane const lines, since Line style has no area to fill.
 			if( m_RenderMode == RenderMode.rmLines )
 			{

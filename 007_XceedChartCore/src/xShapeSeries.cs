@@ -1224,7 +1224,7 @@ namespace Xceed.Chart.Core
     {
       Color clrCur;
 
-      // Lines are drawn only in Normal mode. The current point is drawn as a dot at the line
+      // Lines are drawn only in the line pass. The current point is drawn as a dot at the line
       // width, then the segment from the previous point to the current one.
       if( m_RenderMode != RenderMode.rmLines )
         return;
