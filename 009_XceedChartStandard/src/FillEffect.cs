@@ -258,7 +258,7 @@ public class FillEffect : ICloneable
 			switch( m_FEType )
 			{
 				case FillEffectType.Gradient:
-					PaintGradient( g, rc );
+					new GLGradientDescription( m_GradientStyle, m_GradientVariant, m_BeginColor, m_EndColor ).Fill( g, rc );
 					break;
 
 				case FillEffectType.Pattern:
@@ -273,8 +273,7 @@ public class FillEffect : ICloneable
 				case FillEffectType.AdvancedGradient:
 					using( Bitmap gradient = new Bitmap( rc.Width, rc.Height, PixelFormat.Format32bppArgb ) )
 					{
-						using( Graphics gradientGraphics = Graphics.FromImage( gradient ) )
-							PaintAdvancedGradient( gradientGraphics, rc );
+						m_AdvancedGradientDescription.Render( gradient );
 						PaintWithAlpha( g, gradient, rc );
 					}
 					break;
@@ -417,117 +416,6 @@ public class FillEffect : ICloneable
 		m_TextureMapper = fillEffect.m_TextureMapper;
 		m_AdvancedGradientDescription = fillEffect.m_AdvancedGradientDescription;
 		UpdateControl();
-	}
-
-	/// <summary>
-	/// Variant1 goes from BeginColor to EndColor, Variant2 back; Variant3 goes from BeginColor at
-	/// both edges to EndColor in the middle, Variant4 the reverse. The colour changes from top to
-	/// bottom for Horizontal, from left to right for Vertical, from the top left corner (DiagonalUp)
-	/// or the top right corner (DiagonalDown) across. FromCorner spreads from the corner the variant
-	/// names (top left, top right, bottom left, bottom right); FromCenter from the middle, or with
-	/// Variant2 from the edges to the middle.
-	/// </summary>
-	void PaintGradient( Graphics g, Rectangle rc )
-	{
-		int nVariant = (int)m_GradientVariant & 3;
-
-		if( m_GradientStyle == GradientStyle.FromCorner || m_GradientStyle == GradientStyle.FromCenter )
-		{
-			PointF center = new PointF( rc.Width / 2f, rc.Height / 2f );
-			float fRadius = Math.Max( rc.Width, rc.Height ) * 0.75f;
-			bool bReverse = false;
-
-			if( m_GradientStyle == GradientStyle.FromCorner )
-			{
-				center = new PointF( ( nVariant & 1 ) == 0 ? 0 : rc.Width, ( nVariant & 2 ) == 0 ? 0 : rc.Height );
-				fRadius *= 2;
-			}
-			else
-				bReverse = ( nVariant == 1 );
-
-			using( GraphicsPath path = new GraphicsPath() )
-			{
-				path.AddEllipse( center.X - fRadius, center.Y - fRadius, fRadius * 2, fRadius * 2 );
-				using( PathGradientBrush brush = new PathGradientBrush( path ) )
-				{
-					brush.CenterPoint = center;
-					brush.CenterColor = bReverse ? m_EndColor : m_BeginColor;
-					brush.SurroundColors = new Color[] { bReverse ? m_BeginColor : m_EndColor };
-					g.FillRectangle( brush, rc );
-				}
-			}
-			return;
-		}
-
-		float[] arrAngles = { 90f, 0f, 45f, 135f };
-		float[][] arrFactors = { new float[] { 0f, 0.5f, 1f }, new float[] { 1f, 0.5f, 0f }, new float[] { 0f, 1f, 0f }, new float[] { 1f, 0f, 1f } };
-
-		// The brush rectangle overlaps the area by a pixel, so the edge pixels get the end colours.
-		using( LinearGradientBrush brush = new LinearGradientBrush( new RectangleF( rc.X - 1, rc.Y - 1, rc.Width + 2, rc.Height + 2 ), m_BeginColor, m_EndColor, arrAngles[ (int)m_GradientStyle ] ) )
-		{
-			Blend blend = new Blend( 3 );
-			blend.Positions = new float[] { 0f, 0.5f, 1f };
-			blend.Factors = arrFactors[ nVariant ];
-			brush.Blend = blend;
-			g.FillRectangle( brush, rc );
-		}
-	}
-
-	/// <summary>
-	/// Paints the background colour, then each point's colour fading out from the point over
-	/// Intensity percent of the area: in a circle, a square turned by Angle, or a band along a
-	/// line turned by Angle.
-	/// </summary>
-	void PaintAdvancedGradient( Graphics g, Rectangle rc )
-	{
-		using( SolidBrush brush = new SolidBrush( m_AdvancedGradientDescription.BackgroundColor ) )
-			g.FillRectangle( brush, rc );
-
-		foreach( GLAdvancedGradientPoint point in m_AdvancedGradientDescription.Points )
-		{
-			float fCenterX = rc.Width * point.X / 100f;
-			float fCenterY = rc.Height * point.Y / 100f;
-			float fReachX = rc.Width * Math.Max( point.Intensity, 1f ) / 100f;
-			float fReachY = rc.Height * Math.Max( point.Intensity, 1f ) / 100f;
-			Color clear = Color.FromArgb( 0, point.Color );
-
-			GraphicsState state = g.Save();
-			g.TranslateTransform( fCenterX, fCenterY );
-			if( point.Shape != PointShape.Circle )
-				g.RotateTransform( point.Angle );
-
-			if( point.Shape == PointShape.Line )
-			{
-				// A band across the whole area, most intense along the line.
-				float fLength = ( rc.Width + rc.Height ) * 2;
-				RectangleF rcBand = new RectangleF( -fLength, -fReachY, fLength * 2, fReachY * 2 );
-				using( LinearGradientBrush brush = new LinearGradientBrush( rcBand, clear, point.Color, 90f ) )
-				{
-					brush.SetBlendTriangularShape( 0.5f );
-					g.FillRectangle( brush, rcBand );
-				}
-			}
-			else
-			{
-				using( GraphicsPath path = new GraphicsPath() )
-				{
-					RectangleF rcPoint = new RectangleF( -fReachX, -fReachY, fReachX * 2, fReachY * 2 );
-					if( point.Shape == PointShape.Rectangle )
-						path.AddRectangle( rcPoint );
-					else
-						path.AddEllipse( rcPoint );
-
-					using( PathGradientBrush brush = new PathGradientBrush( path ) )
-					{
-						brush.CenterPoint = new PointF( 0, 0 );
-						brush.CenterColor = point.Color;
-						brush.SurroundColors = new Color[] { clear };
-						g.FillPath( brush, path );
-					}
-				}
-			}
-			g.Restore( state );
-		}
 	}
 
 	/// <summary>

@@ -118,7 +118,7 @@ namespace Xceed.Chart.GLCore
 		/// <summary>
 		/// Paints the gradient over the whole bitmap.
 		/// </summary>
-		internal void Render(Bitmap bitmap)
+		public void Render(Bitmap bitmap)
 		{
 			int w = Math.Min(bitmap.Width, 64), h = Math.Min(bitmap.Height, 64);
 			using (Bitmap small = new Bitmap(Math.Max(w, 1), Math.Max(h, 1)))

@@ -37,7 +37,7 @@ namespace Xceed.Chart.GLCore
 		/// Fills the rectangle. Variant1 runs from the begin to the end colour, Variant2 back,
 		/// Variant3 and Variant4 go out and back again; from a corner the variant picks the corner.
 		/// </summary>
-		internal void Fill(Graphics graphics, RectangleF rc)
+		public void Fill(Graphics graphics, RectangleF rc)
 		{
 			int nVariant = (int)Variant & 3;
 			if (Style == GradientStyle.FromCenter || Style == GradientStyle.FromCorner)
