@@ -199,7 +199,8 @@ namespace DrareDorVisualizeChartModule
 		}
 
 		/// <summary>
-		/// Hides the walls of a flat chart and gives them no width, as the 2D line chart does.
+		/// Hides the walls of a flat chart and gives them no width, and moves the Y title clear of the
+		/// axis values, as the 2D line chart does.
 		/// </summary>
 		private void HideWalls2D()
 		{

@@ -3,7 +3,8 @@ using System;
 namespace ProbDistChartModule
 {
 	/// <summary>
-	/// The language texts of the control, kept in the host program's working directory.
+	/// Where the control's language files are: the host program's working directory. It only keeps
+	/// the directory; nothing reads the texts.
 	/// </summary>
 	internal class XmlReader
 	{

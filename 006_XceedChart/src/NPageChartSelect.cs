@@ -753,7 +753,7 @@ namespace Xceed.Chart
 			PieSeries pie = (PieSeries)chart.Series.Add(SeriesType.Pie);
 			pie.Name = "Pie Chart";
 			pie.LabelMode = PieLabelMode.Rim;
-			// AppearanceLineMode.Overall together with the color list below gives each slice its
+			// AppearanceLineMode.Series together with the color list below gives each slice its
 			// own fill.
 			pie.Appearance.LineMode =  AppearanceLineMode.Series;
 
@@ -1479,7 +1479,7 @@ namespace Xceed.Chart
 		}
 
 		/// <summary>
-		/// List mode takes the fills in order, one per data point. With five points, each of the
+		/// DataPoints mode takes the fills in order, one per data point. With five points, each of the
 		/// five colors is used exactly once.
 		/// </summary>
 		private void AddAppearanceColors(Xceed.Chart.Core.Appearance appearance)

@@ -14,7 +14,6 @@ namespace Xceed.Chart
 		#region Members
 
 		private PrintManager m_PrintManager;
-		private ChartControl m_Chart;
 
 		private NPrintPreviewControl m_PreviewControl;
 		private Label m_PrinterLabel;
@@ -37,7 +36,6 @@ namespace Xceed.Chart
 			InitializeComponent();
 
 			m_PrintManager = printManager;
-			m_Chart = chart;
 
 			UpdatePreview();
 		}

@@ -158,18 +158,6 @@ namespace Xceed.Chart
 			return bResult;
 		}
 
-		/// <summary>
-		/// Prints the chart with the current settings, without a dialog. When the printer
-		/// settings ask to print to a file, the printer's output goes to PrintFileName.
-		/// </summary>
-		internal void Print()
-		{
-			PrintDocument doc = CreatePrintDocument();
-
-			doc.Print();
-			doc.Dispose();
-		}
-
 		#endregion Internal Methods
 
 		#region Private Methods
