@@ -313,19 +313,27 @@ namespace Charts.Tests
 		}
 
 		[Fact]
-		public void PrintButtonSaysWhenNoPrinterIsThereAndThePagePrintsTheChartInItsMargins()
+		public void PrintButtonPrintsTheChartThroughThePrinterAndThePageKeepsItsMargins()
 		{
 			using Host host = new Host();
-			string message = null;
-			bool canPrint = true;
+			string printer = null;
+			bool canPrint = false;
 			WhenShown("NPrintManagerDialog", dlg =>
 			{
-				message = FormDriver.Field<Label>(dlg, "m_PrinterLabel").Text;
+				printer = FormDriver.Field<Label>(dlg, "m_PrinterLabel").Text;
 				canPrint = FormDriver.Field<Button>(dlg, "m_PrintButton").Enabled;
 				dlg.Close();
 			});
 			host.Click(ChartToolbarButtons.Print);
-			Assert.Equal(("No printer is installed.", false), (message, canPrint));
+			Assert.Equal(("Printer: PDF", true), (printer, canPrint));
+			// printed through the system's print service to the PDF printer that .ci/run sets up
+			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+			int printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").Length : 0;
+			using (PrintDocument printing = (PrintDocument)typeof(PrintManager).GetMethod("CreatePrintDocument", Any).Invoke(host.Control.PrintManager, null))
+				printing.Print();
+			for (int i = 0; i < 100 && (!Directory.Exists(folder) || Directory.GetFiles(folder, "*.pdf").Length == printed); i++)
+				System.Threading.Thread.Sleep(200);
+			Assert.True(Directory.GetFiles(folder, "*.pdf").Length > printed);
 			// the document's page-printing path, as a printer would run it on a page of 4.25 by 5.5 inches
 			PrintDocument doc = (PrintDocument)typeof(PrintManager).GetMethod("CreatePrintDocument", Any).Invoke(host.Control.PrintManager, null);
 			using Bitmap page = new Bitmap(425, 550);
