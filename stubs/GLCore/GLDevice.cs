@@ -292,10 +292,51 @@ namespace Xceed.Chart.GLCore
 		{
 			if ((target.PixelFormat & PixelFormat.Indexed) != 0)
 			{
-				// indexed bitmaps take no Graphics; their palette keeps the nearest colours
-				for (int y = 0; y < target.Height; y++)
-					for (int x = 0; x < target.Width; x++)
-						target.SetPixel(x, y, source.GetPixel(x, y));
+				// indexed bitmaps take no Graphics or SetPixel: each pixel gets its nearest palette entry
+				Color[] palette = target.Palette.Entries;
+				int bits = Image.GetPixelFormatSize(target.PixelFormat);
+				Dictionary<int, int> nearest = new Dictionary<int, int>();
+				BitmapData data = target.LockBits(new Rectangle(0, 0, target.Width, target.Height), ImageLockMode.WriteOnly, target.PixelFormat);
+				try
+				{
+					byte[] row = new byte[data.Stride];
+					for (int y = 0; y < target.Height; y++)
+					{
+						Array.Clear(row, 0, row.Length);
+						for (int x = 0; x < target.Width; x++)
+						{
+							Color color = source.GetPixel(x, y);
+							if (bGray)
+							{
+								int g = (int)(0.299f * color.R + 0.587f * color.G + 0.114f * color.B);
+								color = Color.FromArgb(g, g, g);
+							}
+							int index;
+							if (!nearest.TryGetValue(color.ToArgb(), out index))
+							{
+								int best = int.MaxValue;
+								for (int i = 0; i < palette.Length; i++)
+								{
+									int dr = palette[i].R - color.R, dg = palette[i].G - color.G, db = palette[i].B - color.B;
+									int distance = dr * dr + dg * dg + db * db;
+									if (distance < best)
+									{
+										best = distance;
+										index = i;
+									}
+								}
+								nearest[color.ToArgb()] = index;
+							}
+							int bit = x * bits;
+							row[bit >> 3] |= (byte)(index << (8 - bits - (bit & 7)));
+						}
+						System.Runtime.InteropServices.Marshal.Copy(row, 0, new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row.Length);
+					}
+				}
+				finally
+				{
+					target.UnlockBits(data);
+				}
 				return;
 			}
 			using (Graphics graphics = Graphics.FromImage(target))

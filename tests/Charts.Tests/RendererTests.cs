@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using Xceed.Chart.Core;
 using Xceed.Chart.GLCore;
@@ -73,6 +74,36 @@ namespace Charts.Tests
 
 			map.GetAt(map.GetIndexAt(new Point(1, 1)), found);
 			Assert.NotSame(bar.m_Interactivity, found.ObjectEventSink);
+		}
+
+		[Fact]
+		public void EightBitExportKeepsTheBarColourAndTheBackground()
+		{
+			RenderBars(out ChartControlBase control, out _, out Bitmap bmp);
+			string file = System.IO.Path.GetTempFileName();
+			try
+			{
+				new ImageExport(control).SaveToImageFile(file, bmp.Size, PixelFormat.Format8bppIndexed, ImageFormat.Bmp, 100, false);
+				using (Bitmap saved = new Bitmap(file))
+				{
+					Assert.Equal(PixelFormat.Format8bppIndexed, saved.PixelFormat);
+					Color[] palette = saved.Palette.Entries;
+					Color nearest = palette.OrderBy(c => Distance(c, BarColor)).First();
+					Assert.Contains(Enumerable.Range(0, saved.Width), x => saved.GetPixel(x, saved.Height * 2 / 3).ToArgb() == nearest.ToArgb());
+					Color corner = bmp.GetPixel(2, 2);
+					Assert.Equal(palette.OrderBy(c => Distance(c, corner)).First().ToArgb(), saved.GetPixel(2, 2).ToArgb());
+				}
+			}
+			finally
+			{
+				bmp.Dispose();
+				System.IO.File.Delete(file);
+			}
+		}
+
+		static int Distance(Color a, Color b)
+		{
+			return (a.R - b.R) * (a.R - b.R) + (a.G - b.G) * (a.G - b.G) + (a.B - b.B) * (a.B - b.B);
 		}
 
 		[Fact]

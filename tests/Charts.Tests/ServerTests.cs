@@ -108,19 +108,24 @@ namespace Charts.Tests
 			}
 		}
 
-		[Fact]
-		public void StreamedImageResponseSendsTheImageInsteadOfATag()
+		[Theory]
+		[InlineData("png")]
+		[InlineData("tiff")]
+		public void StreamedImageResponseSendsTheImageInsteadOfATag(string type)
 		{
 			using (ServerTestHost host = new ServerTestHost())
 			{
 				AddBars(host.Control);
-				((ImageResponse)host.Control.ServerConfiguration.DefaultResponse).SendImageToBrowser = true;
+				ImageResponse response = (ImageResponse)host.Control.ServerConfiguration.DefaultResponse;
+				response.SendImageToBrowser = true;
+				if (type == "tiff")
+					response.ImageDescription = new TIFFDescription();
 
 				Assert.Equal("", host.Render());
-				Assert.Equal("image/png", HttpContext.Current.Response.ContentType);
+				Assert.Equal("image/" + type, HttpContext.Current.Response.ContentType);
 				using (Bitmap image = new Bitmap(new MemoryStream(host.Sent())))
 				{
-					Assert.Equal(ImageFormat.Png.Guid, image.RawFormat.Guid);
+					Assert.Equal((type == "png" ? ImageFormat.Png : ImageFormat.Tiff).Guid, image.RawFormat.Guid);
 					Assert.Equal(new Size(300, 200), image.Size);
 				}
 				Assert.Empty(Directory.GetFiles(Path.Combine(host.Root, "XceedTemp")));

@@ -15,7 +15,7 @@ namespace Xceed.Chart.Server
 
 		public override string GetMimeType()
 		{
-			return "image/Tiff";
+			return "image/tiff";
 		}
 
 		public override string GetExtension()
