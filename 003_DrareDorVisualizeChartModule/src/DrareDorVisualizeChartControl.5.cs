@@ -46,12 +46,14 @@ namespace DrareDorVisualizeChartModule
 		#region 2D Bar
 		/// <summary>
 		/// Draws one bar series per row of Matrix in a flat view; the bars of a column stand side by
-		/// side. Bars have no X values, so with nColSelected -1 they stand at the column indexes.
+		/// side. Bars have no X values, so the X axis is a dimension axis in every arrangement; with
+		/// nColSelected -1 it keeps its automatic category numbers.
 		/// </summary>
 		private void ChartStandard2DBarShow(long iRow, long iCol, double[] dRowValue, double[] dColValue, double[,] Matrix, int nRowSelected, int nColSelected, string strRowStart, string strColStart, string strXName, string strLegend)
 		{
 			m_Chart = BeginChart(150, 0, PredefinedProjection.Orthogonal, nColSelected, strLegend);
 			HideWalls2D();
+			m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Dimension;
 
 			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
 			m_Bar = new BarSeries[iRow];
@@ -73,13 +75,15 @@ namespace DrareDorVisualizeChartModule
 		#region 3D Bar
 		/// <summary>
 		/// Draws one bar series per row of Matrix in a perspective view, each row in its own depth
-		/// slot. Bars have no X values, so with nColSelected -1 they stand at the column indexes.
+		/// slot. Bars have no X values, so the X axis is a dimension axis in every arrangement; with
+		/// nColSelected -1 it keeps its automatic category numbers.
 		/// </summary>
 		private void ChartStandard3DBarShow(long iRow, long iCol, double[] dRowValue, double[] dColValue, double[,] Matrix, int nRowSelected, int nColSelected, string strRowStart, string strColStart, string strXName, string strLegend)
 		{
 			m_Chart = BeginChart(100, 30, PredefinedProjection.Perspective, nColSelected, strLegend);
 			m_Chart.Wall(ChartWallType.Left).Visible = false;
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
+			m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Dimension;
 
 			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
 			m_Bar = new BarSeries[iRow];

@@ -61,6 +61,16 @@ namespace Charts.Tests
 				Assert.Equal("Amount", chart.Axis(StandardAxis.PrimaryY).Title);
 				Assert.Equal("Sales", ((ChartLabel)cc.Labels[0]).Text);
 				Assert.Equal(b3D, chart.Chart3DView.Projection == ProjectionType.Perspective || chart.Chart3DView.Elevation != 0);
+
+				// Bars take no X values: with the column arrangement -1 they keep a dimension X axis.
+				control.SetColumnsArrangement(-1, "");
+				control.ShowChart();
+				chart = cc.Charts[0];
+				if (seriesType == typeof(BarSeries))
+				{
+					Assert.Equal(AxisScaleMode.Dimension, chart.Axis(StandardAxis.PrimaryX).ScaleMode);
+					Assert.Equal(3, ((Series)chart.Series[0]).Values.Count);
+				}
 			}
 		}
 
