@@ -242,7 +242,7 @@ namespace Xceed.Chart.Core
 
 		/// <summary>
 		/// The render passes: the charts are prepared and the automatic legends filled; then the
-		/// background, each chart through its camera in every pass, and the legends and labels on
+		/// background and its frame, each chart through its camera in every pass, and the legends and labels on
 		/// the canvas.
 		/// </summary>
 		internal void RenderScene( ChartControlScene scene )
@@ -273,6 +273,7 @@ namespace Xceed.Chart.Core
 
 			scene.Camera = null;
 			m_Background.FillEffect.Activate( scene );
+			m_Background.Frame.Render( scene, canvas );
 
 			foreach( Chart chart in m_Charts )
 			{

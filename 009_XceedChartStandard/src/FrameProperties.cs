@@ -179,7 +179,7 @@ namespace Xceed.Chart.Standard
 					m_nOuterStyle		= BevelStyle.Sunken;
 					m_nInnerStyle		= BevelStyle.Raised;
 					m_nWidth			= 0;
-					// A combined style draws two bevels, so a width of 2 gives each one unit.
+					// A combined style draws two bevels, each of this width.
 					m_nBevelWidth		= 2;
 					m_nBevelDistance	= 0;
 					break;

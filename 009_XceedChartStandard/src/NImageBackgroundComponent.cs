@@ -30,6 +30,19 @@ internal abstract class NImageBackgroundComponent
 	#endregion // Fields
 
 
+	#region Properties
+
+	/// <summary>
+	/// The piece's picture; set before the piece renders.
+	/// </summary>
+	public Bitmap Bitmap
+	{
+		set { m_Bitmap = value; }
+	}
+
+	#endregion // Properties
+
+
 	#region Public Methods
 
 	/// <summary>

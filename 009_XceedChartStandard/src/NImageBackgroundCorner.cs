@@ -147,10 +147,9 @@ internal class NImageBackgroundCorner : NImageBackgroundComponent
 	}
 
 	/// <summary>
-	/// Anchors a box of szDimensions in the matching corner of rcDraw. Only rcDraw's Width and
-	/// Height are read, so the result is relative to (0,0). Example: rcDraw 400x300 and size 40x30
-	/// give RightBottom at (360, 270, 40, 30). An unknown type asserts and yields an empty
-	/// rectangle.
+	/// Anchors a box of szDimensions in the matching corner of rcDraw. Example: rcDraw (0, 0,
+	/// 400, 300) and size 40x30 give RightBottom at (360, 270, 40, 30). An unknown type asserts
+	/// and yields an empty rectangle.
 	/// </summary>
 	public RectangleF GetDrawRectangle( RectangleF rcDraw, Size szDimensions )
 	{
@@ -159,16 +158,16 @@ internal class NImageBackgroundCorner : NImageBackgroundComponent
 		switch( m_nType )
 		{
 			case ImageCornerType.LeftTop:
-				rcContextDraw = new RectangleF( 0, 0, szDimensions.Width, szDimensions.Height );
+				rcContextDraw = new RectangleF( rcDraw.Left, rcDraw.Top, szDimensions.Width, szDimensions.Height );
 				break;
 			case ImageCornerType.RightTop:
-				rcContextDraw = new RectangleF( rcDraw.Width - szDimensions.Width, 0, szDimensions.Width, szDimensions.Height );
+				rcContextDraw = new RectangleF( rcDraw.Right - szDimensions.Width, rcDraw.Top, szDimensions.Width, szDimensions.Height );
 				break;
 			case ImageCornerType.LeftBottom:
-				rcContextDraw = new RectangleF( 0, rcDraw.Height - szDimensions.Height, szDimensions.Width, szDimensions.Height );
+				rcContextDraw = new RectangleF( rcDraw.Left, rcDraw.Bottom - szDimensions.Height, szDimensions.Width, szDimensions.Height );
 				break;
 			case ImageCornerType.RightBottom:
-				rcContextDraw = new RectangleF( rcDraw.Width - szDimensions.Width, rcDraw.Height - szDimensions.Height, szDimensions.Width, szDimensions.Height );
+				rcContextDraw = new RectangleF( rcDraw.Right - szDimensions.Width, rcDraw.Bottom - szDimensions.Height, szDimensions.Width, szDimensions.Height );
 				break;
 			default:
 				Debug.Assert( false );

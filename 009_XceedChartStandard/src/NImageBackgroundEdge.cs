@@ -112,9 +112,8 @@ internal class NImageBackgroundEdge : NImageBackgroundComponent
 	#region Protected Methods
 
 	/// <summary>
-	/// Lays the edge strip between its two corners. Only rcDraw's Width and Height are used, so the
-	/// result is relative to origin (0,0). Example: rcDraw 400x300, 20x20 corners, edge bitmap 10
-	/// wide. With Left as the top corner and Right as the bottom corner, the Left edge is (0, 20,
+	/// Lays the edge strip between its two corners, along the side of rcDraw. Example: rcDraw (0,
+	/// 0, 400, 300), 20x20 corners, edge bitmap 10 wide. With Left as the top corner and Right as the bottom corner, the Left edge is (0, 20,
 	/// 10, 260) and the Right edge is (390, 20, 10, 260). If the corners meet or overlap, the
 	/// length is zero or negative.
 	/// </summary>
@@ -128,18 +127,18 @@ internal class NImageBackgroundEdge : NImageBackgroundComponent
 		{
 			case ImageEdgeType.Left:
 				// Height is the gap from the first corner's bottom to the second corner's top.
-				rcContextDraw = new RectangleF( 0, rcCorner1.Bottom, szDimensions.Width, rcCorner2.Top - rcCorner1.Bottom );
+				rcContextDraw = new RectangleF( rcDraw.Left, rcCorner1.Bottom, szDimensions.Width, rcCorner2.Top - rcCorner1.Bottom );
 				break;
 			case ImageEdgeType.Right:
-				rcContextDraw = new RectangleF( rcDraw.Width - szDimensions.Width, rcCorner1.Bottom, szDimensions.Width, rcCorner2.Top - rcCorner1.Bottom );
+				rcContextDraw = new RectangleF( rcDraw.Right - szDimensions.Width, rcCorner1.Bottom, szDimensions.Width, rcCorner2.Top - rcCorner1.Bottom );
 				break;
 			case ImageEdgeType.Top:
 				// Width is the gap from the first corner's right side to the second corner's left
 				// side.
-				rcContextDraw = new RectangleF( rcCorner1.Right, 0, rcCorner2.Left - rcCorner1.Right, szDimensions.Height );
+				rcContextDraw = new RectangleF( rcCorner1.Right, rcDraw.Top, rcCorner2.Left - rcCorner1.Right, szDimensions.Height );
 				break;
 			case ImageEdgeType.Bottom:
-				rcContextDraw = new RectangleF( rcCorner1.Right, rcDraw.Height - szDimensions.Height, rcCorner2.Left - rcCorner1.Right, szDimensions.Height );
+				rcContextDraw = new RectangleF( rcCorner1.Right, rcDraw.Bottom - szDimensions.Height, rcCorner2.Left - rcCorner1.Right, szDimensions.Height );
 				break;
 			default:
 				Debug.Assert( false );

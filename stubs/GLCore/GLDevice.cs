@@ -465,7 +465,14 @@ namespace Xceed.Chart.GLCore
 								using (SolidBrush brush = new SolidBrush(color))
 									g.FillRectangle(brush, item.Rect);
 							else
+							{
+								// a stretched image keeps its pixels instead of fading into the outside
+								g.InterpolationMode = InterpolationMode.NearestNeighbor;
+								g.PixelOffsetMode = PixelOffsetMode.Half;
 								g.DrawImage(item.Image, item.Rect);
+								g.InterpolationMode = InterpolationMode.Default;
+								g.PixelOffsetMode = PixelOffsetMode.Default;
+							}
 							break;
 						case 6:
 							RectangleF rc = new RectangleF(0, 0, target.Width, target.Height);

@@ -205,6 +205,35 @@ namespace Charts.Tests
 		}
 
 		[Fact]
+		public void BackgroundFrameIsDrawnRoundTheSurface()
+		{
+			using Host host = new Host();
+			BackgroundFrame frame = host.Control.Background.Frame;
+			FrameProperties bevels = frame.FrameProperties;
+			(bevels.OuterLight, bevels.InnerLight, bevels.OuterDark, bevels.InnerDark) = (Color.Yellow, Color.Orange, Color.Blue, Color.Navy);
+			Func<int, int, int> pixel = (x, y) =>
+			{
+				Bitmap bmp = (Bitmap)host.Box.Image;
+				return bmp.GetPixel(x < 0 ? bmp.Width + x : x, y < 0 ? bmp.Height + y : y).ToArgb();
+			};
+
+			frame.SetPredefinedBackgroundFrame(PredefinedBackgroundFrame.Raised, Color.White);
+			host.Control.Refresh();
+			Assert.Equal(new[] { Color.Yellow, Color.Orange, Color.Yellow, Color.Blue, Color.Navy, Color.Blue }.Select(c => c.ToArgb()),
+				new[] { pixel(100, 0), pixel(100, 1), pixel(0, 100), pixel(100, -1), pixel(100, -2), pixel(-1, 100) });
+
+			frame.SetPredefinedBackgroundFrame(PredefinedBackgroundFrame.None, Color.White);
+			host.Control.Refresh();
+			Assert.Equal(Enumerable.Repeat(Color.White.ToArgb(), 3), new[] { pixel(100, 0), pixel(0, 100), pixel(-1, 100) });
+
+			frame.BackgroundColor = Color.Red;
+			frame.SetPredefinedBackgroundFrame(PredefinedBackgroundFrame.Emboss, Color.White);
+			host.Control.Refresh();
+			Assert.Equal(Color.Red.ToArgb(), pixel(-1, 1));
+			Assert.Equal(Color.Red.ToArgb(), pixel(1, -1));
+		}
+
+		[Fact]
 		public void MouseButtonsAttachOneDragThatActsOnTheView()
 		{
 			using Host host = new Host();
