@@ -216,9 +216,8 @@ namespace TelbeTro
 			string[] strRowNameDivider = {"::"};	//iHTMLSTRING_DIVIDER
 			// The array from Split replaces the one allocated with iRow entries. When nRowSelected
 			// is -1, each row reads strRowNameValue[i], so m_strRowName must hold at least iRow
-			// names separated by "::". Empty names are dropped, which shifts every later name down
-			// by one.
-			strRowNameValue = m_strRowName.Split(strRowNameDivider, StringSplitOptions.RemoveEmptyEntries);
+			// names separated by "::". Empty names are kept, so each row keeps its own name.
+			strRowNameValue = m_strRowName.Split(strRowNameDivider, StringSplitOptions.None);
 			m_Line = new LineSeries[iRow];
 			for(int i = 0; i < iRow; i++)
 			{
