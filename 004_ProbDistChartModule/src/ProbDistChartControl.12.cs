@@ -150,6 +150,7 @@ namespace ProbDistChartModule
                     }
                 }
             }
+            XValue.Sort();
 
             // Every series is laid over the common X list, so all series have the same point
             // count. A series with no exact match for an X value gets 0 there. For example, series
