@@ -159,6 +159,7 @@ namespace ProbDistChartModule
             
             }      
          }
+         dOverlayXList.Sort();
          // Each series is spread onto the shared axis. Row i, column j holds series i's value at
          // merged x j.
          double[,] dOverlayTemp = new double[nCDFNum,dOverlayXList.Count];
