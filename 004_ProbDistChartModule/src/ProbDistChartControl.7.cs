@@ -157,6 +157,7 @@ namespace ProbDistChartModule
                     }
                 }
             }
+            arrayX.Sort();
             // Re-align each series onto the merged X set, matching X values by exact double
             // equality. For example, series A at X {1,2} and series B at X {2,3} give the set
             // {1,2,3}. A then becomes {a1,a2,0} and B becomes {0,b2,b3}.
