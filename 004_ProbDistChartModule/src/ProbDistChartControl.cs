@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Xceed.Chart;
 using Xceed.Chart.Core;
@@ -571,7 +572,7 @@ namespace ProbDistChartModule
                     }
                     else
                     {
-                        dMatrix[i, j] = Convert.ToDouble(strTemp1[j]);
+                        dMatrix[i, j] = Convert.ToDouble(strTemp1[j], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -598,7 +599,7 @@ namespace ProbDistChartModule
                 }
                 else
                 {
-                    m_dRowValue[j] = Convert.ToDouble(strTemp[j]);
+                    m_dRowValue[j] = Convert.ToDouble(strTemp[j], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -621,7 +622,7 @@ namespace ProbDistChartModule
                 }
                 else
                 {
-                    m_dColValue[j] = Convert.ToDouble(strTemp[j]);
+                    m_dColValue[j] = Convert.ToDouble(strTemp[j], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -750,7 +751,7 @@ namespace ProbDistChartModule
                 }
                 else
                 {
-                    m_dCDFValue[j] = Convert.ToDouble(strTemp[j]);
+                    m_dCDFValue[j] = Convert.ToDouble(strTemp[j], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -773,7 +774,7 @@ namespace ProbDistChartModule
                 }
                 else
                 {
-                    m_dPDFValue[j] = Convert.ToDouble(strTemp[j]);
+                    m_dPDFValue[j] = Convert.ToDouble(strTemp[j], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -795,7 +796,7 @@ namespace ProbDistChartModule
                 }
                 else
                 {
-                    m_dFittingValue[j] = Convert.ToDouble(strTemp[j]);
+                    m_dFittingValue[j] = Convert.ToDouble(strTemp[j], CultureInfo.InvariantCulture);
                 }
             }
         }
@@ -817,7 +818,7 @@ namespace ProbDistChartModule
                 }
                 else
                 {
-                    m_dFittingValueX[j] = Convert.ToDouble(strTemp[j]);
+                    m_dFittingValueX[j] = Convert.ToDouble(strTemp[j], CultureInfo.InvariantCulture);
                 }
             }
         }
