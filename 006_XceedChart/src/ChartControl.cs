@@ -362,6 +362,7 @@ namespace Xceed.Chart
 					// control partly uninitialized.
 					m_BaseControl.CreateNonSerializedObjects();
 					m_BaseControl.UpdateBackpointers( null );
+					m_ImageExport = new Xceed.Chart.Core.ImageExport(m_BaseControl);
 				}
 				catch ( Exception e )
 				{
