@@ -558,7 +558,7 @@ public class ChartGridControl : UserControl {
       // accumulate.
       DataSeriesMask dsmTemp = DataSeriesMask.Interactivity;
       if( !ShowAppearanceButton.Pushed ) {
-        dsmTemp = DataSeriesMask.Appearance;
+        dsmTemp |= DataSeriesMask.Appearance;
       }
       if( !ShowInteractivityButton.Pushed ) {
         dsmTemp |= DataSeriesMask.InteractivityData;
