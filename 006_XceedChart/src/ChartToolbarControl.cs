@@ -1059,7 +1059,7 @@ namespace Xceed.Chart
 		protected void CreateImageList( ImageList list, string resource, bool bLarge )
 		{
 			// create arrays of images
-			System.Resources.ResourceManager resMgr = new System.Resources.ResourceManager( resource , this.GetType().Assembly );
+			System.Resources.ResourceManager resMgr = new System.Resources.ResourceManager( resource , typeof( ChartToolbarControl ).Assembly );
 
 			// the object names depend on their prefixed sizes
 			string prefix = bLarge ? "L" : "S";
