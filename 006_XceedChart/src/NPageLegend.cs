@@ -289,6 +289,7 @@ namespace Xceed.Chart
 			// always checked. The legend's existing values are not read back for these.
 			m_PositionCombo.SelectedIndex = 4;
 			m_ColorDlg.Color = l_Legend.Backplane.FillEffect.Color;
+			m_HeaderEdit.Text = l_Legend.Header.Text;
 			// When the flag clears, the chart has not yet been updated from these values. The next
 			// user change applies all of them.
 			m_bIgnoreUpdate = false;
