@@ -134,7 +134,7 @@ public sealed class AxisCollection : RebindableArrayList
 
 	public void RemoveCustomAxis( int nAxisId )
 	{
-		if ( nAxisId <= 4 )
+		if ( IsStandardAxisId( nAxisId ) )
 			throw new ArgumentException( "The specified axis is not a custom axis and cannot be removed" );
 		// Only indices from 5 on are searched, and just the first match is removed.
 		for ( int nIdx = 5 ; nIdx < this.Count ; nIdx++ )
