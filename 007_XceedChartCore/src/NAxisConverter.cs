@@ -32,8 +32,8 @@ namespace Xceed.Chart.Core
 			if( context == null )
 				return null;
 
-			// Starts only from the browsable properties of context.Instance, not of value.
-			PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties( context.Instance, new Attribute[]{ new BrowsableAttribute( true ) } );
+			// Starts only from the browsable properties of value.
+			PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties( value, new Attribute[]{ new BrowsableAttribute( true ) } );
 			PropertyDescriptorCollection filtered = new PropertyDescriptorCollection( null );
 
 			for( int i = 0; i < pdc.Count; i++ )
