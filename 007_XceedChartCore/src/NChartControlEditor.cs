@@ -506,6 +506,9 @@ namespace Xceed.Chart.Core
 		/// </summary>
 		private void OKbutton_Click(object sender, System.EventArgs e)
 		{
+			// The active-chart edits are written back to the chart they were loaded from, before
+			// the Charts output is produced, so they travel with that chart.
+			UpdateChart( m_ActiveChart );
 			m_ChartsForm.UpdateOutCollection();
 			m_LegendsForm.UpdateOutCollection();
 			m_LabelsForm.UpdateOutCollection();
@@ -544,9 +547,6 @@ namespace Xceed.Chart.Core
 			if( m_BackgroundForm.m_ObjectOut != null )
 				m_ChartControl.Background = (Background)m_BackgroundForm.m_ObjectOut;
 
-			// This must run after Charts has been reassigned above. The active-chart edits then
-			// land on the chart that is active in the collection the control now holds.
-			UpdateChart( GetActiveChart( m_ChartControl.Charts ) );
 			// Repaints the control so the accepted changes are visible.
 			m_ChartControl.Refresh();
 		}

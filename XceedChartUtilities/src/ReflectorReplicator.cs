@@ -14,8 +14,9 @@ namespace Xceed.Chart.Utilities
 	/// copied; the other [NonSerialized] fields, fields that hold an IRebindableParent, and lists
 	/// that an owner outside the copy holds in its own fields are references: they point to the
 	/// copy when their target was copied too, and otherwise keep the original target.</para>
-	/// <para>UpdateBackpointers walks the same owned fields below a root and calls each object's
-	/// UpdateBackpointers( parent ) method, so cached back pointers follow a replaced child.</para>
+	/// <para>UpdateBackpointers walks the owned fields below a root, leaving out lists bound to
+	/// another parent, and calls each object's UpdateBackpointers( parent ) method, so cached back
+	/// pointers follow a replaced child.</para>
 	/// </summary>
 	public class ReflectorReplicator
 	{
@@ -217,7 +218,7 @@ namespace Xceed.Chart.Utilities
 					continue;
 
 				RebindableArrayList list = value as RebindableArrayList;
-				if( !bChild && list != null && list.Parent != null && list.Parent != parent && HoldsInField( list.Parent, list ) )
+				if( !bChild && list != null && list.Parent != null && list.Parent != parent )
 					continue;
 
 				Visit( value, parent );
