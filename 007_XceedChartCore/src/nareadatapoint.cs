@@ -78,8 +78,8 @@ namespace Xceed.Chart.Core
     {
       m_AreaSeries.m_DepthAxis.GetSeriesBeginEnd( m_AreaSeries.GetSeriesIndex(), ref m_fZBegin, ref m_fZEnd );
 
-      // Widens the z extent by the part of the slot that the depth percent leaves out; at 100
-      // percent it stays unchanged.
+      // Shrinks the z extent by the part of the slot that the depth percent leaves out (begin lies
+      // above end); at 100 percent it stays unchanged.
       float  fAbsZSize = GetAbsZSize() * (100 - m_AreaSeries.m_nDepthPercent)/100;
 
       m_fZBegin -= fAbsZSize/2;
@@ -147,8 +147,10 @@ namespace Xceed.Chart.Core
       AreaSeries  series = m_AreaSeries;
 
       // With a category total of 10, a base of 4 and a value of 3, the band spans 0.4 to 0.7. A
-      // total of zero makes both ends non-finite.
+      // total of zero places both ends at zero.
       dTotalValue = stacker.GetAbsSumForCategory( m_nIndex );
+      if( dTotalValue == 0d )
+        dTotalValue = 1d;
       dOffset = stacker.GetAbsSumForCategoryUptoIndex( m_nIndex, series.m_nAreaIndexInGroup );
 
       m_fYBegin = m_AreaSeries.m_VerticalAxis.GetValueCoordinate( dOffset / dTotalValue );
