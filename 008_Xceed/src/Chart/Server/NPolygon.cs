@@ -258,7 +258,7 @@ namespace Xceed.Chart.Server
 
 				if(i == Count-1) //after the last edge
 				{
-					sbWriter.Append("\\");
+					sbWriter.Append("Z\"");
 				}
 				else
 				{
