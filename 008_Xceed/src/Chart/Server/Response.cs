@@ -399,6 +399,11 @@ namespace Xceed.Chart.Server
 		{
 			XmlAttributeCollection attributes = section.Attributes;
 
+			if( bSave )
+			{
+				SetStringAttribute( "imageType", StringFromImageType( m_ImageDescription.GetImageType() ), attributes, document );
+			}
+
 			if( !bSave )
 			{
 				String sType = GetStringAttribute( "imageType", "PNG", attributes );
