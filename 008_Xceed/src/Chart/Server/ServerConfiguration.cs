@@ -132,7 +132,7 @@ namespace Xceed.Chart.Server
 			// duplicates.
 			foreach(XmlNode node in configSectionsNode)
 			{
-				if(node.Attributes.GetNamedItem("name") != null)
+				if(node.Attributes != null && node.Attributes.GetNamedItem("name") != null)
 					if(node.Attributes["name"].Value.ToString() == "ServerConfiguration")
 					{
 						serverConfigSectionName = node;
