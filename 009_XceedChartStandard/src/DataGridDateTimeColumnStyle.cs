@@ -74,7 +74,8 @@ namespace Xceed.Chart.Standard
 
 		public override void SetControlObject( object obj )
 		{
-			( ( DateTimePicker )m_Control ).Value = ( DateTime )obj;
+			if( obj is DateTime )
+				( ( DateTimePicker )m_Control ).Value = ( DateTime )obj;
 		}
 
 		/// <summary>
