@@ -185,12 +185,14 @@ namespace Xceed.Chart.Standard
 		}
 		
 		/// <summary>
-		/// No internal-change flag is raised here, so a change event fired while restoring is
-		/// handled like a user edit.
+		/// The internal-change flag is raised here, so a change event fired while restoring is
+		/// not handled like a user edit.
 		/// </summary>
 		private void RollBack()
 		{
+			m_bInternalObjectChange = true;
 			SetControlObject( m_OldObject );
+			m_bInternalObjectChange = false;
 			m_bObjectChanged = false;
 		}
 	}
