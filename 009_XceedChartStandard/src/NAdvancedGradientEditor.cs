@@ -581,6 +581,8 @@ namespace Xceed.Chart.Standard
 			nAGEditorUC.ActivePointIndex = (nAGEditorUC.AdvancedGradientDescription.Points).Count - 1;
 			CurrrentPointNumericUpDown.Maximum = (nAGEditorUC.AdvancedGradientDescription.Points).Count -1;
 			CurrrentPointNumericUpDown.Minimum = 0;
+			if (nAGEditorUC.ActivePointIndex >= 0)
+				CurrrentPointNumericUpDown.Value = nAGEditorUC.ActivePointIndex;
 			UpdateAPControls(false);
 			if (nAGEditorUC.ActivePointIndex == -1)
 			{
