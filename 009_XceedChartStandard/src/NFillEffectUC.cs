@@ -934,7 +934,7 @@ namespace Xceed.Chart.Standard
 
 			// Pattern
 			nPatternImageSelector1.LayoutStrategy = LayoutStrategy.lsHorizontalMaxCol;
-			nPatternImageSelector1.MaxColCount    = 9;
+			nPatternImageSelector1.MaxColCount    = 8;
 			panelDistance                         = 1;
 			// Eight panels across with nine 1-pixel gaps, and six rows with seven gaps. At 275 x
 			// 181 that is (275 - 9) / 8 = 33 by (181 - 7) / 6 = 29.
