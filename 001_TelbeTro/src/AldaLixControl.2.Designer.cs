@@ -74,7 +74,7 @@ namespace TelbeTro
 
 			string[] arrRowStartStr = new string[iRow];
 			string[] separatingChars = { "::" };
-			arrRowStartStr = m_strRowName.Split(separatingChars, StringSplitOptions.RemoveEmptyEntries);
+			arrRowStartStr = m_strRowName.Split(separatingChars, StringSplitOptions.None);
 
 
 			m_Chart.Axis( StandardAxis.PrimaryX ).Title = strLegend;

@@ -84,10 +84,10 @@ namespace TelbeTro
 
 			string[] strRowName = new string[iRow];
 			string[] strSeparator = {"::"};
-			// Names are split on "::" with empty entries dropped, so the array holds only the
-			// non-empty names. With nRowSelected -1, m_strRowName needs at least iRow of them, or
-			// indexing strRowName[i] throws IndexOutOfRangeException.
-			strRowName = m_strRowName.Split(strSeparator, StringSplitOptions.RemoveEmptyEntries);
+			// Names are split on "::" with empty entries kept, so each row keeps its own name.
+			// With nRowSelected -1, m_strRowName needs at least iRow of them, or indexing
+			// strRowName[i] throws IndexOutOfRangeException.
+			strRowName = m_strRowName.Split(strSeparator, StringSplitOptions.None);
 
 			m_Line = new LineSeries[iRow];
 

@@ -84,10 +84,10 @@ namespace TelbeTro
                  }
                 
             string[] strRowName =new string [ iRow ];
-            // Splits on "::" and drops empty entries, so "A::::B" yields two names. With
+            // Splits on "::" and keeps empty entries, so "A::::B" yields three names. With
             // nRowSelected == -1 the split must yield at least iRow names, or indexing
             // strRowName[i] throws.
-            strRowName = m_strRowName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+            strRowName = m_strRowName.Split(new string[] { "::" }, StringSplitOptions.None);
             m_Chart.Axis(StandardAxis.PrimaryX).Title  = strLegend;
             m_Area = new AreaSeries [ iRow];
             for(int i = 0; i < iRow; i++)

@@ -80,9 +80,9 @@ namespace TelbeTro
             string[] delimiterRowName = new string[] { "::" };                        
 
             // Split replaces the array allocated above, so its length comes from the text, not
-            // from iRow. Empty entries are dropped, so "a::::b" yields two names. In row mode -1
+            // from iRow. Empty entries are kept, so "a::::b" yields three names. In row mode -1
             // the split must give at least iRow names, or arrRow[i] throws.
-            arrRow = m_strRowName.Split(delimiterRowName, StringSplitOptions.RemoveEmptyEntries);
+            arrRow = m_strRowName.Split(delimiterRowName, StringSplitOptions.None);
 
             // The caption passed as strLegend goes on the category axis, while strXName only
             // prefixes series names.

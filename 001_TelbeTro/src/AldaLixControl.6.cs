@@ -80,10 +80,10 @@ namespace TelbeTro
 
 			strH[0] = "::";
 			
-			// Names are separated by "::" and empty entries are dropped, so with nRowSelected -1
-			// there must be at least iRow non-empty names or chartTitle[i] is out of range. This
-			// replaces the array allocated just above.
-			chartTitle = m_strRowName.Split(strH, StringSplitOptions.RemoveEmptyEntries);
+			// Names are separated by "::" and empty entries are kept, so with nRowSelected -1
+			// there must be at least iRow names or chartTitle[i] is out of range. This replaces
+			// the array allocated just above.
+			chartTitle = m_strRowName.Split(strH, StringSplitOptions.None);
 			
 			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
 			

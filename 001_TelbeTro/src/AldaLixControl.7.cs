@@ -60,7 +60,7 @@ namespace TelbeTro
 			string[] strRowNames;
 			string[] sep={"::"};
 			strRowNames = new string[iRow];
-			strRowNames = m_strRowName.Split(sep, StringSplitOptions.RemoveEmptyEntries);
+			strRowNames = m_strRowName.Split(sep, StringSplitOptions.None);
 			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
 			m_Point = new PointSeries[iRow];
 
@@ -72,7 +72,7 @@ namespace TelbeTro
 				{
 					// 指定なし
 					case -1:
-						// Names come from m_strRowName split on "::" with empty pieces dropped, so
+						// Names come from m_strRowName split on "::" with empty pieces kept, so
 						// it must yield at least iRow names or this index throws.
 						m_Point[i].Name = strRowNames[i];
 						break;

@@ -50,7 +50,7 @@ namespace TelbeTro
 			m_Chart.Axis(StandardAxis.PrimaryY).Title = m_strYaxisName;
 			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
 
-			string[] strRowNames = m_strRowName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+			string[] strRowNames = m_strRowName.Split(new string[] { "::" }, StringSplitOptions.None);
 			string[] strMonths = { "Jan.", "Feb.", "Mar.", "Apr.", "May.", "Jun.", "Jul.", "Aug.", "Sep.", "Oct.", "Nov.", "Dec." };
 			string[] strDays = { "Mon.", "Tue.", "Wed.", "Thu.", "Fri.", "Sat.", "Sun." };
 			Color[] colors = { Color.Blue, Color.DarkOrchid, Color.Red, Color.SkyBlue, Color.Green,

@@ -67,9 +67,9 @@ namespace TelbeTro
 			string[] strSerName = new string[2];
 			string[] split = { "::" };
 			
-			// Row name is expected as "first::second"; empty pieces are dropped, so a name without
+			// Row name is expected as "first::second"; empty pieces are kept, so a name without
 			// "::" yields one element and strSerName[1] below throws IndexOutOfRangeException.
-			strSerName = m_strRowName.Split(split, StringSplitOptions.RemoveEmptyEntries);
+			strSerName = m_strRowName.Split(split, StringSplitOptions.None);
 
 			LineSeries convxSeries = (LineSeries)m_Chart.Series.Add(SeriesType.Line);
 			
@@ -245,12 +245,12 @@ namespace TelbeTro
 			string[] strSerName = new string[2];
 			string[] split = { "::" };
 			
-			strSerName = m_strRowName.Split(split, StringSplitOptions.RemoveEmptyEntries);
+			strSerName = m_strRowName.Split(split, StringSplitOptions.None);
 
 			LineSeries convxSeries = (LineSeries)m_Chart.Series.Add(SeriesType.Line);
 			
-			// Same "first::second" rule as the regression chart: a row name without two non-empty
-			// parts throws at strSerName[1].
+			// Same "first::second" rule as the regression chart: a row name without two parts
+			// throws at strSerName[1].
 			convxSeries.Name = strSerName[0];
 			convxSeries.DataLabels.Format = "<value>";
 			convxSeries.LineStyle = LineSeriesStyle.Line; // Style of line

@@ -84,9 +84,9 @@ namespace DrareDorVisualizeChartModule
 
 			string[] strRowName = new string[iRow];
 			// The array allocated on the line above is replaced by the split result, so its length
-			// comes from strXName, not iRow. Empty entries are dropped, so "A::::B" gives two
+			// comes from strXName, not iRow. Empty entries are kept, so "A::::B" gives three
 			// names.
-			strRowName = strXName.Split( new string [] {"::"}, StringSplitOptions.RemoveEmptyEntries );
+			strRowName = strXName.Split( new string [] {"::"}, StringSplitOptions.None );
 
 			m_Line = new LineSeries[iRow];
 

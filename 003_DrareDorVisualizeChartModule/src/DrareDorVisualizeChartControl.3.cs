@@ -77,9 +77,9 @@ namespace DrareDorVisualizeChartModule
 
 			string[] strarrRowLeading;
 			string[] stringSeparatorsRow = new string[] {"::"};
-			// Empty entries are dropped, so "a::::b" gives two names. With nRowSelected -1 there
+			// Empty entries are kept, so "a::::b" gives three names. With nRowSelected -1 there
 			// must be at least iRow names, or indexing past the end throws.
-			strarrRowLeading = strXName.Split(stringSeparatorsRow,StringSplitOptions.RemoveEmptyEntries);
+			strarrRowLeading = strXName.Split(stringSeparatorsRow,StringSplitOptions.None);
 			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
 
 			// Each call appends iRow new series to the chart's collection, so calling again on the

@@ -84,10 +84,10 @@ namespace DrareDorVisualizeChartModule
             string[] strArr = new string[iRow];
             string[] strArrTemp = { "::" };
 
-            // Custom row names come from strXName split on "::", with empty parts dropped.
-            // With nRowSelected -1 there must be at least iRow non-empty names, or strArr[i]
-            // throws IndexOutOfRangeException. For example, "A::::B" gives only two names.
-            strArr = strXName.Split(strArrTemp, StringSplitOptions.RemoveEmptyEntries);
+            // Custom row names come from strXName split on "::", with empty parts kept.
+            // With nRowSelected -1 there must be at least iRow names, or strArr[i] throws
+            // IndexOutOfRangeException. For example, "A::::B" gives three names.
+            strArr = strXName.Split(strArrTemp, StringSplitOptions.None);
             
             m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;
             //-------------

@@ -21,7 +21,7 @@ namespace DrareDorVisualizeChartModule
 			m_Chart.Wall(ChartWallType.Floor).Visible = false;
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
 
-			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.None);
 			m_Line = new LineSeries[iRow];
 			for (int i = 0; i < iRow; i++)
 			{
@@ -55,7 +55,7 @@ namespace DrareDorVisualizeChartModule
 			HideWalls2D();
 			m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Dimension;
 
-			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.None);
 			m_Bar = new BarSeries[iRow];
 			for (int i = 0; i < iRow; i++)
 			{
@@ -85,7 +85,7 @@ namespace DrareDorVisualizeChartModule
 			m_Chart.Wall(ChartWallType.Back).Visible = false;
 			m_Chart.Axis(StandardAxis.PrimaryX).ScaleMode = AxisScaleMode.Dimension;
 
-			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.None);
 			m_Bar = new BarSeries[iRow];
 			for (int i = 0; i < iRow; i++)
 			{
@@ -138,7 +138,7 @@ namespace DrareDorVisualizeChartModule
 					dMin = d;
 			}
 
-			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
+			string[] strRowName = strXName.Split(new string[] { "::" }, StringSplitOptions.None);
 			m_Area = new AreaSeries[iRow];
 			for (int i = 0; i < iRow; i++)
 			{
