@@ -142,7 +142,7 @@ namespace TelbeTro
                     if( strCols[j].Contains("#QNAN"))
                         dMatrix[i, j] = double.NaN;
                     else
-                        dMatrix[i, j] = System.Convert.ToDouble(strCols[j]);
+                        dMatrix[i, j] = System.Convert.ToDouble(strCols[j], System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
 
@@ -235,7 +235,7 @@ namespace TelbeTro
                 if (strVec[i].Contains("#QNAN"))
                     m_VecTInputDownside[i] = double.NaN;
                 else
-                    m_VecTInputDownside[i] = System.Convert.ToDouble(strVec[i]);
+                    m_VecTInputDownside[i] = System.Convert.ToDouble(strVec[i], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -252,7 +252,7 @@ namespace TelbeTro
                 if (strVec[i].Contains("#QNAN"))
                     m_VecTOutputDownside[i] = double.NaN;
                 else
-                    m_VecTOutputDownside[i] = System.Convert.ToDouble(strVec[i]);
+                    m_VecTOutputDownside[i] = System.Convert.ToDouble(strVec[i], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -269,7 +269,7 @@ namespace TelbeTro
                 if (strVec[i].Contains("#QNAN"))
                     m_VecTInputUpside[i] = double.NaN;
                 else
-                    m_VecTInputUpside[i] = System.Convert.ToDouble(strVec[i]);
+                    m_VecTInputUpside[i] = System.Convert.ToDouble(strVec[i], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -286,7 +286,7 @@ namespace TelbeTro
                 if (strVec[i].Contains("#QNAN"))
                     m_VecTOutputUpside[i] = double.NaN;
                 else
-                    m_VecTOutputUpside[i] = System.Convert.ToDouble(strVec[i]);
+                    m_VecTOutputUpside[i] = System.Convert.ToDouble(strVec[i], System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

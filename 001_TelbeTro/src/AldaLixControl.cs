@@ -399,9 +399,9 @@ namespace TelbeTro
 			double[] arrayAllData = new double[arrayAl.Count];
 			for (int i = 0; i < arrayAl.Count; i++)
 			{
-				// Conversion uses the current culture, so a token that is not a number in that
-				// culture throws FormatException and nothing is added for this variable.
-				arrayAllData[i] = System.Convert.ToDouble(arrayAl[i]);
+				// Conversion uses the invariant culture, so a token that is not a number there
+				// throws FormatException and nothing is added for this variable.
+				arrayAllData[i] = System.Convert.ToDouble(arrayAl[i], System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			BoxWhiskerVariable newBWVar     = new BoxWhiskerVariable();

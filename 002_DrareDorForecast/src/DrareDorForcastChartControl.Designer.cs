@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
@@ -224,7 +225,7 @@ namespace DrareDorForecast
           if (strArray6[index2].Contains("#QNAN"))
             this.dMatrix[index1, index2] = double.NaN;
           else
-            this.dMatrix[index1, index2] = Convert.ToDouble(strArray6[index2]);
+            this.dMatrix[index1, index2] = Convert.ToDouble(strArray6[index2], CultureInfo.InvariantCulture);
         }
       }
       this.m_nRows = _nRows;
@@ -242,7 +243,7 @@ namespace DrareDorForecast
         if (strArray3[index].Contains("#QNAN"))
           this.m_dRowValue[index] = double.NaN;
         else
-          this.m_dRowValue[index] = Convert.ToDouble(strArray3[index]);
+          this.m_dRowValue[index] = Convert.ToDouble(strArray3[index], CultureInfo.InvariantCulture);
       }
     }
 
@@ -257,7 +258,7 @@ namespace DrareDorForecast
         if (strArray3[index].Contains("#QNAN"))
           this.m_dColValue[index] = double.NaN;
         else
-          this.m_dColValue[index] = Convert.ToDouble(strArray3[index]);
+          this.m_dColValue[index] = Convert.ToDouble(strArray3[index], CultureInfo.InvariantCulture);
       }
     }
 
@@ -324,7 +325,7 @@ namespace DrareDorForecast
         if (strArray3[index].Contains("#QNAN"))
           this.m_dCustomLineValue[index] = double.NaN;
         else
-          this.m_dCustomLineValue[index] = Convert.ToDouble(strArray3[index]);
+          this.m_dCustomLineValue[index] = Convert.ToDouble(strArray3[index], CultureInfo.InvariantCulture);
       }
     }
 

@@ -1,6 +1,7 @@
 namespace DrareDorVisualizeChartModule
 {
     using System;
+    using System.Globalization;
     using System.Linq;
     using System.Windows.Forms;
     using Xceed.Chart;
@@ -277,7 +278,7 @@ namespace DrareDorVisualizeChartModule
                     if (strCols[c].Contains("#QNAN")) // #QNAN marks a NaN value.
                         dMatrix[r, c] = double.NaN;
                     else
-                        dMatrix[r, c] = Convert.ToDouble(strCols[c]);
+                        dMatrix[r, c] = Convert.ToDouble(strCols[c], CultureInfo.InvariantCulture);
                 }
             }
             // The counts are stored only after every cell has parsed. InitChart sizes its index

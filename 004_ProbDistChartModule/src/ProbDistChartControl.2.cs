@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 using Xceed.Chart;
@@ -44,8 +45,8 @@ namespace ProbDistChartModule
 					}
 					else
 					{
-						dOverlay[i,j]=Convert.ToDouble(strCol[j]);
-						dOverlayX[i,j]=Convert.ToDouble(strColX[j]);
+						dOverlay[i,j]=Convert.ToDouble(strCol[j], CultureInfo.InvariantCulture);
+						dOverlayX[i,j]=Convert.ToDouble(strColX[j], CultureInfo.InvariantCulture);
 					}
 				}
 			}
@@ -88,7 +89,7 @@ namespace ProbDistChartModule
 				}
 				else
 				{
-					m_VecSNonLinearRankCorrelation[i]=Convert.ToDouble(strTemp[i]);
+					m_VecSNonLinearRankCorrelation[i]=Convert.ToDouble(strTemp[i], CultureInfo.InvariantCulture);
 				}
 			}
 		}
@@ -110,7 +111,7 @@ namespace ProbDistChartModule
 				}
 				else
 				{
-					m_VecSContributionToVariancePercent[i]=Convert.ToDouble(strTemp[i]);
+					m_VecSContributionToVariancePercent[i]=Convert.ToDouble(strTemp[i], CultureInfo.InvariantCulture);
 				}
 			}
 		}
