@@ -179,8 +179,8 @@ namespace ProbDistChartModule
 			//   (deferent variables of x-axis)
 			ArrayList talValue = new ArrayList();
 			// Collects every distinct x over all distributions into talValue, so all series share
-			// one x scale. The list is sorted before each search, which HasFind may depend on, and
-			// the final value added is not sorted again. For rows {1,2,3} and {2,3,4}, talValue
+			// one x scale. The list is sorted before each search, which HasFind depends on, and
+			// once more after the last value is added. For rows {1,2,3} and {2,3,4}, talValue
 			// ends as 1,2,3,4.
 			for( long r = 0; r < nPDFNum; r ++ )
 			{
@@ -200,6 +200,7 @@ namespace ProbDistChartModule
 					}
 				}
 			}
+			talValue.Sort();
 
 			//   For multiple PDF overlays, the x may be different in 
 			//   each curve, so to find each arrangement of x is 
