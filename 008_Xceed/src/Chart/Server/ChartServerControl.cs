@@ -353,6 +353,7 @@ public class ChartServerControl : System.Web.UI.WebControls.Image, IPostBackEven
 			m_Chart.m_ChartControlScene = oldChartControlScene;
 			m_Chart.CreateNonSerializedObjects();
 			m_Chart.UpdateBackpointers( null );
+			m_ImageExport = new ImageExport( m_Chart );
 		}
 	}
 
