@@ -402,6 +402,22 @@ namespace Charts.Tests
 			Assert.Single(host.Control.Labels);
 			Assert.Equal(45f, host.Chart.Chart3DView.Rotation);
 			Assert.True(host.BarPixels() > 100, "the series copied through the editor are drawn");
+
+			// Edits stay with the chart they were made for when another chart is made active before OK.
+			host.Control.Charts.Add(new Chart());
+			host.Control.Charts[1].Series.Add(SeriesType.Line);
+			WhenShown("NChartControlEditor", editor =>
+			{
+				TabControl primary = FormDriver.Field<TabControl>(editor, "PrimaryTabControl");
+				primary.SelectedTab = FormDriver.Field<TabPage>(editor, "ActiveChartPage");
+				FormDriver.Field<Chart3DView>(FormDriver.Field<object>(editor, "m_Chart3DViewForm"), "m_Object").Rotation = 90;
+				primary.SelectedTab = FormDriver.Field<TabPage>(editor, "ChartControlPage");
+				((ChartCollection)FormDriver.Field<CollectionForm>(editor, "m_ChartsForm").m_Collection).ActiveChart = 1;
+				FormDriver.Field<Button>(editor, "OKbutton").PerformClick();
+			});
+			host.Click(ChartToolbarButtons.ChartEditor);
+			Assert.Equal(90f, host.Control.Charts[0].Chart3DView.Rotation);
+			Assert.IsType<LineSeries>(Assert.Single(host.Control.Charts[1].Series));
 		}
 
 		[Fact]

@@ -62,6 +62,12 @@ namespace Charts.Tests
 				Assert.Equal("Sales", ((ChartLabel)cc.Labels[0]).Text);
 				Assert.Equal(b3D, chart.Chart3DView.Projection == ProjectionType.Perspective || chart.Chart3DView.Elevation != 0);
 
+				// An empty row name leaves the next row its own name.
+				control.SetRowName("::South");
+				control.ShowChart();
+				Assert.Equal(new[] { "", "South" }, cc.Charts[0].Series.Cast<Series>().Select(s => s.Name));
+				control.SetRowName("North::South");
+
 				// Bars take no X values: with the column arrangement -1 they keep a dimension X axis.
 				control.SetColumnsArrangement(-1, "");
 				control.ShowChart();

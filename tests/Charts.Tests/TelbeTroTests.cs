@@ -32,11 +32,11 @@ namespace Charts.Tests
 		}
 
 		/// <summary>Two rows of three months, fed as the host does.</summary>
-		static AldaLixControl ShowMatrix(string type)
+		static AldaLixControl ShowMatrix(string type, string rowNames = "Sales::Costs")
 		{
 			AldaLixControl control = new AldaLixControl();
 			control.SetChartData("12 15 11;8 #QNAN 13", 2, 3);
-			control.SetRowName("Sales::Costs");
+			control.SetRowName(rowNames);
 			control.SetColumnName("Month");
 			control.SetYaxisName("Amount");
 			control.SetChartTitle(type);
@@ -83,6 +83,8 @@ namespace Charts.Tests
 				MultiBarMode mode = type.StartsWith("Stacked") ? MultiBarMode.Stacked : type == "Cluster Bar" ? MultiBarMode.Clustered : MultiBarMode.Series;
 				Assert.Equal(mode, ((BarSeries)chart.Series[1]).MultiBarMode);
 			}
+			// An empty row name leaves the next row its own name.
+			Assert.Equal(new[] { "", "Costs" }, ChartOf(ShowMatrix(type, "::Costs")).Series.Cast<SeriesBase>().Select(s => s.Name));
 		}
 
 		[Theory]
