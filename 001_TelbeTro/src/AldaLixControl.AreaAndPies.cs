@@ -83,7 +83,7 @@ namespace TelbeTro
                      dMin = (dMin < Matrix[i, j]) ? dMin : Matrix[i, j];
                  }
                 
-            string[] strRowName =new string [ iRow ];
+            string[] strRowName;
             // Splits on "::" and keeps empty entries, so "A::::B" yields three names. With
             // nRowSelected == -1 the split must yield at least iRow names, or indexing
             // strRowName[i] throws.

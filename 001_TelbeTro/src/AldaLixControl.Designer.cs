@@ -125,14 +125,14 @@ namespace TelbeTro
         {
             dMatrix = new double[_nRows, _nCols];
 
-            string[] strRows = new string[_nRows];
+            string[] strRows;
 
             char[] delimiterChars1 = { ';' };
             strRows = strMatrix.Split(delimiterChars1,  StringSplitOptions.RemoveEmptyEntries);
 
             for (long i = 0; i < _nRows; i++)
             {
-                string[] strCols = new string[_nCols];
+                string[] strCols;
                 string[] delimiterChars = { " " };
 
                 strCols = strRows[i].Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
@@ -226,7 +226,7 @@ namespace TelbeTro
         {
             m_VecTInputDownside = new double[nLen];
 
-            string[] strVec = new string[nLen];
+            string[] strVec;
             string[] delimiterChars = { " " };
             strVec = strInputDownside.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
 
@@ -243,7 +243,7 @@ namespace TelbeTro
         {
             m_VecTOutputDownside = new double[nLen];
 
-            string[] strVec = new string[nLen];
+            string[] strVec;
             string[] delimiterChars = { " " };
             strVec = strOutputDownside.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
 
@@ -260,7 +260,7 @@ namespace TelbeTro
         {
             m_VecTInputUpside = new double[nLen];
 
-            string[] strVec = new string[nLen];
+            string[] strVec;
             string[] delimiterChars = { " " };
             strVec = strInputUpside.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
 
@@ -277,7 +277,7 @@ namespace TelbeTro
         {
             m_VecTOutputUpside = new double[nLen];
 
-            string[] strVec = new string[nLen];
+            string[] strVec;
             string[] delimiterChars = { " " };
             strVec = strOutputUpside.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
 
@@ -292,7 +292,6 @@ namespace TelbeTro
 
         public void SetTornadoPrecedentsName(string strPrecedentNames, int nLen)
         {
-            m_VecTInputNames = new string[nLen];
             string[] delimiterChars = { "::" };
             m_VecTInputNames = strPrecedentNames.Split(delimiterChars, nLen, StringSplitOptions.RemoveEmptyEntries);
         }

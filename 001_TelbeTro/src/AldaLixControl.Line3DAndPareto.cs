@@ -82,7 +82,7 @@ namespace TelbeTro
 			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend; 
 			m_Chart.Axis(StandardAxis.PrimaryY).Title = m_strYaxisName; 
 
-			string[] strRowName = new string[iRow];
+			string[] strRowName;
 			string[] strSeparator = {"::"};
 			// Names are split on "::" with empty entries kept, so each row keeps its own name.
 			// With nRowSelected -1, m_strRowName needs at least iRow of them, or indexing
@@ -494,7 +494,7 @@ namespace TelbeTro
 
 			this.chartControl.Legends[0].Backplane.Visible = false;
 
-			string[] strName = new string[nDataLen];
+			string[] strName;
 			string[] strSeparator = {"::"};
 			strName = strVarNames.Split(strSeparator, StringSplitOptions.RemoveEmptyEntries);
 			for(long i = 0; i < nDataLen; i++)

@@ -212,9 +212,9 @@ namespace TelbeTro
 				m_Chart.Axis(StandardAxis.PrimaryX).SetMajorShowAtWall(ChartWallType.Floor, false);
 			}
 
-			string[] strRowNameValue = new string[iRow];
+			string[] strRowNameValue;
 			string[] strRowNameDivider = {"::"};	//iHTMLSTRING_DIVIDER
-			// The array from Split replaces the one allocated with iRow entries. When nRowSelected
+			// The array from Split may hold more or fewer than iRow entries. When nRowSelected
 			// is -1, each row reads strRowNameValue[i], so m_strRowName must hold at least iRow
 			// names separated by "::". Empty names are kept, so each row keeps its own name.
 			strRowNameValue = m_strRowName.Split(strRowNameDivider, StringSplitOptions.None);

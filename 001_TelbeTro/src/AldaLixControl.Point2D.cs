@@ -76,12 +76,12 @@ namespace TelbeTro
 
             this.m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryY).Title = m_strYaxisName;                        
 
-            string[] arrRow = new string[iRow];
+            string[] arrRow;
             string[] delimiterRowName = new string[] { "::" };                        
 
-            // Split replaces the array allocated above, so its length comes from the text, not
-            // from iRow. Empty entries are kept, so "a::::b" yields three names. In row mode -1
-            // the split must give at least iRow names, or arrRow[i] throws.
+            // The array's length comes from the text, not from iRow. Empty entries are kept, so
+            // "a::::b" yields three names. In row mode -1 the split must give at least iRow names,
+            // or arrRow[i] throws.
             arrRow = m_strRowName.Split(delimiterRowName, StringSplitOptions.None);
 
             // The caption passed as strLegend goes on the category axis, while strXName only

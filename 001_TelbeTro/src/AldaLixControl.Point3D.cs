@@ -72,7 +72,7 @@ namespace TelbeTro
 			m_Chart.Axis( StandardAxis.PrimaryY ).Title = m_strYaxisName;
 
 
-			string[] arrRowStartStr = new string[iRow];
+			string[] arrRowStartStr;
 			string[] separatingChars = { "::" };
 			arrRowStartStr = m_strRowName.Split(separatingChars, StringSplitOptions.None);
 

@@ -74,15 +74,14 @@ namespace TelbeTro
 			
 			m_Chart.Axis(StandardAxis.PrimaryY).Title = m_strYaxisName;
 			
-			string[] chartTitle = new string[iRow];
+			string[] chartTitle;
 			
 			string[] strH = new string[1];
 
 			strH[0] = "::";
 			
 			// Names are separated by "::" and empty entries are kept, so with nRowSelected -1
-			// there must be at least iRow names or chartTitle[i] is out of range. This replaces
-			// the array allocated just above.
+			// there must be at least iRow names or chartTitle[i] is out of range.
 			chartTitle = m_strRowName.Split(strH, StringSplitOptions.None);
 			
 			m_Chart.Axis(StandardAxis.PrimaryX).Title = strLegend;

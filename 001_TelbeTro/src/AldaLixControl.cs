@@ -64,7 +64,7 @@ namespace TelbeTro
 			// >>>>>>>>>>>>>>>>>>>>>>>>> Convex Series
 			// Forming the series name on the water-line.
 			
-			string[] strSerName = new string[2];
+			string[] strSerName;
 			string[] split = { "::" };
 			
 			// Row name is expected as "first::second"; empty pieces are kept, so a name without
@@ -242,7 +242,7 @@ namespace TelbeTro
 			// >>>>>>>>>>>>>>>>>>>>>>>>> Convex Series
 			// Forming the series name on the water-line.
 			
-			string[] strSerName = new string[2];
+			string[] strSerName;
 			string[] split = { "::" };
 			
 			strSerName = m_strRowName.Split(split, StringSplitOptions.None);
@@ -378,7 +378,7 @@ namespace TelbeTro
 		public void BoxWhiskerChartItemAdd(int nDataSize, string Data, double dMin, double dQ1, double dMedian,
 			double dQ3, double dMax, string strName)
 		{
-			string[] strArrayData = new string[nDataSize];
+			string[] strArrayData;
 			string[] split = { " " };
 			
 			strArrayData = Data.Split(split, StringSplitOptions.RemoveEmptyEntries);

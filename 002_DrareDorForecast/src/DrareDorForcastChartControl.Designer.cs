@@ -212,7 +212,7 @@ namespace DrareDorForecast
     public void SetChartData(string strMatrix, long _nRows, long _nCols)
     {
       this.dMatrix = new double[_nRows, _nCols];
-      string[] strArray1 = new string[_nRows];
+      string[] strArray1;
       char[] chArray = new char[1]{ ';' };
       strArray1 = strMatrix.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
       for (long index1 = 0; index1 < _nRows; ++index1)

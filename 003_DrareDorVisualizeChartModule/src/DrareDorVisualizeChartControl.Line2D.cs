@@ -82,10 +82,9 @@ namespace DrareDorVisualizeChartModule
 			m_Chart.Axis(StandardAxis.PrimaryY).TitleText.OffsetX = -50;
 
 
-			string[] strRowName = new string[iRow];
-			// The array allocated on the line above is replaced by the split result, so its length
-			// comes from strXName, not iRow. Empty entries are kept, so "A::::B" gives three
-			// names.
+			string[] strRowName;
+			// The split result's length comes from strXName, not iRow. Empty entries are kept, so
+			// "A::::B" gives three names.
 			strRowName = strXName.Split( new string [] {"::"}, StringSplitOptions.None );
 
 			m_Line = new LineSeries[iRow];

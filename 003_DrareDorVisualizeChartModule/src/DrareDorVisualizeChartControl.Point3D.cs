@@ -81,7 +81,7 @@ namespace DrareDorVisualizeChartModule
             //--Y axis==============
             m_Chart.Axis(StandardAxis.PrimaryY).Title = m_strYaxisName;
             //--setting legend name. ---------------------------------------
-            string[] strArr = new string[iRow];
+            string[] strArr;
             string[] strArrTemp = { "::" };
 
             // Custom row names come from strXName split on "::", with empty parts kept.

@@ -267,11 +267,11 @@ namespace DrareDorVisualizeChartModule
         public void SetChartData(string strMatrix, Int64 _nRows, Int64 _nCols)
         {
             dMatrix = new double[_nRows, _nCols];
-            string[] strRow = new string[_nRows];
+            string[] strRow;
             strRow = strMatrix.Split(new char[]{';'}, StringSplitOptions.RemoveEmptyEntries);
             for (Int64 r = 0; r < _nRows; r++)
             {
-                string[] strCols = new string[_nCols];
+                string[] strCols;
                 strCols = strRow[r].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                 for (Int64 c = 0; c < _nCols; c++)
                 {

@@ -79,7 +79,7 @@ namespace ProbDistChartModule
 		public void SetSensitivityNonLinearRankCorrelation(String strNRC, Int32 nLen)
 		{
 			m_VecSNonLinearRankCorrelation=new double[nLen];
-			String[] strTemp=new String[nLen];
+			String[] strTemp;
 			strTemp=strNRC.Split(new string[]{" "}, StringSplitOptions.RemoveEmptyEntries);
 			for(long i=0;i<nLen;i++)
 			{
@@ -101,7 +101,7 @@ namespace ProbDistChartModule
 		public void SetSensitivityContributionToVariance(String strNRC, Int32 nLen)
 		{
 			m_VecSContributionToVariancePercent=new double[nLen];
-			String[] strTemp=new String[nLen];
+			String[] strTemp;
 			strTemp=strNRC.Split(new string[]{" "}, StringSplitOptions.RemoveEmptyEntries);
 			for(long i=0;i<nLen;i++)
 			{
@@ -136,16 +136,15 @@ namespace ProbDistChartModule
 
 		public void SetOverlayLegend(String _Legends, long _nRows)
 		{
-			strOverlayLengend=new string[_nRows];
-			// The array from Split replaces the one sized by _nRows, so it can hold fewer legends
-			// than rows; the 2D line chart pads it before use.
+			// The array from Split can hold fewer legends than rows; the 2D line chart pads it
+			// before use.
 			strOverlayLengend=_Legends.Split(new Char[]{';'}, StringSplitOptions.RemoveEmptyEntries);
 		}
 
 		public void SetOverlayChartContinuousORDiscrete(String _Continuous, long _nRows)
 		{
 			bContinuous=new bool[_nRows];
-			string[] tempContinous=new string[_nRows];
+			string[] tempContinous;
 			tempContinous=_Continuous.Split(new Char[]{';'}, StringSplitOptions.RemoveEmptyEntries);
 			for(Int32 i=0; i<_nRows;i++)
 			{

@@ -554,12 +554,12 @@ namespace ProbDistChartModule
         public void SetChartData(string strMatrix, long _nRows, long _nCols)
         {
             dMatrix = new double[_nRows, _nCols];
-            string[] strTemp = new string[_nRows];
+            string[] strTemp;
             char[] delimiterChars = { ';' };
             strTemp = strMatrix.Split(delimiterChars, StringSplitOptions.RemoveEmptyEntries);
             for (long i = 0; i < _nRows; i++)
             {
-                string[] strTemp1 = new string[_nCols];
+                string[] strTemp1;
                 string[] chDelim = { " " };
                 strTemp1 = strTemp[i].Split(chDelim, StringSplitOptions.RemoveEmptyEntries);
                 for (long j = 0; j < _nCols; j++)
@@ -588,7 +588,7 @@ namespace ProbDistChartModule
         public void SetRowValue(string strArray, long _nRows)
         {
             m_dRowValue = new double[_nRows];
-            string[] strTemp = new string[_nRows];
+            string[] strTemp;
             string[] chDelim = { " " };
             strTemp = strArray.Split(chDelim, StringSplitOptions.RemoveEmptyEntries);
             for (long j = 0; j < _nRows; j++)
@@ -607,7 +607,7 @@ namespace ProbDistChartModule
         public void SetColumnValue(string strArray, long _nCols)
         {
             m_dColValue = new double[_nCols];
-            string[] strTemp = new string[_nCols];
+            string[] strTemp;
             string[] chDelim = { " " };
             strTemp = strArray.Split(chDelim, StringSplitOptions.RemoveEmptyEntries);
             for (long j = 0; j < _nCols; j++)
@@ -740,7 +740,7 @@ namespace ProbDistChartModule
         public void SetCDFValue(string strArray, long _nLen)
         {
             m_dCDFValue = new double[_nLen];
-            string[] strTemp = new string[_nLen];
+            string[] strTemp;
             string[] chDelim = { " " };
             strTemp = strArray.Split(chDelim, StringSplitOptions.RemoveEmptyEntries);
             for (long j = 0; j < _nLen; j++)
@@ -763,7 +763,7 @@ namespace ProbDistChartModule
         public void SetPDFValue(string strArray, long _nLen)
         {
             m_dPDFValue = new double[_nLen];
-            string[] strTemp = new string[_nLen];
+            string[] strTemp;
             string[] chDelim = { " " };
             strTemp = strArray.Split(chDelim, StringSplitOptions.RemoveEmptyEntries);
             for (long j = 0; j < _nLen; j++)
@@ -785,7 +785,7 @@ namespace ProbDistChartModule
         public void SetFittingValue(string strArray, long _nLen)
         {
             m_dFittingValue = new double[_nLen];
-            string[] strTemp = new string[_nLen];
+            string[] strTemp;
             string[] chDelim = { " " };
             strTemp = strArray.Split(chDelim, StringSplitOptions.RemoveEmptyEntries);
             for (long j = 0; j < _nLen; j++)
@@ -807,7 +807,7 @@ namespace ProbDistChartModule
         public void SetFittingValueXaxis(string strArray, long _nLen)
         {
             m_dFittingValueX = new double[_nLen];
-            string[] strTemp = new string[_nLen];
+            string[] strTemp;
             string[] chDelim = { " " };
             strTemp = strArray.Split(chDelim, StringSplitOptions.RemoveEmptyEntries);
             for (long j = 0; j < _nLen; j++)
