@@ -340,7 +340,7 @@ namespace ProbDistChartModule
 		// are still added, giving two labels for one point.
 		for (int medium=1; medium<tmpN-1; medium++ ) {
 			((ArrayList)m_Chart.Axis((StandardAxis)2).Labels).Add(
-				(Convert.ToDouble(dMinX)+Convert.ToDouble(dMaxX-dMinX)*((double)medium)/(((double)tmpN)-1)
+				(dMinX+(dMaxX-dMinX)*((double)medium)/(((double)tmpN)-1)
 				).ToString(m_strDecimals));
 		} // for medium
 		((ArrayList)m_Chart.Axis((StandardAxis)2).Labels).Add(dMaxX.ToString(m_strDecimals));

@@ -306,7 +306,7 @@ namespace ProbDistChartModule
 			int iLabelCount = (int)nCDFVar;
 			m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).Labels.Add(dMinOfMinimum.ToString(m_strDecimals));
 			for(int i=1; i<iLabelCount-1; i++)
-				m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).Labels.Add((System.Convert.ToDouble(dMinOfMinimum) + System.Convert.ToDouble(dMaxOfMax-dMinOfMinimum)*i/(iLabelCount-1)).ToString(m_strDecimals));
+				m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).Labels.Add((dMinOfMinimum + (dMaxOfMax-dMinOfMinimum)*i/(iLabelCount-1)).ToString(m_strDecimals));
 			m_Chart.Axis(Xceed.Chart.Core.StandardAxis.PrimaryX).Labels.Add(dMaxOfMax.ToString(m_strDecimals));
 			// Thins the ticks and labels as the point count grows. More than 150 points gives a
 			// label every 18 points, fewer than 11 gives a label on every point, and anything in

@@ -452,7 +452,7 @@ namespace ProbDistChartModule
 				// nFileV-2 are computed here.
 				for(int j=1; j<nFileV-1; j++)
 				{
-					((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.PrimaryX).Labels)).Add((Convert.ToDouble(dMinXValue) + (Convert.ToDouble(dMaxXValue)-Convert.ToDouble(dMinXValue))* j / ((double)(nFileV-1))).ToString(this.m_strDecimals));
+					((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.PrimaryX).Labels)).Add((dMinXValue + (dMaxXValue-dMinXValue)* j / ((double)(nFileV-1))).ToString(this.m_strDecimals));
 				}
 				((System.Collections.ArrayList)(this.m_Chart.Axis(StandardAxis.PrimaryX).Labels)).Add(dMaxXValue.ToString(this.m_strDecimals));
 			

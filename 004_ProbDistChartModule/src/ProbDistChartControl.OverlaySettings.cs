@@ -758,7 +758,7 @@ namespace ProbDistChartModule
 			m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(dMinAtTemp.ToString(m_strDecimals));
 			for(int i=1;i<nLabels-1;i++)
 			{
-				m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((Convert.ToDouble(dMinAtTemp)+(Convert.ToDouble(dMaxAtTemp)-Convert.ToDouble(dMinAtTemp))*i/(nLabels-1)).ToString(m_strDecimals));
+				m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((dMinAtTemp+(dMaxAtTemp-dMinAtTemp)*i/(nLabels-1)).ToString(m_strDecimals));
 			}
 			m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(dMaxAtTemp.ToString(m_strDecimals));
 

@@ -353,7 +353,7 @@ namespace ProbDistChartModule
     m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(x_min.ToString(m_strDecimals)); 
 		
     for ( int x_co=1; x_co<data_size-1; x_co++)
-     m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((System.Convert.ToDouble(x_min)+(System.Convert.ToDouble(x_middle-x_min)*x_co)/(data_size-1)).ToString(m_strDecimals));
+     m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((x_min+((x_middle-x_min)*x_co)/(data_size-1)).ToString(m_strDecimals));
 		
     m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(x_middle.ToString(m_strDecimals)); 
 

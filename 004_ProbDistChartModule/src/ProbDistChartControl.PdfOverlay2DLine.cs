@@ -338,7 +338,7 @@ namespace ProbDistChartModule
             (m_Chart.Axis(StandardAxis.PrimaryX).Labels as System.Collections.ArrayList).Add(dMin.ToString(m_strDecimals));
             for (int nIndex = 1; nIndex < nTmpTick - 1; nIndex++)
             {
-                (m_Chart.Axis(StandardAxis.PrimaryX).Labels as System.Collections.ArrayList).Add((Convert.ToDouble(dMin) + Convert.ToDouble(dMax - dMin) * nIndex / (nTmpTick - 1)).ToString(m_strDecimals));
+                (m_Chart.Axis(StandardAxis.PrimaryX).Labels as System.Collections.ArrayList).Add((dMin + (dMax - dMin) * nIndex / (nTmpTick - 1)).ToString(m_strDecimals));
             }
             (m_Chart.Axis(StandardAxis.PrimaryX).Labels as System.Collections.ArrayList).Add(dMax.ToString(m_strDecimals));
             long nLabels = 1;

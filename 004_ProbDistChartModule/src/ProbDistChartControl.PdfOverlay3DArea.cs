@@ -427,7 +427,7 @@ namespace ProbDistChartModule
 
 				for ( int j = 1; j < ( nCount - 1 ); j++ )
 				{
-					( m_Chart.Axis( StandardAxis.PrimaryX ).Labels as ArrayList ).Add( ( Convert.ToDouble( dXMinimum ) + Convert.ToDouble( ( dXMaximum - dXMinimum ) * j / ( nCount - 1 ) ) ).ToString( m_strDecimals ) );
+					( m_Chart.Axis( StandardAxis.PrimaryX ).Labels as ArrayList ).Add( ( dXMinimum + ( dXMaximum - dXMinimum ) * j / ( nCount - 1 ) ).ToString( m_strDecimals ) );
 				}
 
 				( m_Chart.Axis( StandardAxis.PrimaryX ).Labels as ArrayList ).Add( dXMaximum.ToString( m_strDecimals ) );

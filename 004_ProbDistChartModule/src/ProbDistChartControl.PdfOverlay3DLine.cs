@@ -320,7 +320,7 @@ namespace ProbDistChartModule
                 // curves into labeldive - 1 equal steps; for example min 0, max 10 and 6 points
                 // give 0, 2, 4, 6, 8, 10. Only the inner labels are computed here, so the two ends
                 // are exactly mindiskeV and maxdiskeV.
-                m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((Convert.ToDouble(mindiskeV) + Convert.ToDouble(maxdiskeV - mindiskeV) * i / (labeldive - 1)).ToString(m_strDecimals));
+                m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add((mindiskeV + (maxdiskeV - mindiskeV) * i / (labeldive - 1)).ToString(m_strDecimals));
             }
             m_Chart.Axis(StandardAxis.PrimaryX).Labels.Add(maxdiskeV.ToString(m_strDecimals));
 
