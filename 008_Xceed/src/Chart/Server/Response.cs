@@ -403,8 +403,7 @@ namespace Xceed.Chart.Server
 			{
 				SetStringAttribute( "imageType", StringFromImageType( m_ImageDescription.GetImageType() ), attributes, document );
 			}
-
-			if( !bSave )
+			else
 			{
 				String sType = GetStringAttribute( "imageType", "PNG", attributes );
 				// The description is rebuilt from the stored type before it loads its own
