@@ -260,10 +260,12 @@ namespace TelbeTro
                 for(int j = 0; j < iCol; j++)
                 {   
 
-                    // Non-finite cells get neither a point nor an axis label, so the point and its
-                    // label are skipped together.
-                    if (!Double.IsNaN(Matrix[i, j]) && !Double.IsInfinity(Matrix[i, j]) &&
-                 !Double.IsNegativeInfinity(Matrix[i, j]) && !Double.IsPositiveInfinity(Matrix[i, j]))
+                    // A non-finite cell is skipped by numeric-X bands. In modes 0 to 4 it keeps its
+                    // category and axis label as an empty point, so later points stay under their
+                    // own column labels.
+                    bool bFinite = !Double.IsNaN(Matrix[i, j]) && !Double.IsInfinity(Matrix[i, j]) &&
+                 !Double.IsNegativeInfinity(Matrix[i, j]) && !Double.IsPositiveInfinity(Matrix[i, j]);
+                    if (bFinite || (nColSelected >= 0 && nColSelected <= 4))
                     {
                         switch (nColSelected)
                         {
@@ -369,6 +371,8 @@ namespace TelbeTro
                             default:
                                 break;
                         }
+                        if (!bFinite)
+                            m_Area[i].Values[m_Area[i].Values.Count - 1] = DBNull.Value;
                     }
                 }
                  // Band depth and drop lines are set per series after all of its points are added.

@@ -387,8 +387,8 @@ namespace ProbDistChartModule
 			chartControl.Background.FillEffect.SetGradient( GradientStyle.Horizontal, GradientVariant.Variant1, System.Drawing.Color.White, System.Drawing.Color.White );
 
 			m_Chart = chartControl.Charts[ 0 ];
-			// The plot area grows on every call, and Clear does not reset it, so repeated draws
-			// keep enlarging it.
+			// InitChart's Clear gives a new chart of the default size, so each draw widens it by
+			// the same amount.
 			m_Chart.Width +=160;
 			m_Chart.Height +=30;
 
@@ -687,7 +687,7 @@ namespace ProbDistChartModule
 
 				if(m_bShowValue ||m_bShowCenterLengend)
 				{
-					//Just show the end of each line
+					//Values label every nInterval-th point (below); the curve name labels its centre point
 					m_LineOverlay[i].DataLabels.Mode = DataLabelsMode.Every;
 				}
 				else

@@ -24,7 +24,7 @@ namespace ProbDistChartModule
             comboBox2.Enabled = true;
             ((FillEffect)chartControl.Background.FillEffect).SetGradient(GradientStyle.Horizontal, GradientVariant.Variant1, Color.White, Color.White);
             m_Chart = (Chart)chartControl.Charts[0];
-            // The chart grows by 160 by 20 on each call, so repeated calls keep enlarging it.
+            // The chart, new from InitChart's Clear, grows by 160 by 20.
             m_Chart.Width = (float)m_Chart.Width + 160;
             m_Chart.Height = (float)m_Chart.Height + 20;
             // A new header label is added on every call.

@@ -15,9 +15,9 @@ namespace Xceed.Chart
     }
 
     /// <summary>
-    /// Private, so handlers outside this class cannot read the document through this property.
+    /// The document being printed, for the handlers that receive these args.
     /// </summary>
-    private PrintDocument Document
+    public PrintDocument Document
     {
       get
       {

@@ -23,7 +23,7 @@ namespace Charts.Tests
 
 		static double[] ValuesOf(SeriesBase series)
 		{
-			return ((Series)series).Values.Cast<object>().Select(v => Convert.ToDouble(v)).ToArray();
+			return ((Series)series).Values.Cast<object>().Select(v => v is DBNull ? double.NaN : Convert.ToDouble(v)).ToArray();
 		}
 
 		static string[] LabelsOf(Axis axis)
@@ -74,6 +74,8 @@ namespace Charts.Tests
 			Assert.Equal(new[] { "Sales", "Costs" }, new[] { chart.Series[0].Name, chart.Series[1].Name });
 			Assert.Equal(new double[] { 12, 15, 11 }, ValuesOf(chart.Series[0]));
 			Assert.Equal(13, ValuesOf(chart.Series[1]).Last());
+			// The cell after the missing one stays in its own column.
+			Assert.Equal(13, ValuesOf(chart.Series[1])[2]);
 			Assert.Equal("Amount", chart.Axis(StandardAxis.PrimaryY).Title);
 			Assert.Equal("Month", chart.Axis(StandardAxis.PrimaryX).Title);
 			Assert.Equal(new[] { "Jan.", "Feb.", "Mar." }, LabelsOf(chart.Axis(StandardAxis.PrimaryX)).Take(3));
